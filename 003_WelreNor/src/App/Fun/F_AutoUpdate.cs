@@ -1,0 +1,12 @@
+using WelreNor.Msgs;
+using System.Windows.Forms;
+
+namespace WelreNor.App.Fun
+{
+    public class F_AutoUpdate
+    {
+        public void GetNewVersionInfo(string currVersionNum)
+        {
+        }
+    }
+}

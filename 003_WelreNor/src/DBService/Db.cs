@@ -1,0 +1,550 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Data;
+
+using WelreNor.Misc;
+
+using WelreNor.DataType;
+using System.Text;
+
+namespace WelreNor.DBService
+{
+    public partial class Db : IDisposable
+    {
+        DBVersion _dbVersion;
+        private string ConnectionString = null;
+
+        SqlConnection _connection = null;
+        protected SqlConnection Connection
+        {
+            get
+            {
+                if (_connection == null)
+                {
+                    try
+                    {
+                        _connection = new SqlConnection(this.ConnectionString);
+                        _connection.Open();
+                    }
+                    catch
+                    {
+                        _connection = null;
+                    }
+                }
+                return _connection;
+            }
+        }
+        int _testConnectionResult = 0;
+        public bool CanConnect()
+        {
+            if (_testConnectionResult == 0)
+            {
+                _testConnectionResult = Connection == null ? -1 : 1;
+            }
+            return _testConnectionResult == 1;
+        }
+        /// <summary>
+        /// 数据库名称
+        /// </summary>
+        public string Database
+        {
+            get
+            {
+                return _connection.Database;
+            }
+        }
+
+        private static string EscapeSqlLiteral(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        #region Table操作
+        public string[] GetAllTableNames()
+        {
+            if (!ConvertEx.Valid)
+            {
+                throw new Exception();
+            }
+            string sql = @"select sysobjects.name from syscolumns,sysobjects,systypes where syscolumns.id=sysobjects.id and syscolumns.xtype=systypes.xtype and sysobjects.type='U' and systypes.name <>'_default_' and systypes.name<>'sysname' group by sysobjects.name order by sysobjects.name ";
+            DataTable dt = this.Select(sql);
+            return DataTableHelper.GetTextField(dt, "name");
+        }
+        public string[] GetAllViewNames()
+        {
+            if (!ConvertEx.Valid)
+            {
+                return null;
+            }
+            string sql = @"select sysobjects.name from syscolumns,sysobjects,systypes where syscolumns.id=sysobjects.id and syscolumns.xtype=systypes.xtype and sysobjects.type='V' and systypes.name <>'_default_' and systypes.name<>'sysname' group by sysobjects.name order by sysobjects.name";
+            DataTable dt = this.Select(sql);
+            return DataTableHelper.GetTextField(dt, "name");
+        }
+        public DbColumnInfo[] GetAllColumns(string tableOrViewName)
+        {
+            if (!ConvertEx.Valid)
+            {
+                return null;
+            }
+            string sql = "select syscolumns.name as ColName ,systypes.name as ColTypeName , syscolumns.length as ColLength, sys.extended_properties.value as Mark, syscolumns.isnullable as AllowNull,IsPK = Case when exists ( select 1 from sysobjects inner join sysindexes on sysindexes.name = sysobjects.name inner join sysindexkeys on sysindexes.id = sysindexkeys.id and sysindexes.indid = sysindexkeys.indid where xtype='PK' and parent_obj = syscolumns.id and sysindexkeys.colid = syscolumns.colid ) then 1 else 0 end ,IsIdentity = Case syscolumns.status when 128 then 1 else 0 end from syscolumns inner join systypes on ( syscolumns.xtype = systypes.xtype and systypes.name <>'_default_' and systypes.name<>'sysname' ) left outer join sys.extended_properties on ( sys.extended_properties.major_id=syscolumns.id and minor_id=syscolumns.colid ) where syscolumns.id = (select id from sysobjects where name='{0}') order by syscolumns.colid";
+            sql = String.Format(sql, EscapeSqlLiteral(tableOrViewName));
+            DataTable dt = this.Select(sql);
+            return this.Convert<DbColumnInfo>(dt).ToArray();
+        }
+        public Dictionary<string, DbColumnInfo> GetAllColumns_Dictionary(string tableOrViewName)
+        {
+            Dictionary<string, DbColumnInfo> dc = new Dictionary<string, DbColumnInfo>();
+            foreach (DbColumnInfo line in GetAllColumns(tableOrViewName))
+            {
+                dc[line.ColName] = line;
+            }
+            return dc;
+        }
+        public DbTableInfo[] GetAllTableAndViewInfos()
+        {
+            if (!ConvertEx.Valid)
+            {
+                return null;
+            }
+            List<DbTableInfo> tableInfos = new List<DbTableInfo>();
+
+            List<string> tableNameAndViewNames = new List<string>();
+            tableNameAndViewNames.AddRange(this.GetAllTableNames());
+            tableNameAndViewNames.AddRange(this.GetAllViewNames());
+
+            foreach (string name in tableNameAndViewNames)
+            {
+                DbTableInfo info = new DbTableInfo();
+                info.TableName = name;
+                info.ColumnInfos = this.GetAllColumns(name);
+                tableInfos.Add(info);
+            }
+            return tableInfos.ToArray();
+        }
+        public int ClearTable(string tableName)
+        {
+            using (var command = Connection.CreateCommand())
+            {
+                command.CommandText = "TRUNCATE TABLE " + tableName;
+                var count = command.ExecuteNonQuery();
+                return count;
+            }
+        }
+        #endregion
+
+        public static string CreateConnectionString(DBVersion dBVersion, string ip, string dbName, string user, string pwd)
+        {
+            string format = "Server={0};Database={1};User Id={2};Password={3};";
+            string obj = string.Format(format, ip, dbName, user, pwd);
+            return obj;
+        }
+        public Db(DBVersion dbVersion, string dbServerIp, string dbName, string uid, string pwd)
+        {
+            this._dbVersion = dbVersion;
+            this.ConnectionString = CreateConnectionString(dbVersion, dbServerIp, dbName, uid, pwd);
+        }
+        public Db(string connectionString)
+        {
+            this.ConnectionString = connectionString;
+        }
+        public void Dispose()
+        {
+            if (this._connection != null)
+            {
+                this._connection.Dispose();
+                this._connection = null;
+            }
+        }
+        public bool ExistTable(string tableName)
+        {
+            string format = "object_id = OBJECT_ID(N'[dbo].[{0}]')";
+            string where = string.Format(format, EscapeSqlLiteral(tableName));
+            DataTable result = this.Select("sys.objects", 0, new string[]
+            {
+                "*"
+            }, where, OrderMode.None, null, DbRowSelectMode.AllRow);
+            return result.Rows.Count > 0;
+        }
+        public bool CreateTable(string tableName)
+        {
+            string format = "CREATE TABLE {0} (ID bigint)";
+            string sql = string.Format(format, tableName);
+            SqlCommand sqlCommand = this.Connection.CreateCommand();
+            sqlCommand.CommandText = sql;
+            try
+            {
+                sqlCommand.ExecuteNonQuery();
+            }
+            catch
+            {
+                return false;
+            }
+            return true;
+        }
+        public bool DeleteTable(string tableName)
+        {
+            string format = "DROP TABLE {0}";
+            string sql = string.Format(format, tableName);
+            SqlCommand sqlCommand = this.Connection.CreateCommand();
+            sqlCommand.CommandText = sql;
+            try
+            {
+                sqlCommand.ExecuteNonQuery();
+            }
+            catch
+            {
+                return false;
+            }
+            return true;
+        }
+        public int DeleteAllTables()
+        {
+            int num = 0;
+            DataTable dataTable = this.Select("SELECT * FROM sys.tables");
+            foreach (DataRow dataRow in dataTable.Rows)
+            {
+                string text = ConvertEx.ToString(dataRow["name"]);
+                string text2 = ConvertEx.ToString(dataRow["type"]);
+                bool flag = ConvertEx.ToBool(dataRow["is_ms_shipped"], true);
+                if (text2 == "U " && text != "sysdiagrams" && !flag && this.DeleteTable(text))
+                {
+                    num++;
+                }
+            }
+            return num;
+        }
+        public bool DeleteView(string viewName)
+        {
+            string format = "DROP VIEW {0}";
+            string text = string.Format(format, viewName);
+            return this.ExecuteNonQuery(text);
+        }
+        public int DeleteAllViews()
+        {
+            int num = 0;
+            DataTable dataTable = this.Select("SELECT * FROM sys.views");
+            foreach (DataRow dataRow in dataTable.Rows)
+            {
+                string text = ConvertEx.ToString(dataRow["name"]);
+                string text2 = ConvertEx.ToString(dataRow["type"]);
+                bool flag = ConvertEx.ToBool(dataRow["is_ms_shipped"], true);
+                if (text2 == "V " && !flag)
+                {
+                    if (this.DeleteView(text))
+                    {
+                        num++;
+                    }
+                }
+            }
+            return num;
+        }
+        public bool ExistColumn(string tableName, string colName)
+        {
+            string format = "id=object_id('{0}') AND name='{1}'";
+            string where = string.Format(format, EscapeSqlLiteral(tableName), EscapeSqlLiteral(colName));
+            DataTable result = this.Select("syscolumns", 0, new string[]
+            {
+                "*"
+            }, where, OrderMode.None, null, DbRowSelectMode.AllRow);
+            return result.Rows.Count > 0;
+        }
+        public bool InsertColumn(string tableName, string colName, string colType)
+        {
+            string format = "ALTER TABLE {0} ADD {1} {2}";
+            string text = string.Format(format, tableName, colName, colType);
+            SqlCommand sqlCommand = this.Connection.CreateCommand();
+            sqlCommand.CommandText = text;
+            try
+            {
+                sqlCommand.ExecuteNonQuery();
+            }
+            catch
+            {
+                return false;
+            }
+            return true;
+        }
+        public bool ModifyColumn(string tableName, string colName, string colType)
+        {
+            string format = "alter table {0} alter column {1} {2}";
+            string text = string.Format(format, tableName, colName, colType);
+            using (SqlCommand sqlCommand = this.Connection.CreateCommand())
+            {
+                sqlCommand.CommandText = text;
+                try
+                {
+                    sqlCommand.ExecuteNonQuery();
+                }
+                catch
+                {
+                    return false;
+                }
+                return true;
+            }
+        }
+        public bool RenameColumn(string tableName, string colNameOld, string colNameNew)
+        {
+            string format = "sp_rename '{0}.[{1}]', '{2}', 'COLUMN' ";
+            string text = string.Format(format, tableName, colNameOld, colNameNew);
+            using (SqlCommand sqlCommand = this.Connection.CreateCommand())
+            {
+                sqlCommand.CommandText = text;
+                try
+                {
+                    sqlCommand.ExecuteNonQuery();
+                }
+                catch
+                {
+                    return false;
+                }
+                return true;
+            }
+        }
+        public bool DeleteColumn(string tableName, string colName)
+        {
+            string format = "ALTER TABLE {0} DROP COLUMN {1}";
+            string text = string.Format(format, tableName, colName);
+            SqlCommand sqlCommand = this.Connection.CreateCommand();
+            sqlCommand.CommandText = text;
+            try
+            {
+                sqlCommand.ExecuteNonQuery();
+            }
+            catch
+            {
+                return false;
+            }
+            return true;
+        }
+        public bool ExistRow(string tableName, string whereColumn, object whereValue, DbRowSelectMode selectMode)
+        {
+            DataTable dataTable = this.Select(tableName, 1, new string[]
+            {
+                "*"
+            }, SQLMam.Generate_EqualAnd_ForWhere(new object[]
+            {
+                whereColumn,
+                whereValue
+            }), OrderMode.None, null, selectMode);
+            return dataTable.Rows.Count > 0;
+        }
+        public bool ExistRow(string tableName, string whereColumn, object whereValue, OrderMode orderMode, string columnToOrderBy, out int[] IDs, DbRowSelectMode selectMode)
+        {
+            IDs = null;
+            DataTable dataTable = this.Select(tableName, 0, new string[]
+            {
+                "ID"
+            }, SQLMam.Generate_EqualAnd_ForWhere(new object[]
+            {
+                whereColumn,
+                whereValue
+            }), orderMode, columnToOrderBy, selectMode);
+            if (dataTable.Rows.Count > 0)
+            {
+                IDs = new int[dataTable.Rows.Count];
+                for (int i = 0; i < IDs.Length; i++)
+                {
+                    IDs[i] = int.Parse(dataTable.Rows[i]["ID"].ToString());
+                }
+            }
+            return IDs != null;
+        }
+        public bool ExistRow(string tableName, object[] whereColumnAndValues, DbRowSelectMode selectMode)
+        {
+            DataTable dataTable = this.Select(tableName, 1, new string[]
+            {
+                "ID"
+            }, SQLMam.Generate_EqualAnd_ForWhere(whereColumnAndValues), OrderMode.None, null, selectMode);
+            return dataTable.Rows.Count > 0;
+        }
+        public long InsertRow(string tableName, IEnumerable<string> columns, IEnumerable<object> values)
+        {
+            List<string> columns2 = new List<string>(columns);
+            List<object> values2 = new List<object>(values);
+            if (!columns2.Contains("DELETED"))
+            {
+                columns2.Add("DELETED");
+                values2.Add(false);
+            }
+            string format = "INSERT INTO [{0}] ({1}) VALUES ({2})  SELECT @@IDENTITY AS 'ID'";
+            string text = string.Format(format, tableName, SQLMam.GenerateColumnString(columns2), SQLMam.GenerateValueString(values2));
+            SqlCommand sqlCommand = this.Connection.CreateCommand();
+            sqlCommand.CommandText = text;
+            long longArg;
+            try
+            {
+                longArg = ConvertEx.ToLong(sqlCommand.ExecuteScalar());
+            }
+            catch (Exception)
+            {
+                throw new Exception("执行sql出错: " + text);
+            }
+            return longArg;
+        }
+        public long InsertRow(string tableName, List<object> columnAndValues)
+        {
+            return this.InsertRow(tableName, columnAndValues.ToArray());
+        }
+        public long InsertRow(string tableName, object[] columnAndValues)
+        {
+            if (columnAndValues.Length / 2 * 2 != columnAndValues.Length)
+            {
+                return -1L;
+            }
+            List<string> list = new List<string>();
+            List<object> list2 = new List<object>();
+            for (int i = 0; i < columnAndValues.Length; i += 2)
+            {
+                if (columnAndValues[i] != null)
+                {
+                    list.Add(columnAndValues[i].ToString());
+                    list2.Add(columnAndValues[i + 1]);
+                }
+            }
+            return this.InsertRow(tableName, list, list2);
+        }
+        /// <summary>
+        /// 如果不存在就插入
+        /// 如果存在返回ID
+        /// </summary>
+        public long InsertRowIfNotExist(string tableName, object[] columnAndValues, DbRowSelectMode selectMode)
+        {
+            long num = this.SelectID(tableName, columnAndValues, selectMode);
+            if (num <= 0L)
+            {
+                num = this.InsertRow(tableName, columnAndValues);
+            }
+            return num;
+        }
+        /// <summary>
+        /// 如果不存在就插入
+        /// 如果存在返回ID
+        /// </summary>
+        public long InsertRowIfNotExist(string tableName, object[] columnAndValues, object[] existColumnAndValues, DbRowSelectMode selectMode)
+        {
+            long num = this.SelectID(tableName, existColumnAndValues, selectMode);
+            if (num <= 0L)
+            {
+                return this.InsertRow(tableName, columnAndValues);
+            }
+            return num;
+        }
+        public int UpdateRow(string tableName, IEnumerable<string> columns, IEnumerable<object> values, string whereColumn, object whereValue)
+        {
+            string format = "UPDATE [{0}] SET {1} WHERE {2}='{3}'";
+            string obj = string.Format(format, new object[]
+            {
+                tableName,
+                SQLMam.GenerateColumnValueString(columns, values),
+                whereColumn,
+                EscapeSqlLiteral(whereValue.ToString())
+            });
+            SqlCommand sqlCommand = this.Connection.CreateCommand();
+            sqlCommand.CommandText = obj;
+            return sqlCommand.ExecuteNonQuery();
+        }
+        public int UpdateRow(string tableName, object[] columnAndValues, object[] whereColumnAndValues)
+        {
+            string text = null;
+            string text2 = null;
+            if (whereColumnAndValues != null)
+            {
+                text = "UPDATE [{0}] SET {1} WHERE {2}";
+                text2 = string.Format(text, tableName, SQLMam.GenerateColumnValueString(columnAndValues), SQLMam.Generate_EqualAnd_ForWhere(whereColumnAndValues));
+            }
+            else
+            {
+                text = "UPDATE [{0}] SET {1}";
+                text2 = string.Format(text, tableName, SQLMam.GenerateColumnValueString(columnAndValues));
+            }
+            SqlCommand sqlCommand = this.Connection.CreateCommand();
+            sqlCommand.CommandText = text2;
+            return sqlCommand.ExecuteNonQuery();
+        }
+        public int UpdateRow(string tableName, object[] columnAndValues)
+        {
+            return this.UpdateRow(tableName, columnAndValues, null);
+        }
+        public long UpdateRow_Or_InsertRowIfNotExist(string tableName, object[] columnAndValues, object[] whereColumnAndValues, DbRowSelectMode selectMode)
+        {
+            int num = this.UpdateRow(tableName, columnAndValues, whereColumnAndValues);
+            if (num > 0)
+            {
+                return this.SelectID(tableName, whereColumnAndValues, selectMode);
+            }
+            return this.InsertRow(tableName, columnAndValues);
+        }
+        public long UpdateRow_Or_InsertRowIfNotExist(string tableName, object[] columnAndValues_forUpdate, object[] columnAndValues_forInsert, object[] whereColumnAndValues, DbRowSelectMode selectMode)
+        {
+            int num = this.UpdateRow(tableName, columnAndValues_forUpdate, whereColumnAndValues);
+            if (num > 0)
+            {
+                return this.SelectID(tableName, whereColumnAndValues, selectMode);
+            }
+            List<object> list = new List<object>();
+            list.AddRange(columnAndValues_forInsert);
+            list.AddRange(columnAndValues_forUpdate);
+            return this.InsertRow(tableName, list);
+        }
+        public int UpdateRow(string talbeName, IEnumerable<string> columns, IEnumerable<object> values, IEnumerable<string> whereColumns, IEnumerable<object> whereValues)
+        {
+            string format = "UPDATE [{0}] SET {1} WHERE {2}";
+            string text = string.Format(format, talbeName, SQLMam.GenerateColumnValueString(columns, values), SQLMam.GenerateWhereString(whereColumns, whereValues));
+            SqlCommand sqlCommand = this.Connection.CreateCommand();
+            sqlCommand.CommandText = text;
+            return sqlCommand.ExecuteNonQuery();
+        }
+        public int UpdateRow_Bytes(string tableName, string column, byte[] value, object[] whereColumnAndValues)
+        {
+            throw new Exception("这个函数有问题");
+        }
+        public int DeleteRow(string tableName, string whereSubSentence, DbRowDeleteMode deleteMode)
+        {
+            if (deleteMode == DbRowDeleteMode.Delete)
+            {
+                string format = "DELETE FROM [{0}] WHERE {1}";
+                string cmdText = string.Format(format, tableName, whereSubSentence);
+                int result;
+                using (SqlCommand sqlCommand = new SqlCommand(cmdText, this.Connection))
+                {
+                    result = sqlCommand.ExecuteNonQuery();
+                }
+                return result;
+            }
+            if (deleteMode == DbRowDeleteMode.MarkDelete)
+            {
+                string format = "UPDATE [{0}] SET DELETED='True' WHERE {1}";
+                string cmdText = string.Format(format, tableName, whereSubSentence);
+                int result;
+                using (SqlCommand sqlCommand = new SqlCommand(cmdText, this.Connection))
+                {
+                    result = sqlCommand.ExecuteNonQuery();
+                }
+                return result;
+            }
+            return 0;
+        }
+        public int DeleteRow(string tableName, object[] whereColumnAndValue, DbRowDeleteMode deleteMode)
+        {
+            return this.DeleteRow(tableName, SQLMam.Generate_EqualAnd_ForWhere(whereColumnAndValue), deleteMode);
+        }
+        public int DeleteRow_NotEqual_And(string tableName, object[] whereColumnAndValue, DbRowDeleteMode deleteMode)
+        {
+            return this.DeleteRow(tableName, SQLMam.Generate_NotEqual_ForWhere(SqlLogicOp.AND, whereColumnAndValue), deleteMode);
+        }
+        public int DeleteRow(string tableName, object[] whereColumnAndValue, long[] idsDoNotDelete, DbRowDeleteMode deleteMode)
+        {
+            string format = "({0}) AND ({1})";
+            string whereSubSentence = string.Format(format, SQLMam.Generate_EqualAnd_ForWhere(whereColumnAndValue), SQLMam.Generate_NotEqual_ForWhere(SqlLogicOp.AND, "ID", new object[]
+            {
+                idsDoNotDelete
+            }));
+            return this.DeleteRow(tableName, whereSubSentence, deleteMode);
+        }
+        public int DeleteRow(string tableName, IEnumerable<string> whereColumns, IEnumerable<object> whereValues, DbRowDeleteMode deleteMode)
+        {
+            return this.DeleteRow(tableName, SQLMam.GenerateWhereString(whereColumns, whereValues), deleteMode);
+        }
+    }
+}

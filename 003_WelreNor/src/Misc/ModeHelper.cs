@@ -1,0 +1,21 @@
+namespace WelreNor.Misc
+{
+    public class ModeHelper
+    {
+        /// <summary>
+        /// Both methods return constants whatever the runtime environment is: IsDesignMode is
+        /// always false and IsRunningMode always true.
+        /// </summary>
+        public static bool IsDesignMode()
+        {
+            bool flag = false;
+            return flag;
+        }
+
+        public static bool IsRunningMode()
+        {
+            bool flag = false;
+            return (!flag);
+        }
+    }
+}

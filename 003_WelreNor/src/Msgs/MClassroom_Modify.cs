@@ -1,0 +1,47 @@
+using WelreNor.DataType.NetEdu;
+using WelreNor.DataType;
+
+namespace WelreNor.Msgs
+{
+    //群组创建者修改群属性
+    public class MClassroom_Modify:Msg
+    {
+        /// <summary>
+        /// The classroom with its new properties, sent to sendTo.
+        /// </summary>
+        public Classroom Classroom;
+
+        public MClassroom_Modify(Classroom info, string sendTo)
+            : base((int)MsgNames.Classroom_Modify, sendTo)
+        {
+            this.Classroom = info;
+        }
+
+        public virtual Data DataIO(Data data, IOMode io)
+        {
+            base.DataIO(data, io);
+            Classroom.DataIO(data, io);
+            return data;
+        }
+    }
+
+    public class MClassroom_ModifyResult : Msg
+    {
+        public Classroom Classroom;
+
+        /// <summary>
+        /// The error argument is not passed to the base constructor.
+        /// </summary>
+        public MClassroom_ModifyResult(Classroom classroom, string error, string sendto)
+            :base((int)MsgNames.Classroom_ModifyResult,sendto)
+        {
+            Classroom = classroom;
+        }
+
+        public virtual Data DataIO(Data data, IOMode io)
+        {
+            base.DataIO(data, io);
+            return data;
+        }
+    }
+}

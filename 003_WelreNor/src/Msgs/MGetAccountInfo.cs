@@ -1,0 +1,45 @@
+using WelreNor.DataType;
+using WelreNor.DataType.ERP.User;
+
+namespace WelreNor.Msgs
+{
+    /// <summary>
+    /// Asks the server for the account details of AccountToGet.
+    /// </summary>
+    public class MGetAccountInfo:Msg
+    {
+        public long AccountToGet;
+
+        public MGetAccountInfo(long accountToGet)
+            :base((int)MsgNames.User_GetAccountInfo, PeerNames.Server)
+        {
+            this.AccountToGet = accountToGet;
+        }
+
+        public virtual Data DataIO(Data data, IOMode io)
+        {
+            base.DataIO(data, io);
+            return data;
+        }
+    }
+
+    /// <summary>
+    /// Server reply holding the requested User.
+    /// </summary>
+    public class MGetAccountInfoResult:Msg
+    {
+        public User Info;
+
+        public MGetAccountInfoResult(User info, string sendTo)
+            : base((int)MsgNames.User_GetAccountInfoResult, sendTo)
+        {
+            this.Info = info;
+        }
+
+        public virtual Data DataIO(Data data, IOMode io)
+        {
+            base.DataIO(data, io);
+            return data;
+        }
+    }
+}
