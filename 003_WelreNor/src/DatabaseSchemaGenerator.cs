@@ -149,11 +149,39 @@ public class DatabaseSchemaGenerator
         {
             connection.Open();
 
-            // Every call to this method ends by throwing once the connection has opened, so
-            // GenerateAllClasses and GenerateDatabaseConstants never get past their first table
-            // lookup.
-            throw new Exception("【失败】因为数据库里没有找到“sys.objects”表，也许是没有权限访问???");
+            string sql = @"
+                SELECT 
+                    s.name as SchemaName,
+                    o.name as TableName,
+                    o.type_desc as TableType
+                FROM sys.objects o
+                INNER JOIN sys.schemas s ON o.schema_id = s.schema_id
+                WHERE o.type IN ('U', 'V') AND o.is_ms_shipped = 0
+                ORDER BY o.name";
+
+            try
+            {
+                using (var command = new SqlCommand(sql, connection))
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        tables.Add(new TableInfo
+                        {
+                            SchemaName = reader["SchemaName"].ToString(),
+                            TableName = reader["TableName"].ToString(),
+                            TableType = reader["TableType"].ToString()
+                        });
+                    }
+                }
+            }
+            catch (SqlException)
+            {
+                throw new Exception("【失败】因为数据库里没有找到“sys.objects”表，也许是没有权限访问???");
+            }
         }
+
+        return tables;
     }
 
     // 获取表的列信息
@@ -333,4 +361,15 @@ public class TableInfo
     public string SchemaName { get; set; }
     public string TableName { get; set; }
     public string TableType { get; set; }
+}
+
+public class ColumnInfo
+{
+    public string ColumnName { get; set; }
+    public string DataType { get; set; }
+    public bool IsNullable { get; set; }
+    public int? MaxLength { get; set; }
+    public byte? NumericPrecision { get; set; }
+    public int? NumericScale { get; set; }
+    public string DefaultValue { get; set; }
 }

@@ -501,7 +501,7 @@ namespace WelreNor.DBService
         }
         public int DeleteRow(string tableName, string whereSubSentence, DbRowDeleteMode deleteMode)
         {
-            if (deleteMode == DbRowDeleteMode.Delete)
+            if (deleteMode == DbRowDeleteMode.RealDelete)
             {
                 string format = "DELETE FROM [{0}] WHERE {1}";
                 string cmdText = string.Format(format, tableName, whereSubSentence);

@@ -70,6 +70,8 @@ namespace WelreNor.DataMgr
         void TryClose();
         void RefreshTitle();
         string ProductName { get; }
+        void StartShakeContactName(long accountID);
+        void StopShakeContactName(long account);
     }
 }
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using WelreNor.DataBase;
+using WelreNor.DBService;
 using System.Transactions;
 using System.Data.SqlClient;
 using System.Data;

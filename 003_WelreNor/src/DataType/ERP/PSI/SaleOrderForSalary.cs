@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using WelreNor.DataBase;
+using WelreNor.DBService;
 using WelreNor.Misc;
 
 namespace WelreNor.DataType.ERP.PSI

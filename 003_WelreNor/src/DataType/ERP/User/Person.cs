@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
-using WelreNor.DataBase;
+using WelreNor.DBService;
 using System.Data.SqlClient;
 using System.Transactions;
 using WelreNor.Misc;

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using WelreNor.DataBase;
+using WelreNor.DBService;
 using System.Data.SqlClient;
 using System.Transactions;
 using WelreNor.Misc;
 using WelreNor.ResMgr;
-using WelreNor.Network;
+using WelreNor.Net;
 using WelreNor.DataType.ERP.PSI;
-using WelreNor.Encryption;
+using WelreNor.DataType;
 
 namespace WelreNor.DataType.ERP.User
 {
