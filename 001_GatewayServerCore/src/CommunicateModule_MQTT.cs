@@ -41,7 +41,7 @@ namespace GatewayServer_Core
                 _mqttClient.UseApplicationMessageReceivedHandler(this);
 
                 var options = new MqttClientOptionsBuilder()
-                    .WithTcpServer("broker.iot-platform.example", 1883)
+                    .WithTcpServer(Properties.Settings.Default.MqttBrokerHost, Properties.Settings.Default.MqttBrokerPort)
                     .WithProtocolVersion(MqttProtocolVersion.V500)
                     .WithCommunicationTimeout(TimeSpan.FromSeconds(30))  // 通信超时
                     .Build();

@@ -12,5 +12,23 @@ namespace GatewayServer_Core.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("broker.iot-platform.example")]
+        public string MqttBrokerHost {
+            get {
+                return ((string)(this["MqttBrokerHost"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1883")]
+        public int MqttBrokerPort {
+            get {
+                return ((int)(this["MqttBrokerPort"]));
+            }
+        }
     }
 }
