@@ -209,7 +209,7 @@ namespace WelreNor.DBService
 
 		public static bool ContainsUnsafeKeywords( string stringToCheck, params IEnumerable<object>[] objectsToCheck_array )
 		{
-			if( ContainsUnsafeKeywords( stringToCheck ) )
+			if( ContainsUnsafeKeywords( new string[] { stringToCheck } ) )
 			{
 				return true;
 			}
