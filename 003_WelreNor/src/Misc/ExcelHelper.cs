@@ -621,7 +621,7 @@ namespace WelreNor.Misc
             int pictureIdx = _workbook.AddPicture(imageBytes, GetPictureType(imagePath));
             
             // 创建绘图对象
-            IDrawing<NPOI.SS.UserModel.IShape> drawing = _sheet.CreateDrawingPatriarch();
+            IDrawing drawing = _sheet.CreateDrawingPatriarch();
             
             // 创建锚点（定义图片位置和大小）
             IClientAnchor anchor = _workbook.GetCreationHelper().CreateClientAnchor();

@@ -58,12 +58,12 @@ namespace WelreNor.Misc
         /// writeDiskNow is not read here. Writing to disk depends only on the 100-line threshold.
         /// When there is a flag, the line text follows the bracket with no space between them.
         /// </summary>
-        public static void WriteLine(string line, bool beginWithDateTime, string flagString, bool writeDiskNow)
+        public static void WriteLine(string line, bool withDateTime = true, string flagString = "", bool writeDiskNow = false)
         {
             StringBuilder sb = new StringBuilder();
 
 
-            if (beginWithDateTime)
+            if (withDateTime)
             {
                 sb.Append(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"));
             }

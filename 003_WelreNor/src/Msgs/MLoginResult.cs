@@ -23,7 +23,7 @@ namespace WelreNor.Msgs
             base.DataIO(data, io);
             // User goes through ConvertEx as one length-prefixed byte block rather than field by
             // field, so both sides must use the same User layout.
-            if (io == IOMode.WriteToData)
+            if (io == IOMode.WriteIntoData)
             {
                 data.WriteBytes(ConvertEx.Serialize(AccountInfo));
             }

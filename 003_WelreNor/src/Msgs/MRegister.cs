@@ -22,7 +22,7 @@ namespace WelreNor.Msgs
             base.DataIO(data, io);
             // Writes RegInfo as one serialized byte block; reading replaces RegInfo with a fresh
             // User built from that block.
-            if (io == IOMode.WriteToData)
+            if (io == IOMode.WriteIntoData)
             {
                 data.WriteBytes(ConvertEx.Serialize(RegInfo));
             }

@@ -1,0 +1,56 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace WelreNor.Misc
+{
+    /// <summary>
+    /// Windows API calls. Where Windows' DLLs are missing (mono on other systems) the side calls
+    /// below do nothing and return false / 0.
+    /// </summary>
+    public static class Win32APIs
+    {
+        [DllImport("user32.dll", EntryPoint = "FlashWindow")]
+        private static extern bool _FlashWindow(IntPtr hWnd, bool bInvert);
+
+        [DllImport("shell32.dll", EntryPoint = "ShellExecute", CharSet = CharSet.Auto)]
+        private static extern int _ShellExecute(int hwnd, string lpOperation, string lpFile, string lpParameters, string lpDirectory, int nShowCmd);
+
+        [DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize")]
+        private static extern bool _SetProcessWorkingSetSize(IntPtr hProcess, int dwMinimumWorkingSetSize, int dwMaximumWorkingSetSize);
+
+        /// <summary>
+        /// 闪烁任务栏图标
+        /// </summary>
+        public static bool FlashWindow(IntPtr hWnd, bool bInvert)
+        {
+            try { return _FlashWindow(hWnd, bInvert); }
+            catch (DllNotFoundException) { return false; }
+            catch (EntryPointNotFoundException) { return false; }
+        }
+
+        public static int ShellExecute(int hwnd, string lpOperation, string lpFile, string lpParameters, string lpDirectory, int nShowCmd)
+        {
+            try { return _ShellExecute(hwnd, lpOperation, lpFile, lpParameters, lpDirectory, nShowCmd); }
+            catch (DllNotFoundException) { return 0; }
+            catch (EntryPointNotFoundException) { return 0; }
+        }
+
+        /// <summary>
+        /// 释放内存：(-1, -1) 让系统把进程的工作集换出
+        /// </summary>
+        public static bool SetProcessWorkingSetSize(IntPtr hProcess, int dwMinimumWorkingSetSize, int dwMaximumWorkingSetSize)
+        {
+            try { return _SetProcessWorkingSetSize(hProcess, dwMinimumWorkingSetSize, dwMaximumWorkingSetSize); }
+            catch (DllNotFoundException) { return false; }
+            catch (EntryPointNotFoundException) { return false; }
+        }
+
+        /// <summary>
+        /// COLORREF 0x00BBGGRR
+        /// </summary>
+        public static uint RGB(int r, int g, int b)
+        {
+            return (uint)((r & 0xFF) | ((g & 0xFF) << 8) | ((b & 0xFF) << 16));
+        }
+    }
+}
