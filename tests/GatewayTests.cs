@@ -10,11 +10,19 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The gateway's job: a reading published to the broker (127.0.0.1:1883, set in App.config)
-    /// reaches a registered ICoreEventHandler through Core, decoded.
+    /// The gateway's job: a reading published to the broker reaches a registered ICoreEventHandler
+    /// through Core, decoded.
     /// </summary>
     public class GatewayTests
     {
+        static GatewayTests()
+        {
+            // The broker setting points at this machine's broker (the exe takes it from its config file).
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(Core).Assembly
+                .GetType("GatewayServer_Core.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["MqttBrokerHost"] = "127.0.0.1";
+        }
+
         public const string HT_PAYLOAD = "-60|0B1605180166660080000064";
         public const string PTA_PAYLOAD = "-70|0E160518000009D0018BCD0004D264";
 
@@ -168,6 +176,54 @@ namespace Tests
             Assert.Equal("591FCD82-FD55-460B-86D5-296B1B1E5496", ConvertEx.ToString_iBeaconUUID(b, 7));
             Assert.Equal("258", ConvertEx.ToString_iBeaconMajorOrMinor(b, 23));
             Assert.Equal("65534", ConvertEx.ToString_iBeaconMajorOrMinor(b, 25));
+        }
+    }
+}
+
+namespace Tests
+{
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using GatewayServer_EXE;
+
+    /// <summary>
+    /// Form_Main hands each reading to the open readings window, whose device filter limits what it shows.
+    /// </summary>
+    public class ReadingsWindowTests
+    {
+        static MqttMsg M(string beacon, string payload) { return new MqttMsg(DateTime.Now, "SE/AABBCCDDEEFF/" + beacon, payload); }
+
+        static int Shown(DataGridView dgv) { return dgv.Rows.GetRowCount(DataGridViewElementStates.Visible); }
+
+        [Fact]
+        public void MainFormForwardsReadings_AndMacFilterLimitsThem()
+        {
+            using (var main = new Form_Main())
+            {
+                main._tsensorDlg = new Form_HT(main);
+                main._ptaDlg = new Form_PTA(main);
+                main.OnHTLog(HTLog.LoadFromMqttTopicMsg(M("112233445566", GatewayTests.HT_PAYLOAD)));
+                main.OnHTLog(HTLog.LoadFromMqttTopicMsg(M("665544332211", GatewayTests.HT_PAYLOAD)));
+                main.OnPTALog(PTALog.LoadFromMqttTopicMsg(M("112233445566", GatewayTests.PTA_PAYLOAD)));
+
+                var ht = main._tsensorDlg;
+                Assert.Equal(2, Shown(ht._dgv));
+                Assert.Equal("25.00", ht._dgv.Rows[0].Cells[3].Value);
+                Assert.Equal(new List<string> { "11:22:33:44:55:66", "66:55:44:33:22:11" }, ht._scannedMacs);
+                Assert.Equal(1, Shown(main._ptaDlg._dgv));
+
+                // Partial with one MAC hides the rows already there and the later ones of other MACs.
+                ht.SetShowMode(DgvShowMode.Partial, new List<string> { "66:55:44:33:22:11" });
+                Assert.Equal(1, Shown(ht._dgv));
+                main.OnHTLog(HTLog.LoadFromMqttTopicMsg(M("112233445566", GatewayTests.HT_PAYLOAD)));
+                Assert.Equal(1, Shown(ht._dgv));
+                ht.SetShowMode(DgvShowMode.All, new List<string>());
+                Assert.Equal(3, Shown(ht._dgv));
+
+                ht.Show();
+                ht.Close();
+                Assert.Null(main._tsensorDlg);
+            }
         }
     }
 }
