@@ -63,7 +63,7 @@ namespace WelreNor.UI.Controls
         }
 
         #endregion
-        private class FatherItem : WelreNor.IMouseUIItem
+        private class FatherItem : WelreNor.UI.IMouseUIItem
         {
             public string name;
             private Rectangle _bounds = Rectangle.Empty;
@@ -81,7 +81,7 @@ namespace WelreNor.UI.Controls
                 set { _state = value; }
             }
         }
-        private class ChildItem : WelreNor.IMouseUIItem
+        private class ChildItem : WelreNor.UI.IMouseUIItem
         {
             public string Name;
             private Rectangle _bounds = Rectangle.Empty;
