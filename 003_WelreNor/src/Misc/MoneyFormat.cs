@@ -142,14 +142,15 @@ namespace WelreNor.Misc
                         {
                             mystr = Left(mystr, mystr.IndexOf(Unit[3]) + Len(Unit[3])) + " " + Right(mystr, Len(mystr) - (mystr.IndexOf(Unit[3]) + Len(Unit[3])));
                         }
-                        else
+                        else if (mystr != "")
                         {
                             mystr = " " + Unit[7] + " " + mystr;
                         }
 
                     }
                 }
-                if (myint == 0)
+                // A group of zeros names no unit.
+                if (myint == 0 || mystr == "")
                 {
                     NumbStr = Convert.ToString(NumbStr + " " + mystr).Trim();
                 }
@@ -189,7 +190,7 @@ namespace WelreNor.Misc
 
             // Adds a comma after Million only. The loop below then collapses the runs of double
             // spaces left by empty groups.
-            NumbStr = NumbStr.Replace("Million", "Million,");
+            NumbStr = NumbStr.Replace("Million", "Million,").TrimEnd(',');
             while (NumbStr.Contains("  "))
                 NumbStr = NumbStr.Replace("  ", " ");
             if (NumbStr == "") NumbStr = "Zero";
@@ -369,13 +370,17 @@ namespace WelreNor.Misc
             string moneyStr = ToChineseMoneyMachine(Number);
 
             // The replacement order matters. Each "零" unit is reduced to a single 零 here, and the
-            // 零零 runs are merged at the end.
+            // 零零 runs are merged before the zeros in front of 元, 万 and 亿 are dropped.
             moneyStr = moneyStr.Replace("零百", "零");
             moneyStr = moneyStr.Replace("零拾", "零");
             moneyStr = moneyStr.Replace("零百零拾", "零");
             moneyStr = moneyStr.Replace("零千", "零");
             moneyStr = moneyStr.Replace("零百", "零");
             moneyStr = moneyStr.Replace("零拾", "零");
+            while (moneyStr.Contains("零零"))
+            {
+                moneyStr = moneyStr.Replace("零零", "零");
+            }
             moneyStr = moneyStr.Replace("零元", "元");
 
             string yi = "";

@@ -255,14 +255,14 @@ namespace sharpPDFTest
             {
                 return false;
             }
-            epsWriter.WriteLine("%%!PS-Adobe-3.0 EPSF-3.0");
+            epsWriter.WriteLine("%!PS-Adobe-3.0 EPSF-3.0");
             // The integer box truncates, so 210 mm gives 595.28 and is written as 595. The HiRes
             // line keeps the fraction.
-            epsWriter.WriteLine(string.Format("%%%%BoundingBox: {0} {1} {2} {3}", (int)(startX * m_INCH2MM), (int)(startY * m_INCH2MM), (int)(endX * m_INCH2MM), (int)(endY * m_INCH2MM)));
-            epsWriter.WriteLine(string.Format("%%%%HiResBoundingBox: {0} {1} {2} {3}", (startX * m_INCH2MM), (startY * m_INCH2MM), (endX * m_INCH2MM), (endY * m_INCH2MM)));
-            epsWriter.WriteLine("%%%%Creator: SMGISV1.0.0.0");
-            epsWriter.WriteLine(string.Format("%%%%CreationDate: {0}", DateTime.Now.ToString()));
-            epsWriter.WriteLine("%%%%EndComments");
+            epsWriter.WriteLine(string.Format("%%BoundingBox: {0} {1} {2} {3}", (int)(startX * m_INCH2MM), (int)(startY * m_INCH2MM), (int)(endX * m_INCH2MM), (int)(endY * m_INCH2MM)));
+            epsWriter.WriteLine(string.Format("%%HiResBoundingBox: {0} {1} {2} {3}", (startX * m_INCH2MM), (startY * m_INCH2MM), (endX * m_INCH2MM), (endY * m_INCH2MM)));
+            epsWriter.WriteLine("%%Creator: SMGISV1.0.0.0");
+            epsWriter.WriteLine(string.Format("%%CreationDate: {0}", DateTime.Now.ToString()));
+            epsWriter.WriteLine("%%EndComments");
             epsWriter.WriteLine("%%CreEPS by Jan Example, http://author-one.example/ &");
             epsWriter.WriteLine("%%          Kim Sample,   http://author-two.example/");
             epsWriter.WriteLine("gsave");
@@ -310,10 +310,10 @@ namespace sharpPDFTest
             // own size (1/2.8346 is about 0.3528). It comes after epsb, so the restore in epse
             // undoes it as well.
             ApplyScaling((1.0f / m_INCH2MM));
-            epsWriter.Write(string.Format("%%%%BeginDocument: {0}\n", filename));
+            epsWriter.Write(string.Format("%%BeginDocument: {0}\n", filename));
             string temp = str.ReadToEnd();
             epsWriter.Write(temp);
-            epsWriter.Write(string.Format("epse\n%%%%EndDocument\n%% CreEPS ends embedding {0}\n", filename));
+            epsWriter.Write(string.Format("epse\n%%EndDocument\n%% CreEPS ends embedding {0}\n", filename));
             str.Close();
             return true;
         }
@@ -501,13 +501,13 @@ namespace sharpPDFTest
         }
         public void Line(float x1, float y1, float x2, float y2)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        epsWriter.Write(string.Format("{0} {1} m {2} {3} l s\n{4}", x1, y1, x2, y2,
 		        RestoreAttributes(false,false)));
         }
         public void Line(float x1, float y1, float x2, float y2, Attribute attr)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
 	        epsWriter.Write(string.Format("{0} {1} m {2} {3} l s\n{4}",x1, y1, x2, y2,
 		        RestoreAttributes(bChanged,false)));
@@ -515,24 +515,24 @@ namespace sharpPDFTest
 
         public void RectStroke(float x, float y, float w, float h)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        epsWriter.Write(string.Format("{0} {1} {2} {3} rs\n{4}", x, y, w, h, RestoreAttributes(false,false)));
         }
         public void RectStroke(float x, float y, float w, float h, Attribute attr)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
 	        epsWriter.Write(string.Format("{0} {1} {2} {3} rs\n{4}", x, y, w, h, RestoreAttributes(bChanged,false)));
         }
         public void RectFill(float x, float y, float w, float h)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        epsWriter.Write(string.Format("{0} {1} {2} {3} rf\n{4}", x, y, w, h, RestoreAttributes(false,false)));
         }
 
         public void RectFill(float x, float y, float w, float h, Attribute attr)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        Attribute newAttr = new Attribute(_attrib);
 	        bool bChanged = newAttr.WriteChanges(attr,epsWriter);
 	        epsWriter.Write(string.Format("{0} {1} {2} {3} rf\n{4}", x, y, w, h, RestoreAttributes(bChanged,false)));
@@ -540,46 +540,46 @@ namespace sharpPDFTest
 
         public void Curve(float x0, float y0, float x1, float y1, float x2, float y2, float x3, float y3)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        epsWriter.Write(string.Format("{0} {1} m {2} {3} {4} {5} {6} {7} ct s\n{8}", x0, y0, x1, y1, x2, y2, x3, y3,
 		        RestoreAttributes(false, false)));
         }
         public void Curve(float x0, float y0, float x1, float y1, float x2, float y2, float x3, float y3, Attribute attr)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
 	        epsWriter.Write(string.Format("{0} {1} m {2} {3} {4} {5} {6} {7} ct s\n{8}", x0, y0, x1, y1, x2, y2, x3, y3,
 		        RestoreAttributes(bChanged, false)));
         }
         public void Arc(float x, float y, float r, float a1, float a2)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} a s\n{5}", x, y, r, a1, a2,
 		        RestoreAttributes(false, false)));
         }
         public void Arc(float x, float y, float r, float a1, float a2, Attribute attr)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
 	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} a s\n{5}", x, y, r, a1, a2,
 		        RestoreAttributes(bChanged, false)));
         }
         public void Circle(float x, float y, float r, Attribute attr)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
 	        epsWriter.Write(string.Format("{0} {1} {2} o s\n{3}", x, y, r,
 		        RestoreAttributes(bChanged, false)));
         }
         public void Circle(float x, float y, float r)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        epsWriter.Write(string.Format("{0} {1} {2} o s\n{3}", x, y, r,
 		        RestoreAttributes(false, false)));
         }
         public void EclipseArc(float x, float y, float a, float b, float a1, float a2, float alpha, Attribute attr)
         {
-	        if (_mode == PathMode.NonPath)	return;
+	        if (_mode != PathMode.NonPath)	return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
 	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} {5} {6} ea s\n{7}", a1, a2, a, b, alpha, x, y,
 		        RestoreAttributes(bChanged, false)));
@@ -590,14 +590,14 @@ namespace sharpPDFTest
         }
         public void Eclipse(float x, float y, float a, float b, float alpha, Attribute attr)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
 	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} e s\n{5}", a, b, alpha, x, y,
 		        RestoreAttributes(bChanged, false)));
         }
         public void Eclipse(float x, float y, float a, float b, float alpha)
         {
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} e s\n{5}", a, b, alpha, x, y,
 		        RestoreAttributes(false, false)));
         }
@@ -622,7 +622,7 @@ namespace sharpPDFTest
             // the first four.
             string[] sAlign = { "ln", "lb", "lc", "lt", "cn", "cb", "cc", "ct", "rn", "rb", "rc", "rt", "ln", "lb", "lc", "lt" };
 
-	        if (_mode == PathMode.NonPath) return;
+	        if (_mode != PathMode.NonPath) return;
 	        text.Replace('(', '\\');
 	        text.Replace(')', '\\');
 	        Attribute newAttr = new Attribute(_attrib);
