@@ -27,9 +27,7 @@ namespace WelreNor.Misc
         /// <param name="tmEnd">结束时间</param>
         public static void GetDayBeginEnd(DateTime tm, out DateTime tmBegin, out DateTime tmEnd)
         {
-            // The day begins at 00:00:00.001, not midnight, so a value stamped exactly at midnight
-            // falls outside this range.
-            tmBegin = new DateTime(tm.Year, tm.Month, tm.Day, 0, 0, 0, 1);
+            tmBegin = new DateTime(tm.Year, tm.Month, tm.Day, 0, 0, 0, 0);
             tmEnd = new DateTime(tm.Year, tm.Month, tm.Day, 23, 59, 59, 999);
         }
 

@@ -521,7 +521,7 @@ namespace WelreNor.Misc
                             {
                                 return (rowIndex, cellIndex);
                             }
-                            else if (option == FindCellOption.EndWith && cellValue.LastIndexOf(searchValue) + searchValue.Length == cellValue.Length)
+                            else if (option == FindCellOption.EndWith && cellValue.EndsWith(searchValue))
                             {
                                 return (rowIndex, cellIndex);
                             }

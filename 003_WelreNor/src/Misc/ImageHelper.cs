@@ -139,14 +139,14 @@ namespace WelreNor.Misc
                         //找到左边位置
                         if(rect.Left == -1 || x < rect.Left)
                         {
+                            // Keeps the right edge where it was when a later row reaches further left.
+                            if (rect.Left != -1) rect.Width += rect.Left - x;
                             rect.X = x;
                         }
 
                         //找到右边位置
                         if (rect.Right == -1 || x > rect.Right)
                         {
-                            // Width is measured from the current left edge. If a later row moves X
-                            // further left, the right edge shifts left with it.
                             rect.Width = x - rect.Left;
                         }
 
