@@ -193,6 +193,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ReadonlyForm_LocksNestedInputs()
+        {
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var panel = new System.Windows.Forms.Panel();
+                var tb = new System.Windows.Forms.TextBox();
+                var cb = new System.Windows.Forms.ComboBox();
+                panel.Controls.Add(tb);
+                panel.Controls.Add(cb);
+                form.Controls.Add(panel);
+                ReadonlyForm.MakeReadly(form, true);
+                Assert.True(tb.ReadOnly);
+                Assert.False(cb.Enabled);
+                ReadonlyForm.MakeReadly(form, false);
+                Assert.False(tb.ReadOnly);
+            }
+        }
+
+        [Fact]
         public void Win32APIs_SideCallsDoNotThrowWithoutWindows()
         {
             Win32APIs.FlashWindow(IntPtr.Zero, true);

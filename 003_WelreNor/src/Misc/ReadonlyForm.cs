@@ -5,10 +5,20 @@ namespace WelreNor.Misc
     public static class ReadonlyForm
     {
         /// <summary>
-        /// Has an empty body; calling it leaves the form unchanged.
+        /// Walks every control of the form, nested ones included.
         /// </summary>
         public static void MakeReadly(Form form, bool makeReadonly)
         {
+            Walk(form, makeReadonly);
+        }
+
+        private static void Walk(Control parent, object param)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                w_OnControl(control, param);
+                Walk(control, param);
+            }
         }
 
         /// <summary>
