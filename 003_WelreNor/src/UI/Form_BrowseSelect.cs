@@ -7,17 +7,10 @@ using Microsoft.Win32.SafeHandles;
 
 using NPOI.SS.Formula.Functions;
 
-using Utils = WelreNor.Utils;
-using Message = WelreNor.Message;
 using System.Data.SqlClient;
-using WelreNor.Properties;
-using WelreNor.BLL.Report;
 using System.Data.Common;
-using WelreNor.BLL;
-using WelreNor.SYSModel;
 using NPOI.POIFS.Crypt;
 using WelreNor.UI.Controls;
-using ThoughtWorks.QRCode.Codec;
 
 namespace WelreNor.UI
 {

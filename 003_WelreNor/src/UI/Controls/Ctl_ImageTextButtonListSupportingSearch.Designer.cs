@@ -55,7 +55,7 @@ namespace WelreNor.UI.Controls
             this._picboxSearch.BackColorHover = System.Drawing.Color.Coral;
             this._picboxSearch.BackColorPushed = System.Drawing.Color.DarkGreen;
             this._picboxSearch.BackColorTL = System.Drawing.Color.LightBlue;
-            this._picboxSearch.ButtonState = WelreNor.UI.RichButtonState.Normal;
+            this._picboxSearch.ButtonState = WelreNor.UI.Controls.RichButtonState.Normal;
             this._picboxSearch.Column1Width = 0;
             this._picboxSearch.Column3Width = 0;
             this._picboxSearch.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -92,7 +92,7 @@ namespace WelreNor.UI.Controls
             this._richButtonList.ItemBackImagePushed = null;
             this._richButtonList.ItemCheckMode = WelreNor.UI.Controls.ImageTxtButtonListItemCheckMode.None;
             this._richButtonList.ItemFont = new System.Drawing.Font("SimSun", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this._richButtonList.ItemLayoutStyle = WelreNor.UI.RichButtonListItemLayoutStyle.V;
+            this._richButtonList.ItemLayoutStyle = WelreNor.UI.Controls.RichButtonListItemLayoutStyle.V;
             this._richButtonList.ItemMargin = new System.Drawing.Point(1, 2);
             this._richButtonList.ItemTextAnchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._richButtonList.ItemWidthOrHeight = 23;

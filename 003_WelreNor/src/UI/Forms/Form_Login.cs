@@ -75,13 +75,13 @@ namespace WelreNor.UI.Forms
         {
             if (listen)
             {
-                Apps.E_Account.LoginResult += new Event.E_Account.LoginResultEventHandler(Event_LoginResult);
+                Apps.E_Account.LoginResult += new WelreNor.App.Event.E_Account.LoginResultEventHandler(Event_LoginResult);
                 Apps.E_AutoUpdate.OnAutoUpdateNewVersionNotificaion += 
                     new Event.E_AutoUpdate.AutoUpdateNewVersionNotification(E_AutoUpdate_OnAutoUpdateNewVersionNotificaion);
             }
             else
             {
-                Apps.E_Account.LoginResult -= new Event.E_Account.LoginResultEventHandler(Event_LoginResult);
+                Apps.E_Account.LoginResult -= new WelreNor.App.Event.E_Account.LoginResultEventHandler(Event_LoginResult);
                 Apps.E_AutoUpdate.OnAutoUpdateNewVersionNotificaion -=
                     new Event.E_AutoUpdate.AutoUpdateNewVersionNotification(E_AutoUpdate_OnAutoUpdateNewVersionNotificaion);
             }

@@ -391,7 +391,7 @@ namespace WelreNor.UI.Controls.Sms
             this._bnSave.BackColorHover = System.Drawing.Color.Coral;
             this._bnSave.BackColorPushed = System.Drawing.Color.DarkGreen;
             this._bnSave.BackColorTL = System.Drawing.Color.LightCoral;
-            this._bnSave.ButtonState = WelreNor.ResMgr.RichButtonState.Normal;
+            this._bnSave.ButtonState = WelreNor.UI.Controls.RichButtonState.Normal;
             this._bnSave.Column1Width = 3;
             this._bnSave.Column3Width = 3;
             this._bnSave.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -423,7 +423,7 @@ namespace WelreNor.UI.Controls.Sms
             this._bnUse.BackColorHover = System.Drawing.Color.Coral;
             this._bnUse.BackColorPushed = System.Drawing.Color.DarkGreen;
             this._bnUse.BackColorTL = System.Drawing.Color.LightCoral;
-            this._bnUse.ButtonState = WelreNor.ResMgr.RichButtonState.Normal;
+            this._bnUse.ButtonState = WelreNor.UI.Controls.RichButtonState.Normal;
             this._bnUse.Column1Width = 3;
             this._bnUse.Column3Width = 3;
             this._bnUse.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -455,7 +455,7 @@ namespace WelreNor.UI.Controls.Sms
             this._bnCancel.BackColorHover = System.Drawing.Color.Coral;
             this._bnCancel.BackColorPushed = System.Drawing.Color.DarkGreen;
             this._bnCancel.BackColorTL = System.Drawing.Color.LightCoral;
-            this._bnCancel.ButtonState = WelreNor.ResMgr.RichButtonState.Normal;
+            this._bnCancel.ButtonState = WelreNor.UI.Controls.RichButtonState.Normal;
             this._bnCancel.Column1Width = 3;
             this._bnCancel.Column3Width = 3;
             this._bnCancel.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -486,7 +486,7 @@ namespace WelreNor.UI.Controls.Sms
             this._bnDownloadNewSms.BackColorHover = System.Drawing.Color.Coral;
             this._bnDownloadNewSms.BackColorPushed = System.Drawing.Color.DarkGreen;
             this._bnDownloadNewSms.BackColorTL = System.Drawing.Color.LightCoral;
-            this._bnDownloadNewSms.ButtonState = WelreNor.ResMgr.RichButtonState.Normal;
+            this._bnDownloadNewSms.ButtonState = WelreNor.UI.Controls.RichButtonState.Normal;
             this._bnDownloadNewSms.Column1Width = 3;
             this._bnDownloadNewSms.Column3Width = 3;
             this._bnDownloadNewSms.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -517,7 +517,7 @@ namespace WelreNor.UI.Controls.Sms
             this._bnNew.BackColorHover = System.Drawing.Color.Coral;
             this._bnNew.BackColorPushed = System.Drawing.Color.DarkGreen;
             this._bnNew.BackColorTL = System.Drawing.Color.LightCoral;
-            this._bnNew.ButtonState = WelreNor.ResMgr.RichButtonState.Normal;
+            this._bnNew.ButtonState = WelreNor.UI.Controls.RichButtonState.Normal;
             this._bnNew.Column1Width = 3;
             this._bnNew.Column3Width = 3;
             this._bnNew.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -548,7 +548,7 @@ namespace WelreNor.UI.Controls.Sms
             this._bnShare.BackColorHover = System.Drawing.Color.Coral;
             this._bnShare.BackColorPushed = System.Drawing.Color.DarkGreen;
             this._bnShare.BackColorTL = System.Drawing.Color.LightCoral;
-            this._bnShare.ButtonState = WelreNor.ResMgr.RichButtonState.Normal;
+            this._bnShare.ButtonState = WelreNor.UI.Controls.RichButtonState.Normal;
             this._bnShare.Column1Width = 3;
             this._bnShare.Column3Width = 3;
             this._bnShare.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -580,7 +580,7 @@ namespace WelreNor.UI.Controls.Sms
             this._bnRemove.BackColorHover = System.Drawing.Color.Coral;
             this._bnRemove.BackColorPushed = System.Drawing.Color.DarkGreen;
             this._bnRemove.BackColorTL = System.Drawing.Color.LightCoral;
-            this._bnRemove.ButtonState = WelreNor.ResMgr.RichButtonState.Normal;
+            this._bnRemove.ButtonState = WelreNor.UI.Controls.RichButtonState.Normal;
             this._bnRemove.Column1Width = 3;
             this._bnRemove.Column3Width = 3;
             this._bnRemove.Cursor = System.Windows.Forms.Cursors.Hand;
