@@ -88,7 +88,7 @@ namespace WelreNor.ClientAutoUpdate
 
                     BeginInvoke(new SetLabelText(SetLabelTextFunc), _lblExePath, "文件：" + Path.GetFileName(kv.Value));
 
-                    wc.DownloadFileAsync(new Uri(kv.Key), kv.Value + ".temp");
+                    wc.DownloadFileAsync(new Uri(Properties.Settings.Default.UpdateUrlHeader + kv.Key.Substring(UrlHeader.Length)), kv.Value + ".temp");
                     while (wc.IsBusy)
                     {
                         Thread.Sleep(10);

@@ -40,7 +40,7 @@ namespace WelreNor.App.Event
             }
             if (doUpdate)
             {
-                string autoUpdateIni = Application.StartupPath + "\\AutoUpdate.ini";
+                string autoUpdateIni = PathHelper.AppDataFolder() + "\\AutoUpdate.ini";
                 List<string> allItem = new List<string>();
                 allItem.Add(Application.ProductVersion.ToString());
                 allItem.Add(m.VersionNum);
