@@ -58,6 +58,7 @@ namespace WelreNor.UI
             bn.Location = new Point(this.ClientSize.Width - 2 - 20 * indexFromRight, 1);
             bn.Text = glyph;
             bn.ForeColor = Color.White;
+            bn.BackColor = Color.Transparent;
             bn.BackColorHover = Color.FromArgb(80, Color.White);
             bn.BackColorPushed = Color.FromArgb(140, Color.White);
             bn.TooltipCaption = tooltip;
@@ -105,23 +106,22 @@ namespace WelreNor.UI
         }
 
         #region 绘制
+        /// <summary>
+        /// 背景、标题栏和边框都画在背景里，透明背景的控件（如标题栏按钮）可以透出它们。
+        /// </summary>
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             if (BackgroundImage != null || ClientRectangle.Width <= 0 || ClientRectangle.Height <= 0)
-            {
                 base.OnPaintBackground(e);
-                return;
-            }
-            using (Brush brush = new LinearGradientBrush(ClientRectangle, Colors.FormClientBG_Top, Colors.FormClientBG_Bottom, LinearGradientMode.Vertical))
+            else
             {
-                e.Graphics.FillRectangle(brush, ClientRectangle);
+                using (Brush brush = new LinearGradientBrush(ClientRectangle, Colors.FormClientBG_Top, Colors.FormClientBG_Bottom, LinearGradientMode.Vertical))
+                {
+                    e.Graphics.FillRectangle(brush, ClientRectangle);
+                }
             }
-        }
+            if (Width <= 1) return;
 
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            if (Width <= 0) return;
             bool focused = (Form.ActiveForm == this);
             Rectangle rcCaption = new Rectangle(0, 0, Width, CaptionHeight);
             using (Brush brush = new LinearGradientBrush(rcCaption,
@@ -133,7 +133,7 @@ namespace WelreNor.UI
             }
             TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(8, 0, Width - 16, CaptionHeight), Color.White,
                 TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
-            PaintEx.DrawControlBorder(e.Graphics, new Rectangle(0, 0, Width, Height),
+            PaintEx.DrawControlBorder(e.Graphics, new Rectangle(0, 0, Width - 1, Height - 1),
                 focused ? Colors.FormBorder_Focused : Colors.FormBorder_UnFocused, 1);
         }
         #endregion

@@ -61,12 +61,13 @@ namespace WelreNor.UI.Controls
         /// </summary>
         public void AppendText(string text, Color color, Font font, int indent)
         {
-            Select(TextLength, 0);
+            int start = TextLength;
+            AppendText(text);
+            Select(start, TextLength - start);
             SelectionColor = color;
             if (font != null)
                 SelectionFont = font;
             SelectionIndent = indent;
-            SelectedText = text;
             Select(TextLength, 0);
         }
 
