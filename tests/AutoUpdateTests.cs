@@ -1,0 +1,109 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using WelreNor.ClientAutoUpdate;
+using WelreNor.Misc;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// ClientAutoUpdate (issue 4): Form_AutoUpdate updates the client named in AutoUpdate.ini from the update
+    /// server stand-in (stubs/UpdateServer) that its UpdateUrlHeader setting points at.
+    /// </summary>
+    public class AutoUpdateTests
+    {
+        const string UrlHeader = "http://update.example/Xue321Client/AutoUpdate";
+        static readonly DateTime OldTime = new DateTime(2024, 4, 1, 9, 0, 0), NewTime = new DateTime(2024, 5, 1, 10, 0, 0);
+
+        static Process Start(string file, string args)
+        {
+            return Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false });
+        }
+
+        [Fact]
+        public void Update_DownloadsChangedFilesWithTheirTimes_SkipsUnchanged_StopsOldClient_StartsClient()
+        {
+            string tmp = Path.Combine(Path.GetTempPath(), "autoupdate-" + Guid.NewGuid().ToString("N"));
+            string www = Path.Combine(tmp, "www", "Xue321Client", "AutoUpdate", "AutoUpdateTest");
+            string dest = Path.Combine(PathHelper.AppDataFolder(), "AutoUpdateTest");
+            string ini = Path.Combine(PathHelper.AppDataFolder(), "AutoUpdate.ini");
+            Directory.CreateDirectory(Path.Combine(www, "sub"));
+            Directory.CreateDirectory(Path.Combine(dest, "sub"));
+            Directory.CreateDirectory(Path.Combine(tmp, "old"));
+            // the new version on the server; the installed one has sub/changed.txt older and same.txt as new
+            File.WriteAllText(Path.Combine(www, "new.txt"), "new file");
+            File.WriteAllText(Path.Combine(www, "sub", "changed.txt"), "version 2");
+            File.WriteAllText(Path.Combine(www, "same.txt"), "server copy");
+            File.WriteAllText(Path.Combine(dest, "sub", "changed.txt"), "version 1");
+            File.WriteAllText(Path.Combine(dest, "same.txt"), "local copy");
+            File.SetLastWriteTime(Path.Combine(dest, "sub", "changed.txt"), OldTime);
+            File.SetLastWriteTime(Path.Combine(dest, "same.txt"), OldTime);
+            // the old client runs (a native program, so that mono names its process after the file);
+            // the client the updater starts is a script that leaves a mark
+            string client = Path.Combine(tmp, "AutoUpdClient"), started = Path.Combine(tmp, "started");
+            File.Copy("/bin/sleep", Path.Combine(tmp, "old", "AutoUpdClient"));
+            File.WriteAllText(client, "#!/bin/sh\necho started > " + started + "\n");
+            Start("chmod", "+x " + client).WaitForExit();
+            File.WriteAllLines(ini, new[] { "1.0.0.0", "1.0.1.0", client,
+                UrlHeader + "/AutoUpdateTest/new.txt", NewTime.ToString(),
+                UrlHeader + "/AutoUpdateTest/sub/changed.txt", NewTime.ToString(),
+                UrlHeader + "/AutoUpdateTest/same.txt", OldTime.ToString() });
+
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            // the update server stand-in, as stubs/UpdateServer/serve.sh runs it
+            Process server = Start("python3", "-m http.server " + port + " --bind 127.0.0.1 --directory " + Path.Combine(tmp, "www"));
+            Process oldClient = Start(Path.Combine(tmp, "old", "AutoUpdClient"), "60");
+            try
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    try { using (new TcpClient("127.0.0.1", port)) break; }
+                    catch (SocketException) { Thread.Sleep(100); }
+                }
+                var settings = (ApplicationSettingsBase)typeof(Form_AutoUpdate).Assembly
+                    .GetType("WelreNor.ClientAutoUpdate.Properties.Settings").GetProperty("Default").GetValue(null);
+                settings["UpdateUrlHeader"] = "http://127.0.0.1:" + port + "/Xue321Client/AutoUpdate";
+
+                using (var form = new Form_AutoUpdate())
+                using (var timeout = new System.Windows.Forms.Timer { Interval = 30000 })
+                {
+                    timeout.Tick += (s, e) => form.Close();
+                    timeout.Start();
+                    Application.Run(form);
+                }
+
+                Assert.Equal("new file", File.ReadAllText(Path.Combine(dest, "new.txt")));
+                Assert.Equal(NewTime, File.GetLastWriteTime(Path.Combine(dest, "new.txt")));
+                Assert.Equal("version 2", File.ReadAllText(Path.Combine(dest, "sub", "changed.txt")));
+                Assert.Equal(NewTime, File.GetLastWriteTime(Path.Combine(dest, "sub", "changed.txt")));
+                Assert.Equal("local copy", File.ReadAllText(Path.Combine(dest, "same.txt")));
+                Assert.Equal(OldTime, File.GetLastWriteTime(Path.Combine(dest, "same.txt")));
+                Assert.False(File.Exists(Path.Combine(dest, "new.txt.temp")));
+                Assert.True(oldClient.WaitForExit(5000));
+                for (int i = 0; i < 50 && !File.Exists(started); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.True(File.Exists(started));
+            }
+            finally
+            {
+                if (!oldClient.HasExited) oldClient.Kill();
+                server.Kill();
+                server.WaitForExit(5000);
+                Directory.Delete(tmp, true);
+                Directory.Delete(dest, true);
+                File.Delete(ini);
+            }
+        }
+    }
+}
