@@ -275,7 +275,7 @@ namespace WelreNor.UI
             ScrollMouseLocation(ref e);
             // The box is drawn only while no item is selected. Otherwise a left drag belongs to
             // the selected items.
-            if (e.Button == MouseButtons.Left && VGFactory.CurrentType == VGIType.Pointer && VGDataSet.SelectedItems.Count == 0)
+            if (e.Button == MouseButtons.Left && VGFactory.CurrentType == VGIType.Select && VGDataSet.SelectedItems.Count == 0)
             {
                 // The box is normalised so it always has its top-left at the smaller corner. For
                 // example, a start of (50,40) and a current point of (10,70) give location (10,40)
@@ -302,12 +302,12 @@ namespace WelreNor.UI
 
             ScrollMouseLocation(ref e);
             
-            if (e.Button == MouseButtons.Left && VGFactory.CurrentType == VGIType.Pointer)
+            if (e.Button == MouseButtons.Left && VGFactory.CurrentType == VGIType.Select)
             {
                 SelectedAreaStartPoint = e.Location;
                 Invalidate(false);
             }
-            else if (e.Button == MouseButtons.Right && VGFactory.CurrentType == VGIType.Pointer)
+            else if (e.Button == MouseButtons.Right && VGFactory.CurrentType == VGIType.Select)
             {
                 VGDataSet.SelectNone();
                 Invalidate(false);
@@ -316,7 +316,7 @@ namespace WelreNor.UI
             // A new item is created only when nothing is being edited. It is added before
             // VG_OnMouseDown below, so that handler already sees the new item.
             if (e.Button == MouseButtons.Left && 
-                VGFactory.CurrentType != VGIType.Pointer && 
+                VGFactory.CurrentType != VGIType.Select && 
                 VGFactory.CurrentType != VGIType.Delete && 
                 VGDataSet.EditingItem == null)
             {
@@ -347,7 +347,7 @@ namespace WelreNor.UI
                 return;
 
             ScrollMouseLocation(ref e);
-            if (e.Button == MouseButtons.Left && VGFactory.CurrentType == VGIType.Pointer && VGDataSet.SelectedItems.Count == 0)
+            if (e.Button == MouseButtons.Left && VGFactory.CurrentType == VGIType.Select && VGDataSet.SelectedItems.Count == 0)
             {
                 // The box is tested first and then collapsed, so it is no longer drawn on the next
                 // paint.

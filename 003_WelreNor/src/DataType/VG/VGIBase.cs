@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using WelreNor.Misc;
-using WelreNor.DataType.INS;
 
 namespace WelreNor.DataType.VG
 {
@@ -174,7 +173,7 @@ namespace WelreNor.DataType.VG
         {
             if (this.Editable)
             {
-                if (VGFactory.CurrentType == VGIType.No)
+                if (VGFactory.CurrentType == VGIType.Select)
                 {
                     Selected = HitTest(new Rectangle(e.Location, new Size(1, 1)));
                 }

@@ -1,7 +1,6 @@
 using WelreNor.Misc;
 using WelreNor.UI;
 using WelreNor.UI.Controls;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using WelreNor.Misc;
 using System.Drawing.Drawing2D;
 using WelreNor.ResMgr;
-using TVirtualGraph;
 namespace WelreNor.DataType.VG
 {
 	/// <summary>

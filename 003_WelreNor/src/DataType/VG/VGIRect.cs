@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using TVirtualGraph;
 namespace WelreNor.DataType.VG
 {
 	/// <summary>

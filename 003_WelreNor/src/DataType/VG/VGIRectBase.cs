@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using WelreNor.Misc;
-using TVirtualGraph;
 namespace WelreNor.DataType.VG
 {
 	/// <summary>

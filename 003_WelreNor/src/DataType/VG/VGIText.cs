@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using WelreNor.UI.Controls;
-using TVirtualGraph;
 namespace WelreNor.DataType.VG
 {
 	/// <summary>

@@ -3,7 +3,6 @@ using WelreNor.UI.Controls;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using TVirtualGraph;
 namespace WelreNor.DataType.VG
 {
 	/// <summary>

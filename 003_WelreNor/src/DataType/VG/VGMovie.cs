@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Timers;
-using TVirtualGraph;
 namespace WelreNor.DataType.VG
 {
 	/// <summary>
