@@ -76,6 +76,11 @@ public static class DocCapture
 
     private static string Quote(string s)
     {
+        // the callers build paths with backslashes (MONO_IOMAP maps them for .NET, not for the tools)
+        if (Path.DirectorySeparatorChar == '/')
+        {
+            s = s.Replace('\\', '/');
+        }
         return "\"" + s.Replace("\"", "\\\"") + "\"";
     }
 
