@@ -16,7 +16,12 @@ namespace WelreNor.Msgs
             this.ClientRunningVersionNum = clientRunningVersionNum;
         }
 
-        public virtual WelreNor.DataType.Data DataIO(WelreNor.DataType.Data data, WelreNor.DataType.IOMode io)
+        public MAutoUpdate_GetNewVersionInfo(Data data)
+            : base(data)
+        {
+        }
+
+        public override WelreNor.DataType.Data DataIO(WelreNor.DataType.Data data, WelreNor.DataType.IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref ClientRunningVersionNum, io);

@@ -22,11 +22,16 @@ namespace WelreNor.Msgs
             this.ForceUpdate = forceUpdate;
         }
 
+        public MAutoUpdate_NewVersionNotification(Data data)
+            : base(data)
+        {
+        }
+
         /// <summary>
         /// Wire order is version, file map, then the force flag; the reader must follow the same
         /// order.
         /// </summary>
-        public virtual WelreNor.DataType.Data DataIO(WelreNor.DataType.Data data, WelreNor.DataType.IOMode io)
+        public override WelreNor.DataType.Data DataIO(WelreNor.DataType.Data data, WelreNor.DataType.IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref VersionNum, io);

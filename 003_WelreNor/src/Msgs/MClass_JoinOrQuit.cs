@@ -24,10 +24,15 @@ namespace WelreNor.Msgs
             JoinOrQuit = joinOrQuit;
         }
 
+        public MClass_JoinOrQuit(Data data)
+            : base(data)
+        {
+        }
+
         /// <summary>
         /// Wire order: user, classroom, then the join flag.
         /// </summary>
-        public virtual Data DataIO(Data data, IOMode io)
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref UserID, io);

@@ -16,13 +16,22 @@ namespace WelreNor.Msgs
             Classroom = info;
         }
 
+        public MClassroom_Create(Data data)
+            : base(data)
+        {
+        }
+
         /// <summary>
         /// Classroom must be set before DataIO is called in either mode, since its own DataIO does
         /// the reading and writing.
         /// </summary>
-        public virtual Data DataIO(Data data, IOMode io)
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.ReadFromData)
+            {
+                Classroom = new Classroom();
+            }
             Classroom.DataIO(data, io);
             return data;
         }
@@ -41,9 +50,18 @@ namespace WelreNor.Msgs
             Classroom = classroom;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_CreateResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.ReadFromData)
+            {
+                Classroom = new Classroom();
+            }
             Classroom.DataIO(data, io);
             return data;
         }

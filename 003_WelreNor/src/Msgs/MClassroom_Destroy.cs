@@ -17,10 +17,15 @@ namespace WelreNor.Msgs
             this.ClassroomIDs = classroomIDs;
         }
 
+        public MClassroom_Destroy(Data data)
+            : base(data)
+        {
+        }
+
         /// <summary>
         /// The list is written and read as a whole; its contents travel in list order.
         /// </summary>
-        public virtual Data DataIO(Data data, IOMode io)
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref this.ClassroomIDs, io);
@@ -41,7 +46,12 @@ namespace WelreNor.Msgs
             this.ClassroomIDs = classroomIDs;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_DestroyResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref this.ClassroomIDs, io);

@@ -18,10 +18,15 @@ namespace WelreNor.Msgs
             this.ClassroomID = classroomID;
         }
 
+        public MClassroom_EnterClassroom(Data data)
+            : base(data)
+        {
+        }
+
         /// <summary>
         /// Wire order: account, then classroom ID.
         /// </summary>
-        public virtual Data DataIO(Data data, IOMode io)
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref Account, io);
@@ -43,12 +48,21 @@ namespace WelreNor.Msgs
             this.Classroom = classroom;
         }
 
+        public MClassroom_EnterClassroomResult(Data data)
+            : base(data)
+        {
+        }
+
         /// <summary>
         /// Classroom must be non-null before this runs, when reading as well as when writing.
         /// </summary>
-        public virtual Data DataIO(Data data, IOMode io)
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.ReadFromData)
+            {
+                Classroom = new Classroom();
+            }
             Classroom.DataIO(data, io);
             return data;
         }

@@ -17,10 +17,15 @@ namespace WelreNor.Msgs
             this.ClassroomIDs = classroomIDs;
         }
 
+        public MClassroom_GetClassroom(Data data)
+            : base(data)
+        {
+        }
+
         /// <summary>
         /// Only the ID list follows the base fields on the wire.
         /// </summary>
-        public virtual Data DataIO(Data data, IOMode io)
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref ClassroomIDs, io);
@@ -41,9 +46,28 @@ namespace WelreNor.Msgs
             this.Infos = infos;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_GetClassroomResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            int count = Infos == null ? 0 : Infos.Count;
+            data.IO(ref count, io);
+            if (io == IOMode.ReadFromData)
+            {
+                Infos = new List<Classroom>();
+            }
+            for (int i = 0; i < count; i++)
+            {
+                if (io == IOMode.ReadFromData)
+                {
+                    Infos.Add(new Classroom());
+                }
+                Infos[i].DataIO(data, io);
+            }
             return data;
         }
     }

@@ -13,6 +13,11 @@ namespace WelreNor.Msgs
             : base((int)MsgNames.Classroom_GetClassroomListOfMyInstitude, PeerNames.Server)
         {
         }
+
+        public MClassroom_GetClassroomListOfMyInstitude(Data data)
+            : base(data)
+        {
+        }
     }
 
     public class MClassroom_GetClassroomListOfMyInstitudeResult : Msg
@@ -28,9 +33,35 @@ namespace WelreNor.Msgs
             this.Classrooms = classrooms;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_GetClassroomListOfMyInstitudeResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            int count = Classrooms == null ? 0 : Classrooms.Count;
+            data.IO(ref count, io);
+            if (io == IOMode.ReadFromData)
+            {
+                Classrooms = new Dictionary<long, Classroom>();
+                for (int i = 0; i < count; i++)
+                {
+                    long id = data.ReadLong();
+                    Classroom classroom = new Classroom();
+                    classroom.DataIO(data, io);
+                    Classrooms[id] = classroom;
+                }
+            }
+            else
+            {
+                foreach (var kv in Classrooms)
+                {
+                    data.WriteLong(kv.Key);
+                    kv.Value.DataIO(data, io);
+                }
+            }
             return data;
         }
     }

@@ -17,9 +17,18 @@ namespace WelreNor.Msgs
             this.Classroom = info;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_Modify(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.ReadFromData)
+            {
+                Classroom = new Classroom();
+            }
             Classroom.DataIO(data, io);
             return data;
         }
@@ -29,18 +38,25 @@ namespace WelreNor.Msgs
     {
         public Classroom Classroom;
 
-        /// <summary>
-        /// The error argument is not passed to the base constructor.
-        /// </summary>
         public MClassroom_ModifyResult(Classroom classroom, string error, string sendto)
-            :base((int)MsgNames.Classroom_ModifyResult,sendto)
+            :base((int)MsgNames.Classroom_ModifyResult,sendto,error)
         {
             Classroom = classroom;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_ModifyResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.ReadFromData)
+            {
+                Classroom = new Classroom();
+            }
+            Classroom.DataIO(data, io);
             return data;
         }
     }

@@ -17,9 +17,16 @@ namespace WelreNor.Msgs
             this.ClassroomID = classroomID;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_QuitClassroom(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            data.IO(ref Account, io);
+            data.IO(ref ClassroomID, io);
             return data;
         }
     }
@@ -37,9 +44,15 @@ namespace WelreNor.Msgs
             this.ClassroomID = classroomID;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_QuitClassroomResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            data.IO(ref ClassroomID, io);
             return data;
         }
     }

@@ -17,9 +17,15 @@ namespace WelreNor.Msgs
             this.Keywords = keywords;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_Search(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            data.IO(ref Keywords, io);
             return data;
         }
     }
@@ -40,9 +46,29 @@ namespace WelreNor.Msgs
             Classrooms = classrooms;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_SearchResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            data.IO(ref Keywords, io);
+            int count = Classrooms == null ? 0 : Classrooms.Count;
+            data.IO(ref count, io);
+            if (io == IOMode.ReadFromData)
+            {
+                Classrooms = new List<Classroom>();
+            }
+            for (int i = 0; i < count; i++)
+            {
+                if (io == IOMode.ReadFromData)
+                {
+                    Classrooms.Add(new Classroom());
+                }
+                Classrooms[i].DataIO(data, io);
+            }
             return data;
         }
     }

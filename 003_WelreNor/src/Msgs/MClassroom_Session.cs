@@ -18,9 +18,15 @@ namespace WelreNor.Msgs
             this.ClassroomID = classroomID;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        protected MClassroom_SessionBase(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            data.IO(ref ClassroomID, io);
             return data;
         }
     }
@@ -42,9 +48,20 @@ namespace WelreNor.Msgs
             this.ChatData = data;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_TextChat(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            data.IO(ref AccountFrom, io);
+            if (io == IOMode.ReadFromData)
+            {
+                ChatData = new ChatData();
+            }
+            ChatData.DataIO(data, io);
             return data;
         }
 

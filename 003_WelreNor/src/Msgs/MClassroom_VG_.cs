@@ -17,9 +17,22 @@ namespace WelreNor.Msgs
             VGAction = vgAction;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_VGAction(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.WriteIntoData)
+            {
+                VGAction.WriteToNetworkPackage(data);
+            }
+            else
+            {
+                VGAction = VGActionBase.ReadFromNetworkPackage2(data);
+            }
             return data;
         }
     }
@@ -37,9 +50,22 @@ namespace WelreNor.Msgs
             this.VGItem = vgItem;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_VG_Add(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.WriteIntoData)
+            {
+                VGItem.WriteToNetworkPackage(data);
+            }
+            else
+            {
+                VGItem = VGIBase.ReadFromNetworkPackage2(data);
+            }
             return data;
         }
     }
@@ -57,9 +83,22 @@ namespace WelreNor.Msgs
             this.VGItem = vgItem;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_VG_Replace(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.WriteIntoData)
+            {
+                VGItem.WriteToNetworkPackage(data);
+            }
+            else
+            {
+                VGItem = VGIBase.ReadFromNetworkPackage2(data);
+            }
             return data;
         }
     }
@@ -80,10 +119,65 @@ namespace WelreNor.Msgs
             this.VGItemIDs = vgItemIDs;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MClassroom_VG_Remove(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            data.IO(ref VGItemIDs, io);
             return data;
+        }
+    }
+
+    /// <summary>
+    /// Modifies one whiteboard item (the item carries its new state).
+    /// </summary>
+    public class MClassroom_VG_Modify : MClassroom_SessionBase
+    {
+        public VGIBase VGItem;
+
+        public MClassroom_VG_Modify(long classroomID, VGIBase vgItem, string sendTo)
+            : base(classroomID, (int)MsgNames.Classroom_VG_Modify, sendTo)
+        {
+            this.VGItem = vgItem;
+        }
+
+        public MClassroom_VG_Modify(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
+        {
+            base.DataIO(data, io);
+            if (io == IOMode.WriteIntoData)
+            {
+                VGItem.WriteToNetworkPackage(data);
+            }
+            else
+            {
+                VGItem = VGIBase.ReadFromNetworkPackage2(data);
+            }
+            return data;
+        }
+    }
+
+    /// <summary>
+    /// Clears the classroom's whiteboard.
+    /// </summary>
+    public class MClassroom_VG_Clear : MClassroom_SessionBase
+    {
+        public MClassroom_VG_Clear(long classroomID, string sendTo)
+            : base(classroomID, (int)MsgNames.Classroom_VG_Clear, sendTo)
+        {
+        }
+
+        public MClassroom_VG_Clear(Data data)
+            : base(data)
+        {
         }
     }
 }

@@ -17,9 +17,16 @@ namespace WelreNor.Msgs
             this.SafeEmail = safeEmail;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MFetchPassword(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            data.IO(ref Account, io);
+            data.IO(ref SafeEmail, io);
             return data;
         }
     }
@@ -32,5 +39,10 @@ namespace WelreNor.Msgs
         public MFetchPasswordResult(string error, string sendTo)
             : base((int)MsgNames.User_FetchPasswordResult, sendTo, error)
         { }
+
+        public MFetchPasswordResult(Data data)
+            : base(data)
+        {
+        }
     }
 }

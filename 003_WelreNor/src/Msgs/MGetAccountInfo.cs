@@ -1,5 +1,6 @@
 using WelreNor.DataType;
 using WelreNor.DataType.ERP.User;
+using WelreNor.Misc;
 
 namespace WelreNor.Msgs
 {
@@ -16,9 +17,15 @@ namespace WelreNor.Msgs
             this.AccountToGet = accountToGet;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MGetAccountInfo(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            data.IO(ref AccountToGet, io);
             return data;
         }
     }
@@ -36,9 +43,22 @@ namespace WelreNor.Msgs
             this.Info = info;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MGetAccountInfoResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.WriteIntoData)
+            {
+                data.WriteBytes(ConvertEx.Serialize(Info));
+            }
+            else
+            {
+                Info = ConvertEx.Deserialize<User>(data.ReadBytes());
+            }
             return data;
         }
     }

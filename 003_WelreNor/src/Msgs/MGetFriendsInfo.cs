@@ -19,9 +19,15 @@ namespace WelreNor.Msgs
             this.FriendsInfoAlreadyKnown = friendsInfoAlreadyKnown;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MGetFriendsInfo(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            data.IO(ref FriendsInfoAlreadyKnown, io);
             return data;
         }
     }
@@ -39,6 +45,11 @@ namespace WelreNor.Msgs
             FriendsDetailInfo = friendsDetailInfo;
         }
 
+        public MGetFriendsInfoResult(Data data)
+            : base(data)
+        {
+        }
+
         /// <summary>
         /// Convenience form for one friend: the online list holds just that entry and the detail
         /// list is left empty, not null.
@@ -51,9 +62,20 @@ namespace WelreNor.Msgs
             FriendsDetailInfo = new UserList();
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.WriteIntoData)
+            {
+                FriendsOnlineInfo.WriteToNetworkPackage(data);
+            }
+            else
+            {
+                FriendsOnlineInfo = new UserOnlineInfoList();
+                FriendsOnlineInfo.ReadFromNetworkPackage(data);
+                FriendsDetailInfo = new UserList();
+            }
+            FriendsDetailInfo.DataIO(data, io);
             return data;
         }
     }

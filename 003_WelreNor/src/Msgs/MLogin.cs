@@ -24,11 +24,16 @@ namespace WelreNor.Msgs
             this.OnlineStatus = (int)onlineStatus;
         }
 
+        public MLogin(Data data)
+            : base(data)
+        {
+        }
+
         /// <summary>
         /// Field order here is the wire order, so writer and reader must stay in step: account,
         /// password, then status.
         /// </summary>
-        public virtual Data DataIO(Data data, IOMode io)
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref this.Account, io);
@@ -51,7 +56,12 @@ namespace WelreNor.Msgs
             this.Account = account;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MTellMyAccount(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref Account, io);

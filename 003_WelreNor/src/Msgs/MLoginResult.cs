@@ -18,7 +18,12 @@ namespace WelreNor.Msgs
             this.AccountInfo = accountInfo;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MLoginResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             // User goes through ConvertEx as one length-prefixed byte block rather than field by

@@ -21,7 +21,12 @@ namespace WelreNor.Msgs
             Force = force;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MLogout(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref Account, io);
@@ -49,7 +54,12 @@ namespace WelreNor.Msgs
             this.Message = message;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MLogoutResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref QuitApplication, io);

@@ -1,5 +1,6 @@
 using WelreNor.DataType;
 using WelreNor.DataType.ERP.User;
+using WelreNor.Misc;
 
 namespace WelreNor.Msgs
 {
@@ -16,9 +17,22 @@ namespace WelreNor.Msgs
             this.Info = info;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MModifyAccountInfo(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.WriteIntoData)
+            {
+                data.WriteBytes(ConvertEx.Serialize(Info));
+            }
+            else
+            {
+                Info = ConvertEx.Deserialize<Person>(data.ReadBytes());
+            }
             return data;
         }
     }
@@ -37,9 +51,22 @@ namespace WelreNor.Msgs
             this.UserInfo = account;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MModifyAccountInfoResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
+            if (io == IOMode.WriteIntoData)
+            {
+                data.WriteBytes(ConvertEx.Serialize(UserInfo));
+            }
+            else
+            {
+                UserInfo = ConvertEx.Deserialize<User>(data.ReadBytes());
+            }
             return data;
         }
     }

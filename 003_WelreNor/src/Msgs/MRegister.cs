@@ -17,7 +17,12 @@ namespace WelreNor.Msgs
             this.RegInfo = regInfo;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MRegister(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             // Writes RegInfo as one serialized byte block; reading replaces RegInfo with a fresh
@@ -48,7 +53,12 @@ namespace WelreNor.Msgs
             this.NewAccount = newAccount;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public MRegisterResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             data.IO(ref NewAccount, io);

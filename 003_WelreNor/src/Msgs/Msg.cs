@@ -58,6 +58,15 @@ namespace WelreNor.Msgs
             Error = error;
         }
 
+        /// <summary>
+        /// 由收到的数据创建消息：MsgFactory通过各消息类的(Data)构造函数调用到这里
+        /// </summary>
+        protected Msg(Data data)
+            : this()
+        {
+            DataIO(data, IOMode.ReadFromData);
+        }
+
         #region IDataIO Members
 
         /// <summary>
@@ -120,12 +129,17 @@ namespace WelreNor.Msgs
 
 
         public MsgPart(long originalMsgID, int partCount, int partIndex, byte[] partData, string sendTo)
-            : base((int)MsgNames.SystemPartMsg, sendTo)
+            : base((int)MsgNames.PartMsg, sendTo)
         {
             OriginalMsgID = originalMsgID;
             PartIndex = partIndex;
             PartCount = partCount;
             PartData = partData;
+        }
+
+        public MsgPart(Data data)
+            : base(data)
+        {
         }
 
         #region IDataIO Members

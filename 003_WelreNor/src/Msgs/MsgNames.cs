@@ -415,6 +415,12 @@ namespace WelreNor.Msgs
 #endregion from Belvenix
 
 
+        /// <summary>
+        /// 网络控制消息：连接建立、连接断开
+        /// </summary>
+        Public_Connect,
+        Public_Disconnect,
+
         // DO NOT REMOVE THIS ITEM!
         MaxMsgNameInBelvenixLib,
     }

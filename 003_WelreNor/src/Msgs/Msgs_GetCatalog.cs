@@ -12,6 +12,11 @@ namespace WelreNor.Msgs
             : base((int)MsgNames.Common_GetCatalog, PeerNames.Server)
         {
         }
+
+        public Msgs_GetCatalog(Data data)
+            : base(data)
+        {
+        }
     }
 
     public class Msgs_GetCatalogResult:Msg
@@ -23,7 +28,12 @@ namespace WelreNor.Msgs
             this.Catalog = catalog;
         }
 
-        public virtual Data DataIO(Data data, IOMode io)
+        public Msgs_GetCatalogResult(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
         {
             base.DataIO(data, io);
             // Reading needs a fresh Catalog for Catalog.DataIO to fill; writing requires Catalog

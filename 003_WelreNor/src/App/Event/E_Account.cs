@@ -18,6 +18,17 @@ namespace WelreNor.App.Event
         private static SoundPlayer s_sp = new SoundPlayer(Application.StartupPath + "\\Resources\\Music\\BecomingOnline.wav");
         #endregion
 
+        public E_Account()
+        {
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.User_LoginResult), OnMsg_LoginResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.User_RegisterResult), OnMsg_RegAccountResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.User_FetchPasswordResult), OnMsg_FetchPassworResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.User_GetAccountInfoResult), OnMsg_GetAccountInfoResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.User_GetFriendsInfoResult), OnMsg_GetFriendsInfoResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.User_ModifyAccountInfoResult), OnMsg_ModifyAccountInfoResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.User_LogoutResult), OnMsg_LogoutResult);
+        }
+
         /// <summary>
         /// Bool 是否成功
         /// </summary>

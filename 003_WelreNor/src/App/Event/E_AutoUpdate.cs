@@ -5,7 +5,6 @@ using System.Diagnostics;
 using WelreNor.Misc;
 using System.IO;
 using WelreNor.DataMgr;
-using WelreNor.Web;
 using WelreNor.DataType;
 
 namespace WelreNor.App.Event
@@ -15,6 +14,11 @@ namespace WelreNor.App.Event
     /// </summary>
     public class E_AutoUpdate
     {
+        public E_AutoUpdate()
+        {
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.AutoUpdate_NewVersionNotification), OnMsg_NewVersionNotification);
+        }
+
         /// <summary>
         /// 当收到客户端自动更新通知，该事件由应用程序创建
         /// </summary>

@@ -10,6 +10,13 @@ namespace WelreNor.App.Event
     /// </summary>
     public class E_Contact
     {
+        public E_Contact()
+        {
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Contact_SearchContactResult), OnMsg_SearchContactResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Contact_AddResult), OnMsg_AddContactResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Contact_RemoveResult), OnMsg_RemoveContactResult);
+        }
+
         /// <summary>
         /// 当搜索联系人得到结果后触发，该事件由应用程序实现
         /// </summary>

@@ -13,6 +13,27 @@ namespace WelreNor.App.Event
     /// </summary>
     public class E_Course
     {
+        public E_Course()
+        {
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Class_JoinOrQuit), OnMsg_ClassJoinOrQuit);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Course_GetCourseTableResult), OnMsg_GetCourseTableResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Course_CreateOrModifyResult), OnMsg_CreateOrModifyCourseResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Course_RemoveCourseResult), OnMsg_RemoveCourseResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.User_GetFriendsInfoResult), OnMsg_GetFriendsInfoResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_GetClassroomResult), OnMsg_GetClassroomInfoResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_GetClassroomListOfMyInstitudeResult), OnMsg_GetClassroomListOfMyInstitudeResultResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_CreateResult), OnMsg_ClassroomCreated);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_EnterClassroomResult), OnMsg_JoinClassroomResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_QuitClassroomResult), OnMsg_QuitClassroomResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_ModifyResult), OnMsg_ModifyClassroomResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_DestroyResult), OnMsg_ClassroomDestoryResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_SearchResult), OnMsg_ClassroomSearchResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_Audio), OnMsg_Audio);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_Video), OnMsg_Video);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_TextChat), OnMsg_Course_TextChat);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Classroom_VGAction), OnMsg_Course_VGAction);
+        }
+
         /// <summary>
         /// 当学生选课结果返回时触发，该事件由应用程序实现
         /// </summary>

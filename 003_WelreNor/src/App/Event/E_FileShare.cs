@@ -11,6 +11,11 @@ namespace WelreNor.App.Event
     /// </summary>
     public class E_FileShare
     {
+        public E_FileShare()
+        {
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.FileShare_GetFileListResult), OnMsg_GetFileListResult);
+        }
+
         /// <summary>
         /// 当获取文件列表后触发
         /// </summary>

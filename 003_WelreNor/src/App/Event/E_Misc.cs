@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using WelreNor.App.Apps;
 using WelreNor.DataMgr;
 using WelreNor.DataType;
 using WelreNor.DataType.ERP.User;
@@ -16,6 +15,13 @@ namespace WelreNor.App.Event
     /// </summary>
     public class E_Misc
     {
+        public E_Misc()
+        {
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Common_GetInfoFromXmlDBResult), OnMsg_GetInfoFromXMLDBResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Common_GetCatalogResult), OnMsg_GetCatalogResult);
+            Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Common_Command), OnMsg_Command);
+        }
+
         /// <summary>
         /// 当获取到一个XML数据库中的信息后触发
         /// </summary>

@@ -11,6 +11,11 @@ namespace WelreNor.App.Event
     /// </summary>
     public class E_Network
     {
+        public E_Network()
+        {
+            Apps.Network.OnPeerConnectionStatusChanged += OnNetPeerConnectionStatusChanged;
+        }
+
         /// <summary>
         /// 收到P2P对象的连接失效报文后触发
         /// </summary>

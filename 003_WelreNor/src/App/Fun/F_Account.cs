@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using WelreNor.DataMgr;
 using WelreNor.DataType.ERP.User;
+using WelreNor.DataType.NetEdu;
 using WelreNor.Misc;
 using WelreNor.Msgs;
 
@@ -15,6 +17,7 @@ namespace WelreNor.App.Fun
             acc.Pwd = ConvertEx.ToHashString(acc.Pwd);
 
             MRegister msg = new MRegister(acc);
+            Apps.Network.TcpSend(msg);
         }
         public void LoginAccount(string accountID, string password)
         {
@@ -27,12 +30,15 @@ namespace WelreNor.App.Fun
             {
                 password = ConvertEx.ToHashString(password);
             }
+            Apps.Network.TcpSend(new MLogin(accountID, password, OnlineStatus.Login));
         }
         public void GetAccountInfo(long accountID)
         {
+            Apps.Network.TcpSend(new MGetAccountInfo(accountID));
         }
         public void GetFriendsInfo(List<long> friendsInfoAlreadyKnown)
         {
+            Apps.Network.TcpSend(new MGetFriendsInfo(friendsInfoAlreadyKnown));
         }
 
         public void ModifyAccountInfo(User acc)
@@ -41,12 +47,15 @@ namespace WelreNor.App.Fun
             {
                 acc.Pwd = ConvertEx.ToHashString(acc.Pwd);
             }
+            Apps.Network.TcpSend(new MModifyAccountInfo(acc));
         }
         public void MailFetchPassword(long accountID, string email)
         {
+            Apps.Network.TcpSend(new MFetchPassword(accountID, email));
         }
         public void LogoutAccount()
         {
+            Apps.Network.TcpSend(new MLogout(AccountMgr.MeId, false));
         }
     }
 }

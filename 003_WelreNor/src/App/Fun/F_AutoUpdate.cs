@@ -7,6 +7,7 @@ namespace WelreNor.App.Fun
     {
         public void GetNewVersionInfo(string currVersionNum)
         {
+            Apps.Network.TcpSend(new MAutoUpdate_GetNewVersionInfo(currVersionNum));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using WelreNor.DataMgr;
 using WelreNor.DataType.ERP.User;
 using WelreNor.Msgs;
 
@@ -8,12 +9,15 @@ namespace WelreNor.App.Fun
     {
         public void SearchContact(Dictionary<string, string> searchKeys, int groupSize, int groupIndex)
         {
+            Apps.Network.TcpSend(new MSearchContact(searchKeys, groupSize, groupIndex));
         }
         public void AddContact(List<long> contactAccountIDs)
         {
+            Apps.Network.TcpSend(new MAddContact(AccountMgr.MeId, contactAccountIDs));
         }
         public void RemoveContact(List<long> contactAccountIDs)
         {
+            Apps.Network.TcpSend(new MRemoveContact(AccountMgr.MeId, contactAccountIDs));
         }
     }
 }
