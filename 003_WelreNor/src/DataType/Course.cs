@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace WelreNor.DataType
+namespace WelreNor.DataType.NetEdu
 {
     /// <summary>
     /// Course record sent over the network in a fixed field order and matched against search

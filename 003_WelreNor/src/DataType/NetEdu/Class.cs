@@ -8,7 +8,7 @@ namespace WelreNor.DataType.NetEdu
     /// a list of member IDs.
     /// </summary>
     [Serializable]
-    public class Class : WelreNor.INetworkPackageSupport
+    public class Class : WelreNor.DataType.INetworkPackageSupport
     {
         /// <summary>
         /// 班级信息

@@ -24,7 +24,7 @@ namespace WelreNor.DataType.NetEdu
         #endregion
     }
 
-    public class UserOnlineInfoList : List<UserOnlineInfo>, WelreNor.INetworkPackageSupport
+    public class UserOnlineInfoList : List<UserOnlineInfo>, WelreNor.DataType.INetworkPackageSupport
     {
         /// <summary>
         /// Returns a new list in list order. Duplicates are kept.
