@@ -80,6 +80,27 @@ namespace Tests
         }
 
         [Fact]
+        public void DateTimeHelper_SplitsPeriods()
+        {
+            DateTime b, e;
+            DateTimeHelper.GetDayBeginEnd(new DateTime(2016, 10, 10, 15, 0, 0), out b, out e);
+            Assert.True(new DateTime(2016, 10, 10) >= b && new DateTime(2016, 10, 10) <= e);   // midnight belongs to its day
+            DateTimeHelper.GetLatestThreeMonthBeginEnd(new DateTime(2016, 10, 10), out b, out e);
+            Assert.Equal(new DateTime(2016, 8, 1), b);
+            Assert.Equal(new DateTime(2016, 10, 31, 23, 59, 59, 999), e);
+            DateTimeHelper.GetPrevMonthBeginEnd(new DateTime(2016, 3, 31), out b, out e);
+            Assert.Equal(new DateTime(2016, 2, 29, 23, 59, 59, 999), e);
+
+            List<WelreNor.DataType.Month> months;
+            DateTimeHelper.GetMonthBeginEnd(new DateTime(2015, 11, 30), new DateTime(2016, 2, 1), out months);
+            Assert.Equal(new[] { 11, 12, 1, 2 }, months.Select(m => m.Begin.Month).ToArray());
+
+            Assert.Equal(29, DateTimeHelper.GetDaysListOfMonth(2000, 2).Count);
+            Assert.Equal(28, DateTimeHelper.GetDaysListOfMonth(1900, 2).Count);
+            Assert.Equal(DateTimeHelper.MinValue_SqlServer, DateTimeHelper.MakeSafeForSQLServer(DateTime.MinValue));
+        }
+
+        [Fact]
         public void ImageHelper_CutsOutStampAndLimitsSize()
         {
             // a red stamp whose lower bar reaches further left, and less far right, than the upper one
