@@ -127,6 +127,17 @@ namespace Tests
         }
 
         [Fact]
+        public void Search_RefusesAtLicenceCheck()
+        {
+            // The control loads its toolbar images through Res, which stops at ConvertEx.Valid; the search
+            // itself checks ConvertEx.Valid first too.
+            Assert.False(ConvertEx.Valid);
+            Exception e = Assert.Throws<Exception>(() => new Ctl_Search());
+            Assert.Equal("GetImage", e.TargetSite.Name);
+            Assert.Equal("WelreNor.ResMgr.Res", e.TargetSite.DeclaringType.FullName);
+        }
+
+        [Fact]
         public void DataGridView_ShadesRowsByGroup()
         {
             Color a = Color.LightYellow, b = Color.Honeydew;
