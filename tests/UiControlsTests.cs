@@ -216,6 +216,36 @@ namespace Tests
         }
 
         [Fact]
+        public void DownloadFile_SavesFileAndCallsBack()
+        {
+            var listener = new System.Net.HttpListener();
+            int port = new Random().Next(20000, 30000);
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            listener.BeginGetContext(ar =>
+            {
+                var ctx = listener.EndGetContext(ar);
+                byte[] body = System.Text.Encoding.UTF8.GetBytes("短信模板1\r\n短信模板2\r\n");
+                ctx.Response.ContentLength64 = body.Length;
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            }, null);
+
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"), "SmsMsgs.txt");
+            string done = null;
+            WelreNor.UI.Form_DownloadFile.Show("http://127.0.0.1:" + port + "/aSale/SmsMsgs.txt", path, f => done = f);
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while (done == null && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            listener.Stop();
+            Assert.Equal(path, done);
+            Assert.Equal(new[] { "短信模板1", "短信模板2" }, System.IO.File.ReadAllLines(path));
+        }
+
+        [Fact]
         public void AutoStart_RegistersAndRemovesRunEntry()
         {
             string name = "WelreNorTest" + Guid.NewGuid().ToString("N");
