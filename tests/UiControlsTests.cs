@@ -233,6 +233,8 @@ namespace Tests
 
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"), "SmsMsgs.txt");
             string done = null;
+            // Called from a UI thread, as the program does: the completion comes back through its message loop.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             WelreNor.UI.Form_DownloadFile.Show("http://127.0.0.1:" + port + "/aSale/SmsMsgs.txt", path, f => done = f);
             DateTime until = DateTime.Now.AddSeconds(10);
             while (done == null && DateTime.Now < until)
