@@ -31,6 +31,18 @@ namespace WelreNor.UI.Controls
 
         private void ListenMsg(bool listen)
         {
+            if (listen)
+            {
+                Apps.Network.RegMsgHandler(new MsgKey(MsgNames.FileShare_GetFileList), OnMsg_GetFileList);
+                Apps.Network.RegMsgHandler(new MsgKey(MsgNames.FileShare_DownloadFile), OnMsg_DownloadFile);
+                Apps.Network.RegMsgHandler(new MsgKey(MsgNames.FileShare_DownloadFileResult), OnMsg_DownloadFileResult);
+            }
+            else
+            {
+                Apps.Network.UnregMsgHandler(new MsgKey(MsgNames.FileShare_GetFileList), OnMsg_GetFileList);
+                Apps.Network.UnregMsgHandler(new MsgKey(MsgNames.FileShare_DownloadFile), OnMsg_DownloadFile);
+                Apps.Network.UnregMsgHandler(new MsgKey(MsgNames.FileShare_DownloadFileResult), OnMsg_DownloadFileResult);
+            }
         }
         private void OnMsg_GetFileList(Msg msg)
         {
@@ -44,6 +56,7 @@ namespace WelreNor.UI.Controls
                 if (File.Exists(fileFullPath))
                 {
                     Msg msg2 = new MFileShare_DownloadFileResult(AccountMgr.MeId, fileFullPath, File.ReadAllBytes(fileFullPath), msg.PeerFrom);
+                    Apps.Network.TcpSend(msg.PeerFrom.ToIPEndPoint(), msg2);
                     continue;
                 }
                 Logger.WriteLine("函数OnMsg_DownloadFile发现有的请求文件不存在", true, "E");

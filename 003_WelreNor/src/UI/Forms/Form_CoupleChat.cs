@@ -93,10 +93,12 @@ namespace WelreNor.UI.Forms
 		{
 			if(	listen )
 			{
+				Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Common_Chat), OnMsg_Chat);
 				InterfaceMgr.IMainForm.INotifyIcon.MouseClick += new NotifyIconMouseClickEventHandler(INotifyIcon_MouseClick);
 			}
 			else
 			{
+				Apps.Network.UnregMsgHandler(new MsgKey(MsgNames.Common_Chat), OnMsg_Chat);
 				InterfaceMgr.IMainForm.INotifyIcon.MouseClick -= new NotifyIconMouseClickEventHandler(INotifyIcon_MouseClick);
 			}
 		}

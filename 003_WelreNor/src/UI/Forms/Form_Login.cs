@@ -7,7 +7,6 @@ using WelreNor.Net;
 using WelreNor.Misc;
 using WelreNor.DataMgr;
 using WelreNor.App;
-using WelreNor.UI.Classes.Animation;
 
 namespace WelreNor.UI.Forms
 {
@@ -63,6 +62,13 @@ namespace WelreNor.UI.Forms
                 Application.ExecutablePath);
             _cbbAccountId.Focus();
             ListenMsg(true);
+            // 还没有主窗体时，登录窗体就是主窗体，带托盘图标和文件共享
+            if (InterfaceMgr.IMainForm == null)
+            {
+                InterfaceMgr.IMainForm = this;
+                _notifyIcon = new Ctl_NotifyIcon();
+                _fileShareMgr = new FileShareMgr();
+            }
             Apps.F_AutoUpdate.GetNewVersionInfo(Application.ProductVersion.ToString());
             _cbbAccountId.Items.AddRange(LoginHistroyMgr.LoginSuccessAccountHistroy);
             if (_cbbAccountId.Items.Count > 0)
@@ -77,13 +83,13 @@ namespace WelreNor.UI.Forms
             {
                 Apps.E_Account.LoginResult += new WelreNor.App.Event.E_Account.LoginResultEventHandler(Event_LoginResult);
                 Apps.E_AutoUpdate.OnAutoUpdateNewVersionNotificaion += 
-                    new Event.E_AutoUpdate.AutoUpdateNewVersionNotification(E_AutoUpdate_OnAutoUpdateNewVersionNotificaion);
+                    new App.Event.E_AutoUpdate.AutoUpdateNewVersionNotification(E_AutoUpdate_OnAutoUpdateNewVersionNotificaion);
             }
             else
             {
                 Apps.E_Account.LoginResult -= new WelreNor.App.Event.E_Account.LoginResultEventHandler(Event_LoginResult);
                 Apps.E_AutoUpdate.OnAutoUpdateNewVersionNotificaion -=
-                    new Event.E_AutoUpdate.AutoUpdateNewVersionNotification(E_AutoUpdate_OnAutoUpdateNewVersionNotificaion);
+                    new App.Event.E_AutoUpdate.AutoUpdateNewVersionNotification(E_AutoUpdate_OnAutoUpdateNewVersionNotificaion);
             }
         }
         delegate void Delete_Network_OnPeerConnectionStatusChanged(string peerName,NetStatus newStatus);
@@ -197,7 +203,7 @@ namespace WelreNor.UI.Forms
         private void _llFetchPassword_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
             this.Visible = false;
-            Form_FetchPassword form = new Form_FetchPassword(_cbbAccountId.Text);
+            UserForms.FormFecthPwd form = new UserForms.FormFecthPwd(_cbbAccountId.Text);
             form.ShowDialog();
             this.Visible = true;
         }
@@ -236,14 +242,16 @@ namespace WelreNor.UI.Forms
 
         #region IMainForm 成员
 
+        private Ctl_NotifyIcon _notifyIcon;
         public INotifyIcon INotifyIcon
         {
-            get { throw new Exception("The method or operation is not implemented."); }
+            get { return _notifyIcon; }
         }
 
+        private FileShareMgr _fileShareMgr;
         public IFileShareMgr IFileShareMgr
         {
-            get { throw new Exception("The method or operation is not implemented."); }
+            get { return _fileShareMgr; }
         }
 
         public void RefreshTitle()

@@ -8,7 +8,6 @@ using WelreNor.DataType;
 using WelreNor.App;
 using WelreNor.ResMgr;
 using WelreNor.DataMgr;
-using WelreNor.Utils;
 
 namespace WelreNor.UI.Forms
 {
@@ -22,6 +21,14 @@ namespace WelreNor.UI.Forms
 
 		private static void ListenMsg(bool listen)
 		{
+			if (listen)
+			{
+				Apps.Network.RegMsgHandler(new MsgKey(MsgNames.Common_SystemBroadcast), OnMsg_SystemBroadcast);
+			}
+			else
+			{
+				Apps.Network.UnregMsgHandler(new MsgKey(MsgNames.Common_SystemBroadcast), OnMsg_SystemBroadcast);
+			}
 		}
 
 		private static void OnMsg_SystemBroadcast(Msg msg)

@@ -1,3 +1,4 @@
+using WelreNor.App;
 using WelreNor.Misc;
 using WelreNor.UI.Controls;
 using System;
@@ -75,7 +76,7 @@ namespace WelreNor.UI.Forms.UserForms
         {
             // This form stays hidden while the modal child is open and reappears once it closes.
             this.Hide();
-            FormAccReg f = new FormAccReg();
+            Form_Register f = new Form_Register();
             f.ShowDialog(this);
             this.Show();
         }
@@ -100,6 +101,8 @@ namespace WelreNor.UI.Forms.UserForms
 
             // set login state to true
             Logining = true;
+
+            Apps.F_Account.LoginAccount(_cbbAccount.Text, _tbPwd.Text);
 
             // set login complete
             Logining = false;
