@@ -1,22 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CrossDataTable;
 using System.IO;
 using System.Drawing;
 using WelreNor.Misc;
-using WelreNor.DataOper;
 using WelreNor.DataMgr;
 using WelreNor.DataType;
-using WelreNor.Misc.Excel;
 using WelreNor.Net;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using WelreNor.DataType.NetEdu;
-using WelreNor.PanelUI.Controls;
 using WelreNor.Net.Email;
-using WelreNor.UI.Controls.Common;
-using WelreNor.Misc.Winform;
 
 namespace WelreNor.UI.Controls.EDM
 {
@@ -337,6 +331,7 @@ namespace WelreNor.UI.Controls.EDM
                 #endregion
                 //记下来用的哪个邮箱发送
                 _myEmailAddrLastUsing = _myEmailAccounts[index].Addr;
+                Email.SendAsync(_myEmailAccounts[index], mailTo, mailCc, _tbSubject.Text, _tbBody.Text, _cbHtml.Checked, _tbAttachment.Lines, mailAddress);
             }
             _panelTimeLastToSendNext.Visible = true;
         }

@@ -21,7 +21,12 @@ namespace WelreNor.UI.Controls.Sms
 	{
 
 		private string _invalidWordFileLocalPath = Application.StartupPath + "\\InvalidWord20111009.dll";
-		private string _invalidWordFileUrl = "http://downloads.example/aSale/InvalidWord20111009.dll";
+		/// <summary>
+		/// 下载服务器的 aSale 目录（设置 aSaleUrlHeader），不设时用代码里写的服务器。
+		/// </summary>
+		public static string ASaleUrlHeader = System.Configuration.ConfigurationManager.AppSettings["aSaleUrlHeader"];
+
+		private string _invalidWordFileUrl = (ASaleUrlHeader ?? "http://downloads.example/aSale") + "/InvalidWord20111009.dll";
 
 		private List<string> _invalidWords;
 

@@ -14,7 +14,7 @@ namespace WelreNor.UI.Controls.Sms
     internal class FormSms : Form_Base
     {
         private string _invalidWordFileLocalPath = Application.StartupPath + @"\InvalidWord20111009.dll";
-        private string _invalidWordFileUrl = "http://updates.example/aSale/InvalidWord20111009.dll";
+        private string _invalidWordFileUrl = (Ctl_Sms.ASaleUrlHeader ?? "http://updates.example/aSale") + "/InvalidWord20111009.dll";
         private WebClient _wc = new WebClient();
         private List<string> _invalidWords;
         private string _tbSmsTextOld = "";

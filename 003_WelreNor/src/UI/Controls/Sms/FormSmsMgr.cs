@@ -1,7 +1,6 @@
 using WelreNor.DataMgr;
 using WelreNor.Misc;
 using WelreNor.ResMgr;
-using WelreNor.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -126,7 +125,7 @@ namespace WelreNor.UI.Controls.Sms
         private void _bnDownloadNewSms_Click(object sender, EventArgs e)
         {
             string tempFileName = PathHelper.AppDataFolder() + "\\SmsMsgs.txt";
-            Form_DownloadFile.Show("http://downloads.example/aSale/SmsMsgs.txt",
+            Form_DownloadFile.Show((Ctl_Sms.ASaleUrlHeader ?? "http://downloads.example/aSale") + "/SmsMsgs.txt",
                 tempFileName,
                 OnDownloadSmsComplete);
 
