@@ -30,7 +30,7 @@ namespace Tests
     /// </summary>
     public class ScreensTests : IDisposable
     {
-        readonly AccountServer.AccountServer _server = new AccountServer.AccountServer("1.0.0.0", "/nonexistent/screens-updates", "", "");
+        readonly AccountServer.AccountServer _server = new AccountServer.AccountServer("1.0.0.0", "/nonexistent/screens-updates", "", "1=语文,2=数学");
         readonly IMainForm _before = InterfaceMgr.IMainForm;
         readonly List<IDisposable> _cleanup = new List<IDisposable>();
         Form _ui;
@@ -328,6 +328,18 @@ namespace Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void CatalogSelector_AsksTheServerForTheCatalog_AndListsIt()
+        {
+            MainForm main = StartMainForm();
+            CatalogMgr.Catalog = null;
+            var selector = (Ctl_CatalogSelector)main.Invoke(new Func<Ctl_CatalogSelector>(() => new Ctl_CatalogSelector()));
+            var first = (ComboBox)F(selector, "_cbb1");
+            Wait(() => (string)main.Invoke(new Func<string>(() => first.Items.Count == 2 ? "" : null)));
+            Assert.Equal(1L, (long)main.Invoke(new Func<long>(() => selector.SelectedBigClass)));
+            main.Invoke(new MethodInvoker(selector.Dispose));
         }
 
         [Fact]
