@@ -64,6 +64,7 @@ namespace Tests
             ui.IsBackground = true;
             ui.Start();
             Assert.Equal("shown", Next(answers));
+            IMainForm before = InterfaceMgr.IMainForm;
             try
             {
                 InterfaceMgr.IMainForm = form;
@@ -100,6 +101,7 @@ namespace Tests
             }
             finally
             {
+                InterfaceMgr.IMainForm = before;
                 form.Invoke(new MethodInvoker(form.Close));
                 server.Stop();
                 Directory.Delete(updates, true);
