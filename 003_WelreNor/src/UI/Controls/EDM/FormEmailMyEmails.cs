@@ -4,7 +4,6 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using WelreNor.DataMgr;
-using WelreNor.Misc;
 using WelreNor.DataType.NetEdu;
 
 namespace WelreNor.UI.Controls.EDM
@@ -50,11 +49,6 @@ namespace WelreNor.UI.Controls.EDM
             foreach (DataGridViewRow row in _view.Rows)
             {
                 if (row.IsNewRow || row.Cells[0].Value == null) continue;
-                if (!row.Cells[0].Value.ToString().IsEmail())
-                {
-                    MessageBox.Show(this, "邮箱不对：" + row.Cells[0].Value, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
-                }
                 MyEmail email = new MyEmail();
                 email.Addr = row.Cells[0].Value.ToString();
                 email.Pwd = row.Cells[1].Value == null ? "" : row.Cells[1].Value.ToString();

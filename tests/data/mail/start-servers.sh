@@ -1,0 +1,18 @@
+#!/usr/bin/env bash
+# Debian's mail servers on 127.0.0.1 for the e-mail screens (run as root; no systemd: the daemons are started
+# directly): dovecot POP3 on 127.0.0.1:110 and exim4 SMTP on 127.0.0.1:25, both for the local user
+# mailtest (password mailtest), whose mailbox is the maildir ~mailtest/Maildir (no locks: a reader's open POP3
+# session does not hold up delivery); exim4 takes mail.test as a local domain and offers no STARTTLS.
+# Needs: apt-get install dovecot-pop3d exim4-daemon-light
+set -eu
+id mailtest > /dev/null 2>&1 || useradd -m mailtest
+echo mailtest:mailtest | chpasswd
+mkdir -p ~mailtest/Maildir/new ~mailtest/Maildir/cur ~mailtest/Maildir/tmp && chown -R mailtest: ~mailtest/Maildir
+printf 'listen = 127.0.0.1\nmail_location = maildir:~/Maildir\n' > /etc/dovecot/local.conf
+sed -i -e "s/^dc_other_hostnames=.*/dc_other_hostnames='mail.test'/" -e "s/^dc_localdelivery=.*/dc_localdelivery='maildir_home'/" /etc/exim4/update-exim4.conf.conf
+# a plain local server: no STARTTLS (it would offer a self-signed certificate)
+printf 'MAIN_TLS_ENABLE = yes\nMAIN_TLS_ADVERTISE_HOSTS =\n' > /etc/exim4/exim4.conf.localmacros
+update-exim4.conf
+(exec 3<>/dev/tcp/127.0.0.1/110) 2> /dev/null || dovecot
+(exec 3<>/dev/tcp/127.0.0.1/25) 2> /dev/null || exim4 -bd -q30m
+sleep 1
