@@ -87,7 +87,8 @@ namespace Tests
                 Process.Start(new ProcessStartInfo("bash", script) { UseShellExecute = false }).WaitForExit();
             }
             Assert.True(Listening(110) && Listening(25), "POP3/SMTP on 127.0.0.1: run tests/data/mail/start-servers.sh as root");
-            foreach (string d in new[] { "new", "cur" })
+            // the messages and dovecot's index of them (a rescan is then certain)
+            foreach (string d in new[] { "new", "cur", "" })
                 foreach (string f in Directory.GetFiles(Path.Combine(Maildir, d))) File.Delete(f);
         }
 

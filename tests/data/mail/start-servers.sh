@@ -13,6 +13,10 @@ sed -i -e "s/^dc_other_hostnames=.*/dc_other_hostnames='mail.test'/" -e "s/^dc_l
 # a plain local server: no STARTTLS (it would offer a self-signed certificate)
 printf 'MAIN_TLS_ENABLE = yes\nMAIN_TLS_ADVERTISE_HOSTS =\n' > /etc/exim4/exim4.conf.localmacros
 update-exim4.conf
-(exec 3<>/dev/tcp/127.0.0.1/110) 2> /dev/null || dovecot
-(exec 3<>/dev/tcp/127.0.0.1/25) 2> /dev/null || exim4 -bd -q30m
+# (re)start both, so that daemons a package's init script may have started take this configuration
+dovecot stop 2> /dev/null || true
+[ -f /run/exim4/exim.pid ] && kill "$(cat /run/exim4/exim.pid)" 2> /dev/null || true
+sleep 1
+dovecot
+exim4 -bd -q30m
 sleep 1
