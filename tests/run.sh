@@ -1,26 +1,33 @@
 #!/usr/bin/env bash
 # Builds the solution and runs every test under mono (WinForms tests under Xvfb when there is no display).
+# Each test class (a public class whose name ends in "Tests") runs in a mono process of its own: Mono's
+# WinForms keeps windows and message loops per process, so classes don't disturb each other.
 # Prints the runner's totals as a last line "N passed, M failed". Extra arguments go to xunit.console.
 set -u
 cd "$(dirname "$0")/.."
 dotnet build GatewayServer.sln -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 out=tests/out
-mkdir -p "$out"
+rm -rf "$out"; mkdir -p "$out"
 export MONO_IOMAP=all
-x=""
-[ -z "${DISPLAY:-}" ] && x="xvfb-run -a -s -screen\ 0\ 1280x1024x24"
-eval $x mono "$runner" tests/bin/Debug/net48/Tests.dll -noshadow -xml "$out/results.xml" "$@" | tee "$out/log.txt"
-rc=${PIPESTATUS[0]}
-python3 - "$out/results.xml" <<'PY'
-import sys, xml.etree.ElementTree as ET
-try:
-    r = ET.parse(sys.argv[1]).getroot()
-except Exception:
-    print("0 passed, 1 failed"); sys.exit(0)
-p = sum(int(a.get("passed", 0)) for a in r.iter("assembly"))
-f = sum(int(a.get("failed", 0)) + int(a.get("errors", 0) or 0) for a in r.iter("assembly"))
-s = sum(int(a.get("skipped", 0)) for a in r.iter("assembly"))
+x=()
+[ -z "${DISPLAY:-}" ] && x=(xvfb-run -a -s "-screen 0 1280x1024x24")
+rc=0
+for c in $(grep -ho "^\s*public\( sealed\)\? class [A-Za-z_]*Tests\b" tests/*.cs | awk '{print $NF}' | sort -u); do
+    timeout 600 "${x[@]}" mono "$runner" tests/bin/Debug/net48/Tests.dll -noshadow -class "Tests.$c" -xml "$out/$c.xml" "$@" \
+        2>&1 | grep -v "^ALSA lib" | tee -a "$out/log.txt" || true
+    [ "${PIPESTATUS[0]}" = 0 ] || rc=1
+done
+python3 - "$out" <<'PY'
+import sys, glob, xml.etree.ElementTree as ET
+p = f = s = 0
+for x in glob.glob(sys.argv[1] + "/*.xml"):
+    try:
+        r = ET.parse(x).getroot()
+    except Exception:
+        f += 1; continue
+    for a in r.iter("assembly"):
+        p += int(a.get("passed", 0)); f += int(a.get("failed", 0)) + int(a.get("errors", 0) or 0); s += int(a.get("skipped", 0))
 print(f"{p} passed, {f} failed" + (f", {s} skipped" if s else ""))
 PY
 exit $rc
