@@ -17,6 +17,7 @@ update-exim4.conf
 dovecot stop 2> /dev/null || true
 [ -f /run/exim4/exim.pid ] && kill "$(cat /run/exim4/exim.pid)" 2> /dev/null || true
 sleep 1
-dovecot
-exim4 -bd -q30m
+# started apart from the caller's output (dovecot would keep it open)
+dovecot < /dev/null > /dev/null 2>&1
+exim4 -bd -q30m < /dev/null > /dev/null 2>&1
 sleep 1
