@@ -248,6 +248,19 @@ namespace Tests
         }
 
         [Fact]
+        public void Trackbar_ShowsAndReportsTheSlidersValue()
+        {
+            using (var bar = new Ctl_Trackbar())
+            {
+                int reported = 0;
+                bar.ValueChanged += w => reported = w;
+                bar.LineWidth = 7;
+                Assert.Equal(7, reported);
+                Assert.Equal("7", bar.ValueName);
+            }
+        }
+
+        [Fact]
         public void AutoStart_RegistersAndRemovesRunEntry()
         {
             string name = "WelreNorTest" + Guid.NewGuid().ToString("N");
