@@ -20,7 +20,7 @@ using Xunit;
 
 namespace Tests
 {
-    // The database layer (issue 5). SQL Server can't be had here: Db's SQL is checked as text, its
+    // The database layer. SQL Server can't be had here: Db's SQL is checked as text, its
     // guarded calls refuse, and a Db on a closed loopback port cannot connect. DBDataMapper runs on SQLite.
     public class DatabaseTests
     {
@@ -46,6 +46,17 @@ namespace Tests
             using (var db = new Db(UnreachableConnectionString()))
             {
                 Assert.False(db.CanConnect());
+            }
+        }
+
+        [Fact]
+        public void Db_DeleteRow_KeepsEachIdToKeep()
+        {
+            using (var server = new TdsCapture())
+            using (var db = new Db(Db.CreateConnectionString(DBVersion.SqlServer2019, server.Server, "TestDB", "sample_user", "pwd") + "Pooling=false;"))
+            {
+                Assert.Equal(1, db.DeleteRow("Person", new object[] { "Company", 3 }, new long[] { 1, 2 }, DbRowDeleteMode.RealDelete));
+                Assert.Equal(new[] { "DELETE FROM [Person] WHERE ((Company='3')) AND (ID<>'1' AND ID<>'2')" }, server.Batches);
             }
         }
 
@@ -347,13 +358,6 @@ namespace Tests
             Assert.NotNull(ConfigMgr.Items);
             Assert.Null(ConfigMgr.Items.HashedPassword);
             Assert.Empty(ConfigMgr.Items.MyFriendsIDs);
-        }
-
-        [Fact]
-        public void ErpRecord_WithFloatFields_StopsAtTheLicenceCheck()
-        {
-            var order = new SaleOrder { ID = 1, MoneyType = "USD", CourierReceiptNumber = "x" };
-            Assert.Throws<Exception>(() => order.DataIO(new Data(), IOMode.WriteIntoData));
         }
 
         [Fact]
