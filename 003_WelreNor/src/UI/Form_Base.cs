@@ -82,9 +82,14 @@ namespace WelreNor.UI
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            // 派生窗体的设计器已放好按钮，此时再锚定到右上角，最大化、改变大小时随之移动
-            foreach (var bn in new[] { _sysbnColorSetting, _sysbnMinnimize, _sysbnMaximize, _sysbnClose })
+            // 按窗体的实际宽度把按钮从右向左放好，再锚定到右上角，最大化、改变大小时随之移动
+            int left = this.ClientSize.Width - 2;
+            foreach (var bn in new[] { _sysbnClose, _sysbnMaximize, _sysbnMinnimize, _sysbnColorSetting })
+            {
+                left -= bn.Width;
+                bn.Left = left;
                 bn.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            }
         }
 
         protected override void OnTextChanged(EventArgs e)

@@ -84,12 +84,14 @@ namespace WelreNor.UI.Forms
                 Apps.E_Account.LoginResult += new WelreNor.App.Event.E_Account.LoginResultEventHandler(Event_LoginResult);
                 Apps.E_AutoUpdate.OnAutoUpdateNewVersionNotificaion += 
                     new App.Event.E_AutoUpdate.AutoUpdateNewVersionNotification(E_AutoUpdate_OnAutoUpdateNewVersionNotificaion);
+                Apps.Network.OnPeerConnectionStatusChanged += new Network.PeerConnectionStatusChangedEventHandler(Network_OnPeerConnectionStatusChanged);
             }
             else
             {
                 Apps.E_Account.LoginResult -= new WelreNor.App.Event.E_Account.LoginResultEventHandler(Event_LoginResult);
                 Apps.E_AutoUpdate.OnAutoUpdateNewVersionNotificaion -=
                     new App.Event.E_AutoUpdate.AutoUpdateNewVersionNotification(E_AutoUpdate_OnAutoUpdateNewVersionNotificaion);
+                Apps.Network.OnPeerConnectionStatusChanged -= new Network.PeerConnectionStatusChangedEventHandler(Network_OnPeerConnectionStatusChanged);
             }
         }
         delegate void Delete_Network_OnPeerConnectionStatusChanged(string peerName,NetStatus newStatus);
@@ -98,6 +100,10 @@ namespace WelreNor.UI.Forms
             if (this.InvokeRequired)
             {
                 this.BeginInvoke(new Delete_Network_OnPeerConnectionStatusChanged(Network_OnPeerConnectionStatusChanged),peerName,status);
+            }
+            else
+            {
+                this.Enabled = (status == NetStatus.Connected);
             }
         }
         void E_AutoUpdate_OnAutoUpdateNewVersionNotificaion(string version, ref bool doUpdate, bool forceUpdate)

@@ -28,6 +28,7 @@ namespace WelreNor.UI
             Form_Wait form = new Form_Wait(text);
             form.Show();
             form.Refresh();
+            form._lblText.Refresh();
             return form;
         }
     }
