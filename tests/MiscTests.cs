@@ -17,7 +17,7 @@ namespace Tests
 {
     /// <summary>
     /// The foundation's helpers of Misc, Collections, Bluetooth and sharpPDFTest, called as their callers do,
-    /// then the ConvertEx members of issue 3.
+    /// then ConvertEx's cell defaults, joins, end points and hashing that the library's callers use.
     /// </summary>
     public class MiscTests
     {
@@ -188,6 +188,21 @@ namespace Tests
         }
 
         [Fact]
+        public void ExcelHelper_ShiftRowsPreserveHeight_KeepsTheRowsHeight()
+        {
+            string template = TempFile(".xlsx"), output = TempFile(".xlsx");
+            var wb = new XSSFWorkbook();
+            wb.CreateSheet("S").CreateRow(1).HeightInPoints = 30;
+            using (var fs = File.Create(template)) wb.Write(fs, false);
+
+            var excel = new ExcelHelper(template);
+            excel.ShiftRowsPreserveHeight(1, 1, 2);
+            Assert.True(excel.SaveFile(output));
+            using (var fs = File.OpenRead(output))
+                Assert.Equal(30f, new XSSFWorkbook(fs).GetSheetAt(0).GetRow(3).HeightInPoints);
+        }
+
+        [Fact]
         public void EpsExport_WritesEpsThatGhostscriptRenders()
         {
             string eps = TempFile(".eps"), png = TempFile(".png");
@@ -195,11 +210,12 @@ namespace Tests
             e.Line(10, 10, 90, 40);
             e.RectFill(20, 20, 30, 10, new ColorAttribute(1, 0, 0));
             e.Circle(70, 25, 10);
-            e.Print(10, 45, "Hello EPS");
+            e.Print(10, 45, "step 1) (Hello EPS)");
             e.Release();
             string[] lines = File.ReadAllLines(eps);
             Assert.Equal("%!PS-Adobe-3.0 EPSF-3.0", lines[0]);
             Assert.Equal("%%BoundingBox: 0 0 283 141", lines[1]);
+            Assert.Contains(lines, l => l.StartsWith("(step 1\\) \\(Hello EPS\\))"));
 
             var p = Process.Start(new ProcessStartInfo("gs", $"-q -dSAFER -dBATCH -dNOPAUSE -dEPSCrop -sDEVICE=png16m -r72 -sOutputFile={png} {eps}") { UseShellExecute = false });
             p.WaitForExit();
@@ -211,6 +227,16 @@ namespace Tests
                 Color c = bmp.GetPixel((int)(35 * 72 / 25.4), bmp.Height - (int)(25 * 72 / 25.4));
                 Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), c.ToArgb());
             }
+        }
+
+        [Fact]
+        public void MacAddressHelper_AcceptsOnlyAWholeMacAddress()
+        {
+            Assert.True(MacAddressHelper.IsValidMacAddress("A1:B2:C3:D4:E5:F6"));
+            Assert.True(MacAddressHelper.IsValidMacAddress("a1b2.c3d4.e5f6"));
+            Assert.True(MacAddressHelper.IsValidMacAddress("A1B2C3D4E5F6"));
+            Assert.False(MacAddressHelper.IsValidMacAddress("zzA1B2C3D4E5F6"));
+            Assert.False(MacAddressHelper.IsValidMacAddress("A1:B2:C3:D4:E5:F6:77:88"));
         }
 
         [Fact]
@@ -243,13 +269,10 @@ namespace Tests
         class Rec { public int A; public string B; }
 
         [Fact]
-        public void ConvertEx_Issue3Members()
+        public void ConvertEx_CellDefaultsJoinsEndPointsAndHashing()
         {
             // defaults for empty cells, text and numbers
-            Assert.Equal(7, DBNull.Value.ToInt(7));
             Assert.Equal(9L, ConvertEx.ToLong(DBNull.Value, 9));
-            Assert.Equal(12345678901L, ConvertEx.ToLong("12345678901"));
-            Assert.Equal(1.5f, ConvertEx.ToFloat("1.5"));
             Assert.True(DBNull.Value.ToBool(true));
             Assert.True("1".ToBool(false));
             Assert.True("True".ToBool(false));

@@ -536,10 +536,7 @@ namespace WelreNor.DBService
         public int DeleteRow(string tableName, object[] whereColumnAndValue, long[] idsDoNotDelete, DbRowDeleteMode deleteMode)
         {
             string format = "({0}) AND ({1})";
-            string whereSubSentence = string.Format(format, SQLMam.Generate_EqualAnd_ForWhere(whereColumnAndValue), SQLMam.Generate_NotEqual_ForWhere(SqlLogicOp.AND, "ID", new object[]
-            {
-                idsDoNotDelete
-            }));
+            string whereSubSentence = string.Format(format, SQLMam.Generate_EqualAnd_ForWhere(whereColumnAndValue), SQLMam.Generate_NotEqual_ForWhere(SqlLogicOp.AND, "ID", Array.ConvertAll(idsDoNotDelete, id => (object)id)));
             return this.DeleteRow(tableName, whereSubSentence, deleteMode);
         }
         public int DeleteRow(string tableName, IEnumerable<string> whereColumns, IEnumerable<object> whereValues, DbRowDeleteMode deleteMode)

@@ -206,9 +206,7 @@ namespace WelreNor.Misc
                 IRow newRow = _sheet.GetRow(newRowIndex);
                 if (newRow != null)
                 {
-                    // Setting -1 resets the row to the default height, so the saved originalHeight
-                    // is only logged and never applied.
-                    newRow.HeightInPoints = -1;
+                    newRow.HeightInPoints = originalHeight;
                     Console.WriteLine(string.Format("新行行高：{0} = {1}", newRowIndex, originalHeight));
                 }
             }

@@ -22,7 +22,7 @@ namespace WelreNor.Misc
             // 3. XXXX.XXXX.XXXX (点号分隔，每4位一组)
             // 4. XXXX...XXXX (连续12位十六进制字符)
 
-            string pattern = @"^([0-9A-Fa-f]{2}[:-]){5}([0-9A-Fa-f]{2})|([0-9A-Fa-f]{4}\.[0-9A-Fa-f]{4}\.[0-9A-Fa-f]{4})|([0-9A-Fa-f]{12})$";
+            string pattern = @"^(([0-9A-Fa-f]{2}[:-]){5}([0-9A-Fa-f]{2})|([0-9A-Fa-f]{4}\.[0-9A-Fa-f]{4}\.[0-9A-Fa-f]{4})|([0-9A-Fa-f]{12}))$";
 
             return Regex.IsMatch(macAddress, pattern);
         }

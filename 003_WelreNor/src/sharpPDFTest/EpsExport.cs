@@ -623,8 +623,8 @@ namespace sharpPDFTest
             string[] sAlign = { "ln", "lb", "lc", "lt", "cn", "cb", "cc", "ct", "rn", "rb", "rc", "rt", "ln", "lb", "lc", "lt" };
 
 	        if (_mode != PathMode.NonPath) return;
-	        text.Replace('(', '\\');
-	        text.Replace(')', '\\');
+	        text = text.Replace("(", "\\(");
+	        text = text.Replace(")", "\\)");
 	        Attribute newAttr = new Attribute(_attrib);
 	        // Per-call attributes go into a copy, so _attrib keeps its values.
 	        bool bChanged = newAttr.InheritAttributes(attr, epsWriter, false);
