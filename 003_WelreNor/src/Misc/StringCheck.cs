@@ -14,16 +14,6 @@ namespace WelreNor.Misc
         }
 
         /// <summary>
-        /// An absolute http, https or ftp address.
-        /// </summary>
-        public static bool IsUrl(string s)
-        {
-            Uri uri;
-            return Uri.TryCreate(s, UriKind.Absolute, out uri)
-                && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps || uri.Scheme == Uri.UriSchemeFtp);
-        }
-
-        /// <summary>
         /// 手机号：11位，以1开头
         /// </summary>
         public static bool IsMobile(string s)

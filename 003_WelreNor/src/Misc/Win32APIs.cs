@@ -15,9 +15,6 @@ namespace WelreNor.Misc
         [DllImport("shell32.dll", EntryPoint = "ShellExecute", CharSet = CharSet.Auto)]
         private static extern int _ShellExecute(int hwnd, string lpOperation, string lpFile, string lpParameters, string lpDirectory, int nShowCmd);
 
-        [DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize")]
-        private static extern bool _SetProcessWorkingSetSize(IntPtr hProcess, int dwMinimumWorkingSetSize, int dwMaximumWorkingSetSize);
-
         /// <summary>
         /// 闪烁任务栏图标
         /// </summary>
@@ -33,16 +30,6 @@ namespace WelreNor.Misc
             try { return _ShellExecute(hwnd, lpOperation, lpFile, lpParameters, lpDirectory, nShowCmd); }
             catch (DllNotFoundException) { return 0; }
             catch (EntryPointNotFoundException) { return 0; }
-        }
-
-        /// <summary>
-        /// 释放内存：(-1, -1) 让系统把进程的工作集换出
-        /// </summary>
-        public static bool SetProcessWorkingSetSize(IntPtr hProcess, int dwMinimumWorkingSetSize, int dwMaximumWorkingSetSize)
-        {
-            try { return _SetProcessWorkingSetSize(hProcess, dwMinimumWorkingSetSize, dwMaximumWorkingSetSize); }
-            catch (DllNotFoundException) { return false; }
-            catch (EntryPointNotFoundException) { return false; }
         }
 
         /// <summary>
