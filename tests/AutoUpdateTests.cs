@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// ClientAutoUpdate (issue 4): Form_AutoUpdate updates the client named in AutoUpdate.ini from the update
+    /// ClientAutoUpdate: Form_AutoUpdate updates the client named in AutoUpdate.ini from the update
     /// server stand-in (stubs/UpdateServer) that its UpdateUrlHeader setting points at.
     /// </summary>
     public class AutoUpdateTests

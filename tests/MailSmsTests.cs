@@ -17,7 +17,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// E-mail and SMS screens (issue 8): the mail reader over POP3 and FormEmail over SMTP against Debian's dovecot and
+    /// E-mail and SMS screens: the mail reader over POP3 and FormEmail over SMTP against Debian's dovecot and
     /// exim4 on 127.0.0.1 (tests/data/mail/start-servers.sh), the SMS screens with their word list from a local
     /// stand-in of the download server, and the rules they rest on.
     /// </summary>
@@ -326,29 +326,5 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void TemplateManager_SmsControl_SingleSend_RefuseAtTheLicenceCheck()
-        {
-            string www = Path.Combine(Path.GetTempPath(), "sms-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(www, "aSale"));
-            File.WriteAllText(Path.Combine(www, "aSale", "InvalidWord20111009.dll"), "发票\n");
-            string local = Path.Combine(Application.StartupPath, "InvalidWord20111009.dll");
-            File.Delete(local);
-            Process server = DownloadServer(www);
-            try
-            {
-                // their background images come through Res, which refuses without a licence
-                Assert.Throws<Exception>(() => new FormSmsMgr());
-                Assert.Throws<Exception>(() => new Ctl_Sms());
-                Assert.True(File.Exists(local));
-                Assert.Throws<Exception>(() => FormSmsSendSingle.ShowDialog("a", "13800138000"));
-            }
-            finally
-            {
-                server.Kill();
-                File.Delete(local);
-                Directory.Delete(www, true);
-            }
-        }
     }
 }

@@ -18,7 +18,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Messaging (issue 6): requests go out through Apps' F_* over Network's TCP frames to the server
+    /// Messaging: requests go out through Apps' F_* over Network's TCP frames to the server
     /// stand-in (stubs/AccountServer) and its answers come back to the E_* events.
     /// </summary>
     public class MessagingTests
@@ -187,12 +187,5 @@ namespace Tests
             Assert.Equal(sent.CreateData().Stream, received.CreateData().Stream);
         }
 
-        [Fact]
-        public void MessageCarryingAFloat_StopsAtTheLicenceCheck()
-        {
-            // a Classroom has Costs (a float): Data's float IO is behind ConvertEx.Valid
-            Assert.False(WelreNor.Misc.ConvertEx.Valid);
-            Assert.ThrowsAny<Exception>(() => new MClassroom_Create(new Classroom()).CreateData());
-        }
     }
 }

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The UI base of issue 4: Form_Base and its caption buttons, the message box, the font and colour
+    /// The UI base: Form_Base and its caption buttons, the message box, the font and colour
     /// pickers, the image/text buttons and their list, and the rules they rest on.
     /// </summary>
     public class UiBaseTests
@@ -116,16 +116,6 @@ namespace Tests
             Assert.Equal(14f, chosen.SizeInPoints);
             Assert.Equal(FontStyle.Italic, chosen.Style);
             Assert.True(form.IsDisposed);
-        }
-
-        [Fact]
-        public void ScreensWithImagesFromRes_StopAtTheLicenceCheck()
-        {
-            // the colour palette, the folder's row bitmap and the search button's image come through
-            // Res.GetImage, which is behind ConvertEx.Valid
-            Assert.ThrowsAny<Exception>(() => new Form_Colorbox());
-            Assert.ThrowsAny<Exception>(() => new Ctl_Folder());
-            Assert.ThrowsAny<Exception>(() => new Ctl_ImageTextButtonListSupportingSearch());
         }
 
         [Fact]

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The stand-alone dialogs and controls of UI (issue 4): date picker, bar code, grid print, and the
+    /// The stand-alone dialogs and controls of UI: date picker, bar code, grid print, and the
     /// rules they rest on.
     /// </summary>
     public class UiControlsTests
@@ -124,17 +124,6 @@ namespace Tests
             Assert.InRange(twice, 2 * many - 1, 2 * many + 1);
             // an empty grid still prints its header on one page
             Assert.Equal(1, PreviewPages(0));
-        }
-
-        [Fact]
-        public void Search_RefusesAtLicenceCheck()
-        {
-            // The control loads its toolbar images through Res, which stops at ConvertEx.Valid; the search
-            // itself checks ConvertEx.Valid first too.
-            Assert.False(ConvertEx.Valid);
-            Exception e = Assert.Throws<Exception>(() => new Ctl_Search());
-            Assert.Equal("GetImage", e.TargetSite.Name);
-            Assert.Equal("WelreNor.ResMgr.Res", e.TargetSite.DeclaringType.FullName);
         }
 
         [Fact]

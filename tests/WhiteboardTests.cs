@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The whiteboard (issue 9) driven from a caller's own IVGEditor window (WhiteboardHost): drawing,
+    /// The whiteboard driven from a caller's own IVGEditor window (WhiteboardHost): drawing,
     /// selecting and moving, keyboard edits, removing, undo/redo, saving and loading a set, and the
     /// movie; then the hit tests and the undo/redo pairs they rest on.
     /// </summary>
