@@ -5,10 +5,10 @@
 # changelog.txt is older than the new one, config/settings.txt is as new, readme.txt is missing.
 # BIN=<folder of a built WelreNor.ClientAutoUpdate.exe> skips the build.
 set -eu
-cd "$(dirname "$0")/../../../.."
+cd "$(dirname "$0")/../.."
 port=${PORT:-8321}
 demo=${DEMO:-/tmp/autoupdate-demo}
-sample=003_WelreNor/src/ClientAutoUpdate/sample
+sample=stubs/ClientAutoUpdate
 bin=${BIN:-003_WelreNor/src/ClientAutoUpdate/bin/Debug/net48}
 [ -n "${BIN:-}" ] || dotnet build 003_WelreNor/src/ClientAutoUpdate/ClientAutoUpdate.csproj -nologo -v q
 sed -i "s#<value>http://[^<]*</value>#<value>http://127.0.0.1:$port/Xue321Client/AutoUpdate</value>#" $bin/WelreNor.ClientAutoUpdate.exe.config
