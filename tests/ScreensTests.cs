@@ -331,6 +331,29 @@ namespace Tests
         }
 
         [Fact]
+        public void ContactSearch_ForARegisteredName_AnswersWithTheAccount_ThoughAccountsHaveEmptyFields()
+        {
+            StartMainForm();
+            AppsLogin("Bob");
+            long alice = AppsLogin("Alice Wang");
+            var found = new BlockingCollection<User>();
+            WelreNor.App.Event.E_Contact.SearchContactResultEventHandler h = (requireID, user) => found.Add(user);
+            Apps.E_Contact.OnSearchContactResult += h;
+            try
+            {
+                Apps.F_Contact.SearchContact(new Dictionary<string, string> { { "Name", "Alice Wang" } }, 10, 0);
+                User got;
+                Assert.True(found.TryTake(out got, 15000), "no answer from the server");
+                Assert.Equal(alice, got.ID);
+                Assert.Equal("Alice Wang", got.Name);
+            }
+            finally
+            {
+                Apps.E_Contact.OnSearchContactResult -= h;
+            }
+        }
+
+        [Fact]
         public void CatalogSelector_AsksTheServerForTheCatalog_AndListsIt()
         {
             MainForm main = StartMainForm();

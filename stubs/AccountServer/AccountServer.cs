@@ -200,6 +200,7 @@ namespace AccountServer
                     {
                         User u = ((MRegister)m).RegInfo;
                         u.ID = _nextAccount++;
+                        u.PeerName = "";
                         _accounts[u.ID] = u;
                         Reply(p, new MRegisterResult(u.ID, null, p.Name));
                         break;
@@ -207,7 +208,8 @@ namespace AccountServer
                 case MsgNames.User_Login:
                     {
                         MLogin login = (MLogin)m;
-                        User u = GetAccount(login.Account.ToLong());
+                        User u = GetAccount(login.Account.ToLong()) ?? _accounts.Values.FirstOrDefault(x =>
+                            (!string.IsNullOrEmpty(x.Email) && x.Email == login.Account) || (!string.IsNullOrEmpty(x.QQ) && "Q" + x.QQ == login.Account));
                         string error = u == null ? "帐号不存在" : u.Pwd != login.PSW ? "密码错误" : null;
                         if (error == null)
                         {
@@ -279,7 +281,7 @@ namespace AccountServer
                 case MsgNames.Contact_SearchContact:
                     {
                         MSearchContact s = (MSearchContact)m;
-                        User found = _accounts.Values.FirstOrDefault(u => s.SearchKeys.Values.Any(k => u.ID.ToString() == k || u.MatchKeyword(k)));
+                        User found = _accounts.Values.FirstOrDefault(u => s.SearchKeys.Values.Any(k => u.ID.ToString() == k || new[] { u.Name, u.Sex, u.Email, u.QQ, u.Mobile, u.Addr, u.Note }.Any(f => f != null && f.Contains(k))));
                         Reply(p, new MSearchContactResult(s.MsgID, found ?? new User(), found == null ? "没有找到联系人" : null, p.Name));
                         break;
                     }

@@ -2,6 +2,7 @@
 // Usage: mono AccountServer.exe [port]  (default: the Port setting in App.config)
 using System;
 using System.Configuration;
+using System.IO;
 using System.Net;
 using System.Threading;
 
@@ -13,7 +14,7 @@ namespace AccountServer
         {
             var settings = ConfigurationManager.AppSettings;
             int port = int.Parse(args.Length > 0 ? args[0] : settings["Port"] ?? "9321");
-            AccountServer server = new AccountServer(settings["Version"], settings["UpdateFolder"], settings["UrlHeader"], settings["Catalog"]);
+            AccountServer server = new AccountServer(settings["Version"], Path.Combine(AppDomain.CurrentDomain.BaseDirectory, settings["UpdateFolder"]), settings["UrlHeader"], settings["Catalog"]);
             server.Start(IPAddress.Loopback, port);
             Console.WriteLine("AccountServer listening on 127.0.0.1:" + server.Port);
             Thread.Sleep(Timeout.Infinite);
