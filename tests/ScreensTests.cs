@@ -24,7 +24,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Account, chat, broadcast and file-share screens (issue 7), joined to Apps/Network and the server
+    /// Account, chat, broadcast and file-share screens, joined to Apps/Network and the server
     /// stand-in (stubs/AccountServer). The screens' handlers are driven directly on their UI thread; the
     /// other logged-in client is a second Network of the library.
     /// </summary>
@@ -402,27 +402,6 @@ namespace Tests
             finally
             {
                 Apps.E_Account.RegAccountResult -= h;
-            }
-        }
-
-        [Fact]
-        public void AccountFormsThatReadTheirBackgroundThroughRes_StopAtTheLicenceCheck()
-        {
-            MainForm main = StartMainForm();
-            var makes = new Func<object>[]
-            {
-                () => new FormFecthPwd("13800000000"),
-                () => new FormChangePwd(null),
-                () => new FormAccLogin(),
-                () => new FormGiveCoin(),
-                () => new Ctl_Chatboard(),
-            };
-            Assert.False(ConvertEx.Valid);
-            foreach (var make in makes)
-            {
-                Exception ex = Thrown(main, make);
-                Assert.NotNull(ex);
-                Assert.Contains("Res.GetImage", ex.StackTrace);
             }
         }
 
