@@ -113,6 +113,7 @@ namespace VBprinter
         private List<DataGridViewRow> _rows;
         private List<int> _pageFirstRows;
         private int _page;
+        private bool _preview;
 
         /// <summary>
         /// Previews the grid (or prints it at once when IsImmediatePrint is set).
@@ -200,6 +201,7 @@ namespace VBprinter
 
             _pageFirstRows = null;
             _page = 0;
+            _preview = ((PrintDocument)sender).PrintController.IsPreview;
         }
 
         /// <summary>
@@ -230,6 +232,19 @@ namespace VBprinter
             return text.Replace("[页码]", (_page + 1).ToString()).Replace("[总页数]", _pageFirstRows.Count.ToString());
         }
 
+        /// <summary>
+        /// Draws a text in its box (hundredths of an inch). On the printer the page unit is points for it:
+        /// Mono's printer Graphics places texts in points whatever the page unit, and clips them to the box.
+        /// </summary>
+        private void DrawText(Graphics g, string text, Font font, Brush brush, RectangleF rc, StringFormat sf)
+        {
+            float k = _preview ? 1f : 0.72f;
+            GraphicsUnit unit = g.PageUnit;
+            g.PageUnit = _preview ? unit : GraphicsUnit.Point;
+            g.DrawString(text, font, brush, new RectangleF(rc.X * k, rc.Y * k, rc.Width * k, rc.Height * k), sf);
+            g.PageUnit = unit;
+        }
+
         private void DrawThreeTexts(Graphics g, RectangleF rc, Font font, Color color, string left, string middle, string right)
         {
             font = font ?? CellFont;
@@ -242,7 +257,7 @@ namespace VBprinter
                     if (string.IsNullOrEmpty(texts[i]))
                         continue;
                     using (StringFormat sf = new StringFormat() { Alignment = aligns[i], LineAlignment = StringAlignment.Center })
-                        g.DrawString(texts[i], font, brush, rc, sf);
+                        DrawText(g, texts[i], font, brush, rc, sf);
                 }
             }
         }
@@ -270,7 +285,7 @@ namespace VBprinter
                     float h = MainTitleFont.GetHeight(100f) + 10f;
                     using (StringFormat sf = new StringFormat() { Alignment = StringAlignment.Center })
                     using (Brush brush = new SolidBrush(DefaultColor))
-                        g.DrawString(MainTitle, MainTitleFont, brush, new RectangleF(bounds.Left, y, bounds.Width, h), sf);
+                        DrawText(g, MainTitle, MainTitleFont, brush, new RectangleF(bounds.Left, y, bounds.Width, h), sf);
                     y += h;
                 }
                 if (!string.IsNullOrEmpty(SubTitle) && SubTitleFont != null)
@@ -280,7 +295,7 @@ namespace VBprinter
                         : SubTitleStyle == SubTitleStyleEnum.HeadRight ? StringAlignment.Far : StringAlignment.Near;
                     using (StringFormat sf = new StringFormat() { Alignment = align })
                     using (Brush brush = new SolidBrush(DefaultColor))
-                        g.DrawString(SubTitle, SubTitleFont, brush, new RectangleF(bounds.Left, y, bounds.Width, h), sf);
+                        DrawText(g, SubTitle, SubTitleFont, brush, new RectangleF(bounds.Left, y, bounds.Width, h), sf);
                     y += h;
                 }
             }
@@ -304,7 +319,7 @@ namespace VBprinter
                     float w = col.Width * 100f / 96f * scale;
                     RectangleF rc = new RectangleF(x, y, w, h);
                     g.FillRectangle(Brushes.Gainsboro, rc);
-                    g.DrawString(col.HeaderText, font, textBrush, rc, sf);
+                    DrawText(g, col.HeaderText, font, textBrush, rc, sf);
                     g.DrawRectangle(pen, rc.X, rc.Y, rc.Width, rc.Height);
                     x += w;
                 }
@@ -334,7 +349,7 @@ namespace VBprinter
                         if (!PrintZero && text == "0")
                             text = null;
                         if (!string.IsNullOrEmpty(text))
-                            g.DrawString(text, font, textBrush, rc, sf);
+                            DrawText(g, text, font, textBrush, rc, sf);
                         g.DrawRectangle(pen, rc.X, rc.Y, rc.Width, rc.Height);
                         x += w;
                     }
@@ -347,7 +362,7 @@ namespace VBprinter
             {
                 using (Brush brush = new SolidBrush(Color.FromArgb(WaterMarkOpacity, WaterMarkColor)))
                 using (StringFormat sf = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
-                    g.DrawString(WaterMarkText, WaterMarkFont, brush, bounds, sf);
+                    DrawText(g, WaterMarkText, WaterMarkFont, brush, bounds, sf);
             }
 
             // page footer, in the bottom margin
