@@ -58,13 +58,14 @@ public static class DocCapture
     }
 
     /// <summary>
-    /// Nothing to convert ahead here: the pages are rendered on demand, so the handler is called at once.
+    /// Nothing to convert ahead here (the pages are rendered on demand), but the handler is called as a
+    /// converter's completion would be: on a worker thread, after this call has returned. The callers marshal it.
     /// </summary>
     public static void OpenFile(string fileName, OpenDocCompleteEventHandler handler)
     {
         if (handler != null)
         {
-            handler();
+            System.Threading.ThreadPool.QueueUserWorkItem(delegate { handler(); });
         }
     }
 
