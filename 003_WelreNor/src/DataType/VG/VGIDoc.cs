@@ -552,7 +552,7 @@ namespace WelreNor.DataType.VG {
 					for (int page = 1; page <= pageCount; page++) {
 						_cmbCurr.Items.Add(page.ToString() + "/" + pageCount.ToString());
 					}
-					_cmbCurr.SelectedIndex = 0;
+					_cmbCurr.SelectedIndex = CurrPageIndex >= 0 && CurrPageIndex < pageCount ? CurrPageIndex : 0;
 				}
 			}
 		}

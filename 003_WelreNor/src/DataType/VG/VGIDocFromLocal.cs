@@ -617,9 +617,9 @@ namespace WelreNor.DataType.VG
                     strv = i + "/" + pageCount;
                     _cmbCurr.Items.Add(strv);
                 }
-                // This selection fires SelectedIndexChanged, which shows the first page and raises
-                // a goto-page action.
-                _cmbCurr.SelectedIndex = 0;
+                // This selection fires SelectedIndexChanged, which shows the current page (the first
+                // one for a new document) and raises a goto-page action.
+                _cmbCurr.SelectedIndex = CurrPageIndex >= 0 && CurrPageIndex < pageCount ? CurrPageIndex : 0;
             }
         }
 
