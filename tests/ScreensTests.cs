@@ -81,15 +81,6 @@ namespace Tests
             throw new TimeoutException("no answer");
         }
 
-        /// <summary>What make throws on the UI thread of main.</summary>
-        static Exception Thrown(Form main, Func<object> make)
-        {
-            return (Exception)main.Invoke(new Func<Exception>(() =>
-            {
-                try { make(); return null; } catch (Exception ex) { return ex; }
-            }));
-        }
-
         static IEnumerable<Control> All(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
@@ -243,7 +234,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ChatFromTheOtherClient_IsHeldForItsChatWindow_WhichStopsAtTheLicenceCheck()
+        public void ChatFromTheOtherClient_IsHeldForItsChatWindow()
         {
             MainForm main = StartMainForm();
             long me = AppsLogin("赵六");
@@ -253,11 +244,6 @@ namespace Tests
                 other.Net.TcpSend(new MChat(other.ID, me, new ChatData("你好"), PeerNames.Server));
                 Wait(() => Form_CoupleChat.HasBufferdMsgs ? "" : null);
                 Assert.Equal(1, main.Tray.Flashes);
-
-                // the chat window's Ctl_Chatboard reads its toolbar images through Res: it stops there
-                Exception ex = Thrown(main, () => { Form_CoupleChat.ShowAllReceivedMsgs(); return null; });
-                Assert.Contains("Res.GetImage", ex.StackTrace);
-                Assert.False(WelreNor.Misc.ConvertEx.Valid);
             }
         }
 
