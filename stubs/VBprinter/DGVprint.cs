@@ -238,10 +238,14 @@ namespace VBprinter
         /// </summary>
         private void DrawText(Graphics g, string text, Font font, Brush brush, RectangleF rc, StringFormat sf)
         {
-            float k = _preview ? 1f : 0.72f;
+            if (_preview)
+            {
+                g.DrawString(text, font, brush, rc, sf);
+                return;
+            }
             GraphicsUnit unit = g.PageUnit;
-            g.PageUnit = _preview ? unit : GraphicsUnit.Point;
-            g.DrawString(text, font, brush, new RectangleF(rc.X * k, rc.Y * k, rc.Width * k, rc.Height * k), sf);
+            g.PageUnit = GraphicsUnit.Point;
+            g.DrawString(text, font, brush, new RectangleF(rc.X * 0.72f, rc.Y * 0.72f, rc.Width * 0.72f, rc.Height * 0.72f), sf);
             g.PageUnit = unit;
         }
 
