@@ -27,8 +27,8 @@ namespace WelreNor.UI
         {
             Form_Wait form = new Form_Wait(text);
             form.Show();
+            Application.DoEvents();
             form.Refresh();
-            form._lblText.Refresh();
             return form;
         }
     }
