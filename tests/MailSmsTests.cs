@@ -129,6 +129,9 @@ namespace Tests
                 var list = Field<ListView>(form, "_ctlEmailList");
                 Pump(() => list.Items.Count > 0, 3000);
                 Assert.Equal(new[] { subject }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                // a second 收信 lists the mailbox afresh: the message is still there once
+                Field<ToolStripButton>(form, "_tsbReceive").PerformClick();
+                Assert.Equal(new[] { subject }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
 
                 list.Items[0].Selected = true;
                 Pump(() => Field<Label>(form, "_lblSubject").Text == subject, 3000);

@@ -102,6 +102,7 @@ namespace WelreNor.UI.Forms.EmailCenter
             _pbProgress.Value = 1;
             Application.DoEvents();
             List<MailInfo> mails = _pop3Client.GetMailList(true);
+            _ctlEmailList.Items.Clear();
             for (int i = 0; i < 10 && i < mails.Count; i++)
             {
                 MailInfo mi = mails[i];
