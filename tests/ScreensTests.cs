@@ -348,6 +348,8 @@ namespace Tests
             var first = (ComboBox)F(selector, "_cbb1");
             Wait(() => (string)main.Invoke(new Func<string>(() => first.Items.Count == 2 ? "" : null)));
             Assert.Equal(1L, (long)main.Invoke(new Func<long>(() => selector.SelectedBigClass)));
+            // setting the catalog again replaces the list
+            Assert.Equal(2, (int)main.Invoke(new Func<int>(() => { selector.Catalog = selector.Catalog; return first.Items.Count; })));
             main.Invoke(new MethodInvoker(selector.Dispose));
         }
 

@@ -32,6 +32,7 @@ namespace WelreNor.UI.Controls
 			set
 			{
 				_catalog = value;
+				_cbb1.Items.Clear();
 				if (value != null)
 				{
 					foreach (Catalog cat in value.Children.Values)
