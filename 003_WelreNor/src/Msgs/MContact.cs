@@ -73,107 +73,85 @@ namespace WelreNor.Msgs
         }
     }
 
-    public class MAddContact : Msg
+    /// <summary>
+    /// Common base for the messages that carry an account and a list of its contacts' account IDs; each
+    /// subclass passes its own message name in.
+    /// </summary>
+    public abstract class MContact_IDsBase : Msg
     {
         public long AccountID;
         public List<long> ContactAccountIDs;
 
-        public MAddContact(long accountID, List<long> contactAccountIDs)
-            : base((int)MsgNames.Contact_Add, PeerNames.Server)
+        protected MContact_IDsBase(long accountID, List<long> contactAccountIDs, int msgname, string to, string error)
+            : base(msgname, to, error)
         {
             AccountID = accountID;
             ContactAccountIDs = contactAccountIDs;
+        }
+
+        protected MContact_IDsBase(Data data)
+            : base(data)
+        {
+        }
+
+        public override Data DataIO(Data data, IOMode io)
+        {
+            base.DataIO(data, io);
+            data.IO(ref AccountID, io);
+            data.IO(ref ContactAccountIDs, io);
+            return data;
+        }
+    }
+
+    public class MAddContact : MContact_IDsBase
+    {
+        public MAddContact(long accountID, List<long> contactAccountIDs)
+            : base(accountID, contactAccountIDs, (int)MsgNames.Contact_Add, PeerNames.Server, null)
+        {
         }
 
         public MAddContact(Data data)
             : base(data)
         {
         }
-
-        public override Data DataIO(Data data, IOMode io)
-        {
-            base.DataIO(data, io);
-            data.IO(ref AccountID, io);
-            data.IO(ref ContactAccountIDs, io);
-            return data;
-        }
     }
 
-    public class MAddContactResult : Msg
+    public class MAddContactResult : MContact_IDsBase
     {
-        public long AccountID;
-        public List<long> ContactAccountIDs;
-
         public MAddContactResult(long accountID, List<long> contactAccountIDs, string error, string to)
-            : base((int)MsgNames.Contact_AddResult, to, error)
+            : base(accountID, contactAccountIDs, (int)MsgNames.Contact_AddResult, to, error)
         {
-            AccountID = accountID;
-            ContactAccountIDs = contactAccountIDs;
         }
 
         public MAddContactResult(Data data)
             : base(data)
         {
         }
-
-        public override Data DataIO(Data data, IOMode io)
-        {
-            base.DataIO(data, io);
-            data.IO(ref AccountID, io);
-            data.IO(ref ContactAccountIDs, io);
-            return data;
-        }
     }
 
-    public class MRemoveContact : Msg
+    public class MRemoveContact : MContact_IDsBase
     {
-        public long AccountID;
-        public List<long> ContactAccountIDs;
-
         public MRemoveContact(long accountID, List<long> contactAccountIDs)
-            : base((int)MsgNames.Contact_Remove, PeerNames.Server)
+            : base(accountID, contactAccountIDs, (int)MsgNames.Contact_Remove, PeerNames.Server, null)
         {
-            AccountID = accountID;
-            ContactAccountIDs = contactAccountIDs;
         }
 
         public MRemoveContact(Data data)
             : base(data)
         {
         }
-
-        public override Data DataIO(Data data, IOMode io)
-        {
-            base.DataIO(data, io);
-            data.IO(ref AccountID, io);
-            data.IO(ref ContactAccountIDs, io);
-            return data;
-        }
     }
 
-    public class MRemoveContactResult : Msg
+    public class MRemoveContactResult : MContact_IDsBase
     {
-        public long AccountID;
-        public List<long> ContactAccountIDs;
-
         public MRemoveContactResult(long accountID, List<long> contactAccountIDs, string error, string to)
-            : base((int)MsgNames.Contact_RemoveResult, to, error)
+            : base(accountID, contactAccountIDs, (int)MsgNames.Contact_RemoveResult, to, error)
         {
-            AccountID = accountID;
-            ContactAccountIDs = contactAccountIDs;
         }
 
         public MRemoveContactResult(Data data)
             : base(data)
         {
-        }
-
-        public override Data DataIO(Data data, IOMode io)
-        {
-            base.DataIO(data, io);
-            data.IO(ref AccountID, io);
-            data.IO(ref ContactAccountIDs, io);
-            return data;
         }
     }
 }
