@@ -15,12 +15,13 @@ namespace Tests
     /// </summary>
     public class GatewayTests
     {
+        static readonly System.Configuration.ApplicationSettingsBase Settings = (System.Configuration.ApplicationSettingsBase)typeof(Core)
+            .Assembly.GetType("GatewayServer_Core.Properties.Settings").GetProperty("Default").GetValue(null);
+
         static GatewayTests()
         {
             // The broker setting points at this machine's broker (the exe takes it from its config file).
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(Core).Assembly
-                .GetType("GatewayServer_Core.Properties.Settings").GetProperty("Default").GetValue(null);
-            settings["MqttBrokerHost"] = "127.0.0.1";
+            Settings["MqttBrokerHost"] = "127.0.0.1";
         }
 
         public const string HT_PAYLOAD = "-60|0B1605180166660080000064";
@@ -80,6 +81,25 @@ namespace Tests
                     Core.Instance.RemoveEventHandler(h);
                     Core.Instance.Dispose();
                 }
+            }
+        }
+
+        [Fact]
+        public void Create_WithTheBrokerUnreachable_TellsTheCaller()
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            Settings["MqttBrokerPort"] = port;
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => Core.Instance.Create());
+            }
+            finally
+            {
+                Settings["MqttBrokerPort"] = 1883;
+                Core.Instance.Dispose();
             }
         }
     }

@@ -93,7 +93,7 @@ namespace GatewayServer_Core
 
 
 
-            // An exception while connecting is swallowed here, so the worker thread still starts.
+            // An exception while connecting is passed on to the caller, and the worker thread is not started.
             if (_mqttModule == null)
             {
     
@@ -104,7 +104,12 @@ namespace GatewayServer_Core
                 }
                 catch
                 {
-
+                    if (_mqttModule != null)
+                    {
+                        _mqttModule.Dispose();
+                        _mqttModule = null;
+                    }
+                    throw;
                 }
             }
 
