@@ -26,6 +26,31 @@ namespace Tests
             return Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false });
         }
 
+        static int FreePort()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return port;
+        }
+
+        // Points the updater's UpdateUrlHeader setting at port on this machine and runs the updater
+        // window until it closes itself or closeAfterMs has passed.
+        static void RunUpdater(int port, int closeAfterMs)
+        {
+            var settings = (ApplicationSettingsBase)typeof(Form_AutoUpdate).Assembly
+                .GetType("WelreNor.ClientAutoUpdate.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["UpdateUrlHeader"] = "http://127.0.0.1:" + port + "/Xue321Client/AutoUpdate";
+            using (var form = new Form_AutoUpdate())
+            using (var timeout = new System.Windows.Forms.Timer { Interval = closeAfterMs })
+            {
+                timeout.Tick += (s, e) => form.Close();
+                timeout.Start();
+                Application.Run(form);
+            }
+        }
+
         [Fact]
         public void Update_DownloadsChangedFilesWithTheirTimes_SkipsUnchanged_StopsOldClient_StartsClient()
         {
@@ -55,10 +80,7 @@ namespace Tests
                 UrlHeader + "/AutoUpdateTest/sub/changed.txt", NewTime.ToString(),
                 UrlHeader + "/AutoUpdateTest/same.txt", OldTime.ToString() });
 
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = FreePort();
             // the update server stand-in, as stubs/UpdateServer/serve.sh runs it
             Process server = Start("python3", "-m http.server " + port + " --bind 127.0.0.1 --directory " + Path.Combine(tmp, "www"));
             Process oldClient = Start(Path.Combine(tmp, "old", "AutoUpdClient"), "60");
@@ -69,17 +91,7 @@ namespace Tests
                     try { using (new TcpClient("127.0.0.1", port)) break; }
                     catch (SocketException) { Thread.Sleep(100); }
                 }
-                var settings = (ApplicationSettingsBase)typeof(Form_AutoUpdate).Assembly
-                    .GetType("WelreNor.ClientAutoUpdate.Properties.Settings").GetProperty("Default").GetValue(null);
-                settings["UpdateUrlHeader"] = "http://127.0.0.1:" + port + "/Xue321Client/AutoUpdate";
-
-                using (var form = new Form_AutoUpdate())
-                using (var timeout = new System.Windows.Forms.Timer { Interval = 30000 })
-                {
-                    timeout.Tick += (s, e) => form.Close();
-                    timeout.Start();
-                    Application.Run(form);
-                }
+                RunUpdater(port, 30000);
 
                 Assert.Equal("new file", File.ReadAllText(Path.Combine(dest, "new.txt")));
                 Assert.Equal(NewTime, File.GetLastWriteTime(Path.Combine(dest, "new.txt")));
@@ -101,6 +113,30 @@ namespace Tests
                 server.Kill();
                 server.WaitForExit(5000);
                 Directory.Delete(tmp, true);
+                Directory.Delete(dest, true);
+                File.Delete(ini);
+            }
+        }
+
+        [Fact]
+        public void Update_WhenADownloadFails_KeepsTheInstalledFile()
+        {
+            string dest = Path.Combine(PathHelper.AppDataFolder(), "AutoUpdateFailTest");
+            string ini = Path.Combine(PathHelper.AppDataFolder(), "AutoUpdate.ini");
+            string file = Path.Combine(dest, "changed.txt");
+            Directory.CreateDirectory(dest);
+            File.WriteAllText(file, "version 1");
+            File.SetLastWriteTime(file, OldTime);
+            File.WriteAllLines(ini, new[] { "1.0.0.0", "1.0.1.0", "/bin/true",
+                UrlHeader + "/AutoUpdateFailTest/changed.txt", NewTime.ToString() });
+            try
+            {
+                // nothing listens on the port, so the download fails
+                RunUpdater(FreePort(), 5000);
+                Assert.Equal("version 1", File.ReadAllText(file));
+            }
+            finally
+            {
                 Directory.Delete(dest, true);
                 File.Delete(ini);
             }

@@ -22,6 +22,8 @@ namespace WelreNor.ClientAutoUpdate
         private string xue321ClientExePath;
 
         private Thread autoUpdateThread;
+        private AutoResetEvent downloadDone = new AutoResetEvent(false);
+        private Exception downloadError;
 
         public Form_AutoUpdate()
         {
@@ -73,6 +75,7 @@ namespace WelreNor.ClientAutoUpdate
             {
                 WebClient wc = new WebClient();
                 wc.DownloadProgressChanged += wc_DownloadProgressChanged;
+                wc.DownloadFileCompleted += wc_DownloadFileCompleted;
 
                 //刷新界面
                 BeginInvoke(new MethodInvoker(VisibleDownloadControls));
@@ -92,6 +95,11 @@ namespace WelreNor.ClientAutoUpdate
                     while (wc.IsBusy)
                     {
                         Thread.Sleep(10);
+                    }
+                    downloadDone.WaitOne();
+                    if (downloadError != null)
+                    {
+                        throw downloadError;
                     }
                 }
 
@@ -126,6 +134,18 @@ namespace WelreNor.ClientAutoUpdate
             {
                 WelreNor.Misc.Logger.Write(ex);
             }
+        }
+        private void wc_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                downloadError = e.Error;
+            }
+            else if (e.Cancelled)
+            {
+                downloadError = new OperationCanceledException();
+            }
+            downloadDone.Set();
         }
         private delegate void wc_DownloadProgressChangedEventHandler(object sender, DownloadProgressChangedEventArgs e);
         private void wc_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
