@@ -107,7 +107,7 @@ namespace WelreNor.DBService
 			{
 				string SqlStrFormat = " WHERE ({0}) AND ({1}) AND ({2}) AND ({3})";
 				string sqlRestStr = string.Format( SqlStrFormat, equalStringInWhere, notEqualStringInWhere, minMaxStringInWhere, likeStringInWhere );
-				sqlRestStr = sqlRestStr.Replace( "() AND", "" ).Replace( "AND ()", "" );
+				sqlRestStr = sqlRestStr.Replace( " AND ()", "" ).Replace( "() AND ", "" );
 				gSb.Append( sqlRestStr );
 			}
 
