@@ -31,7 +31,7 @@ namespace WelreNor.DBService
             {
                 throw new Exception();
             }
-            string prefix = string.IsNullOrWhiteSpace(whereSubSentence) ? "" : whereSubSentence + " AND ";
+            string prefix = string.IsNullOrWhiteSpace(whereSubSentence) ? "" : "(" + whereSubSentence + ") AND ";
             if (selectMode == DbRowSelectMode.MarkNotDeletedRow)
             {
                 whereSubSentence = prefix + "([DELETED] = 'FALSE') ";
@@ -72,7 +72,7 @@ namespace WelreNor.DBService
             {
                 throw new Exception();
             }
-            return this.Select(tableName, 0, columnsToSelect, SQLMam.Generate_EqualAnd_ForWhere(equal_ColumnAndValues), OrderMode.None, null, selectMode);
+            return this.Select(tableName, topRowCountToSelect, columnsToSelect, SQLMam.Generate_EqualAnd_ForWhere(equal_ColumnAndValues), OrderMode.None, null, selectMode);
         }
         public DataTable Select_All(string tableName, OrderMode orderMode, string columnToOrderBy, DbRowSelectMode selectMode)
         {
@@ -114,14 +114,14 @@ namespace WelreNor.DBService
         {
             string format = "({0}>='{1}' AND {0}<='{2}')";
             string whereSubSentence = string.Format(format, whereColumn, EscapeSqlLiteral(System.Convert.ToString(whereValueMin)), EscapeSqlLiteral(System.Convert.ToString(whereValueMax)));
-            return this.Select(tableName, 0, new string[]
+            return this.Select(tableName, topRowCountToSelect, new string[]
             {
                 "*"
             }, whereSubSentence, orderMode, columnToOrderBy, selectMode);
         }
         public DataTable Select_EqualOr(string tableName, int topRowCountToSelect, object[] where_equalOr_ColumnAndValues, OrderMode orderMode, string columnToOrderBy, DbRowSelectMode selectMode)
         {
-            return this.Select(tableName, 0, new string[]
+            return this.Select(tableName, topRowCountToSelect, new string[]
             {
                 "*"
             }, SQLMam.GenerateWhereString_Equal_OR(where_equalOr_ColumnAndValues), orderMode, columnToOrderBy, selectMode);
@@ -132,7 +132,7 @@ namespace WelreNor.DBService
             string text = SQLMam.Generate_EqualAnd_ForWhere(whereColumnAndValues_equal);
             string text2 = SQLMam.Generate_NotEqual_ForWhere(SqlLogicOp.AND, whereColumnAndValues_NotEqual);
             string subsentence = string.Format(format, text, text2);
-            return this.Select(tableName, 0, new string[]
+            return this.Select(tableName, topRowCountToSelect, new string[]
             {
                 "*"
             }, subsentence, orderMode, columnToOrderBy, selectMode);
@@ -151,7 +151,7 @@ namespace WelreNor.DBService
         public DataTable Select_MaxMinAnd(string tableName, int topRowCountToSelect, object[] maxMin_columanAndValues, OrderMode orderMode, string columnToOrderBy, DbRowSelectMode selectMode)
         {
             string text = SQLMam.Generate_MaxMinAnd_ForWhere(maxMin_columanAndValues);
-            return this.Select(tableName, 0, new string[]
+            return this.Select(tableName, topRowCountToSelect, new string[]
             {
                 "*"
             }, text, orderMode, columnToOrderBy, selectMode);
@@ -171,7 +171,7 @@ namespace WelreNor.DBService
             {
                 throw new Exception();
             }
-            return this.Select_Equal_Like_MaxMin(tableName, 0, columnsToSelect, SqlLogicOp.AND, equal_ColumnAndValues, SqlLogicOp.OR, like_columns, SqlLogicOp.AND, like_keywords, SqlLogicOp.AND, null, orderMode, columnToOrderBy, selectMode);
+            return this.Select_Equal_Like_MaxMin(tableName, topRowCountToSelect, columnsToSelect, SqlLogicOp.AND, equal_ColumnAndValues, SqlLogicOp.OR, like_columns, SqlLogicOp.AND, like_keywords, SqlLogicOp.AND, null, orderMode, columnToOrderBy, selectMode);
         }
         public DataTable Select_LikeAnd(string tableName, int topRowCountToSelect, string[] columnsToSelect, string[] like_columns, string[] like_keywords, OrderMode orderMode, string columnToOrderBy, DbRowSelectMode selectMode)
         {
