@@ -12,12 +12,12 @@ namespace WelreNor.DBService
 			DataSet dataSet = new DataSet();
 		
 			string strConn = "";
-			if (fileFullPath.EndsWith(".xls"))//2003 or below
+			if (fileFullPath.EndsWith(".xls", StringComparison.OrdinalIgnoreCase))//2003 or below
 			{
 				strConn = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source="
 				 + fileFullPath + ";" + ";Extended Properties=\"Excel 12.0;HDR=YES;IMEX=1\"";
 			}
-			else if (fileFullPath.EndsWith(".xlsx"))//2007 or higher
+			else if (fileFullPath.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase))//2007 or higher
 			{
 				strConn = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source="
 				  + fileFullPath + ";" + ";Extended Properties=\"Excel 12.0;HDR=YES;IMEX=1\"";
