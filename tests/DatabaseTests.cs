@@ -85,6 +85,10 @@ namespace Tests
             Assert.Equal("  (Name='a')  AND ((CHARINDEX('x', Note) > 0 OR CHARINDEX('x', Addr) > 0))  AND (Age>='1' AND Age<='9') ",
                 SQLMam.GenerateWhereFullString(SqlLogicOp.AND, new object[] { "Name", "a" }, SqlLogicOp.AND, null,
                     SqlLogicOp.OR, new[] { "Note", "Addr" }, SqlLogicOp.AND, new[] { "x" }, SqlLogicOp.AND, new object[] { "Age", 1, 9 }));
+            // a brace in a value is text, not a placeholder for the next filter
+            Assert.Equal("  (Name='{0}')  AND ((CHARINDEX('x', Note) > 0)) ",
+                SQLMam.GenerateWhereFullString(SqlLogicOp.AND, new object[] { "Name", "{0}" }, SqlLogicOp.AND, null,
+                    SqlLogicOp.OR, new[] { "Note" }, SqlLogicOp.AND, new[] { "x" }, SqlLogicOp.AND, null));
         }
 
         [Fact]

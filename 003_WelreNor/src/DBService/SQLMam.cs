@@ -265,7 +265,7 @@ namespace WelreNor.DBService
                 {
                     sql += " AND {0} ";
                 }
-                sql = string.Format(sql, Generate_NotEqual_ForWhere(notEqual_logicOp, notEqual_columnAndValues));
+                sql = sql.Substring(0, sql.Length - "{0} ".Length) + Generate_NotEqual_ForWhere(notEqual_logicOp, notEqual_columnAndValues) + " ";
             }
             if (like_columns != null && like_keywords != null && like_columns.Length > 0 && like_keywords.Length > 0)
             {
@@ -277,7 +277,7 @@ namespace WelreNor.DBService
                 {
                     sql += " AND {0} ";
                 }
-                sql = string.Format(sql, GenerateLikeString(like_columnLogicOp, like_columns, like_keywordsLogicOp, like_keywords));
+                sql = sql.Substring(0, sql.Length - "{0} ".Length) + GenerateLikeString(like_columnLogicOp, like_columns, like_keywordsLogicOp, like_keywords) + " ";
             }
             if (maxMin_columnAndValues != null && maxMin_columnAndValues.Length > 0 && maxMin_columnAndValues.Length / 3 * 3 == maxMin_columnAndValues.Length)
             {
@@ -289,7 +289,7 @@ namespace WelreNor.DBService
                 {
                     sql += " AND {0} ";
                 }
-                sql = string.Format(sql, GenerateMaxMin(maxMin_logicOp, maxMin_columnAndValues));
+                sql = sql.Substring(0, sql.Length - "{0} ".Length) + GenerateMaxMin(maxMin_logicOp, maxMin_columnAndValues) + " ";
             }
 
             bool needWhereString = sql.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Length > 1;
