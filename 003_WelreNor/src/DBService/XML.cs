@@ -13,7 +13,7 @@ namespace WelreNor.DBService
         public string GetAttribute(string xmlPath, string attributeName)
         {
             XmlNode node = XmlDoc.SelectSingleNode(xmlPath);
-            XmlAttribute attribute = node.Attributes[attributeName];
+            XmlAttribute attribute = node == null ? null : node.Attributes[attributeName];
             if (attribute != null)
             {
                 return attribute.Value;
