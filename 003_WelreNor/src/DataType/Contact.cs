@@ -44,13 +44,30 @@ namespace WelreNor.DataType
             {
                 if (_id == null)
                 {
-                    _id = DateTime.Now.Ticks.ToString();
+                    _id = NextIdTicks().ToString();
                 }
                 return _id;
             }
             set
             {
                 _id = value;
+            }
+        }
+
+        private static long _lastIdTicks;
+        private static readonly object _idLock = new object();
+
+        private static long NextIdTicks()
+        {
+            lock (_idLock)
+            {
+                long ticks = DateTime.Now.Ticks;
+                if (ticks <= _lastIdTicks)
+                {
+                    ticks = _lastIdTicks + 1;
+                }
+                _lastIdTicks = ticks;
+                return ticks;
             }
         }
 
@@ -140,7 +157,7 @@ namespace WelreNor.DataType
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Id.GetHashCode();
         }
 
         static List<string> _fieldNames = null;
