@@ -107,6 +107,7 @@ namespace Tests
             w.WriteBytes(new byte[] { 1, 2, 3 });
             w.WriteBytes(new byte[0]);
             w.WriteString(null);
+            w.WriteString(new string('a', 40000));
             w.WriteStringArray(new[] { "a", "" });
             w.WriteLongArray(null);
             w.WriteShortList(new List<short> { -1, 300 });
@@ -115,6 +116,7 @@ namespace Tests
             w.WritePoint(new Point(-5, 6));
             w.WriteRectangle(new Rectangle(1, 2, 3, 4));
             w.WriteIPEndPoint(null);
+            w.WriteIPEndPoint(new IPEndPoint(IPAddress.IPv6Loopback, 8080));
             w.WriteLong2String(new Dictionary<long, string> { { 9, "九" } });
             w.WriteInt2ShortList(new Dictionary<int, List<short>> { { 1, new List<short> { 2 } } });
             using (Bitmap bmp = new Bitmap(3, 2))
@@ -124,6 +126,7 @@ namespace Tests
             }
             w.WriteImage(null);
             w.WriteData(new Data().WriteInt(42));
+            w.WriteData(new Data());
 
             Data r = ReRead(w);
             Assert.Equal(int.MinValue, r.ReadInt());
@@ -135,6 +138,7 @@ namespace Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, r.ReadBytes());
             Assert.Null(r.ReadBytes()); // an empty array comes back as null
             Assert.Equal("", r.ReadString()); // null is written as ""
+            Assert.Equal(40000, r.ReadString().Length);
             Assert.Equal(new[] { "a", "" }, r.ReadStringArray());
             Assert.Empty(r.ReadLongArray());
             Assert.Equal(new List<short> { -1, 300 }, r.ReadShortList());
@@ -145,6 +149,7 @@ namespace Tests
             Assert.Equal(new Point(-5, 6), r.ReadPoint());
             Assert.Equal(new Rectangle(1, 2, 3, 4), r.ReadRectangle());
             Assert.Null(r.ReadIPEndPoint());
+            Assert.Equal(new IPEndPoint(IPAddress.IPv6Loopback, 8080), r.ReadIPEndPoint());
             Assert.Equal("九", r.ReadLong2String()[9]);
             Assert.Equal(new List<short> { 2 }, r.ReadInt2ShortList()[1]);
             using (Bitmap img = (Bitmap)r.ReadImage())
@@ -154,6 +159,7 @@ namespace Tests
             }
             Assert.Null(r.ReadImage());
             Assert.Equal(42, r.ReadData().ReadInt());
+            Assert.True(r.ReadData().IsReadEnd);
             Assert.True(r.IsReadEnd);
 
             // reading is not guarded: a float written as text by a licensed peer is read

@@ -287,7 +287,7 @@ namespace WelreNor.DataType {
 			return this;
 		}
 		public Data ReadData() {
-			return new Data(ReadBytes());
+			return new Data(ReadBytes() ?? new byte[0]);
 		}
 		public void Write(Data value) {
 			WriteData(value);
@@ -730,13 +730,17 @@ namespace WelreNor.DataType {
 
 			var bs = Encoding.UTF8.GetBytes(value);
 
+			if (bs.Length > ushort.MaxValue) {
+				throw new ArgumentException("value");
+			}
+
 			WriteShort((short)bs.Length);
 
 			_data.AddRange(bs);
 		}
 		public string ReadString() {
 
-			short len = ReadShort();
+			int len = (ushort)ReadShort();
 
 			var str = Encoding.UTF8.GetString(_data.ToArray(), _readCursorPos, len);
 			_readCursorPos += len;
@@ -862,7 +866,8 @@ namespace WelreNor.DataType {
 				return null;
 			}
 
-			string[] arr = str.Split(':');
+			int idx = str.LastIndexOf(':');
+			string[] arr = { str.Substring(0, idx).Trim('[', ']'), str.Substring(idx + 1) };
 
 			return new IPEndPoint(IPAddress.Parse(arr[0]), int.Parse(arr[1]));
 		}
