@@ -371,7 +371,8 @@ namespace Tests
             dt.Columns.Add("ID", typeof(long));
             dt.Columns.Add("Name", typeof(string));
             dt.Columns.Add("Unrelated", typeof(string));
-            dt.Rows.Add(3L, "Zhang", "skip");
+            dt.Columns.Add("Note", typeof(string)); // a column added after the row was saved
+            dt.Rows.Add(3L, "Zhang", "skip", DBNull.Value);
             var p = new Person { Note = "kept" };
             DataDBIO.UpdateDataObjectFiledValue_FromDataRow(p, dt.Rows[0]);
             Assert.Equal(3, p.ID);

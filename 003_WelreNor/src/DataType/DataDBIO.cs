@@ -78,7 +78,8 @@ namespace WelreNor.DataType
             Type type = typeof(T);
             foreach (var field in type.GetFields())
             {
-                field.SetValue(obj, row[field.Name]);
+                if (!row.IsNull(field.Name))
+                    field.SetValue(obj, row[field.Name]);
             }
             return obj;
         }
@@ -94,7 +95,7 @@ namespace WelreNor.DataType
             var fields = type.GetFields();
             foreach (var field in fields)
             {
-                if (row.Table.Columns.Contains(field.Name))
+                if (row.Table.Columns.Contains(field.Name) && !row.IsNull(field.Name))
                 {
                     field.SetValue(obj, row[field.Name]);
                 }
