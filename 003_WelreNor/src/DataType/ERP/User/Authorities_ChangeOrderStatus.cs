@@ -45,13 +45,13 @@ namespace WelreNor.DataType.ERP.User
                 return null;
             }
 
-            Dictionary<long, OrderStatus> d = new Dictionary<long, OrderStatus>();
-            foreach (OrderStatus os in AllStatus)
+            List<OrderStatus> d = new List<OrderStatus>();
+            foreach (OrderStatus os in AllStatus.OrderBy(s => s.SortID))
             {
-                d.Add(os.SortID, os);
+                d.Add(os);
             }
 
-            Dictionary<long, OrderStatus>.Enumerator e = d.GetEnumerator();
+            List<OrderStatus>.Enumerator e = d.GetEnumerator();
             for (int i = 0; i <= index; i++)
             {
                 if (e.MoveNext() == false)
@@ -60,7 +60,7 @@ namespace WelreNor.DataType.ERP.User
                 }
             }
 
-            return e.Current.Value;
+            return e.Current;
         }
         public OrderStatus[] GetNewStatus(long oldStatusId)
         {
