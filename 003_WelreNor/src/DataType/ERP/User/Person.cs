@@ -62,26 +62,26 @@ namespace WelreNor.DataType.ERP.User
         }
 		public void TrimAllFields()
 		{
-			Name = Name.Trim();
-            Sex = Sex.Trim();
-            Email = Email.Trim();
-			QQ = QQ.Trim();
-			Mobile = Mobile.Trim();
-			Addr = Addr.Trim();
-			Note = Note.Trim();
+			Name = Name == null ? null : Name.Trim();
+            Sex = Sex == null ? null : Sex.Trim();
+            Email = Email == null ? null : Email.Trim();
+			QQ = QQ == null ? null : QQ.Trim();
+			Mobile = Mobile == null ? null : Mobile.Trim();
+			Addr = Addr == null ? null : Addr.Trim();
+			Note = Note == null ? null : Note.Trim();
 		}
 
         public bool MatchKeyword(string keyword)
         {
             return 
                 this.ID.ToString().Contains(keyword)
-                || this.Name.Contains(keyword)
-                || this.Sex.Contains(keyword)
-                || this.Email.Contains(keyword)
-                || this.QQ.Contains(keyword)
-                || this.Mobile.Contains(keyword)
-                || this.Addr.Contains(keyword)
-                || this.Note.Contains(keyword);
+                || (this.Name ?? "").Contains(keyword)
+                || (this.Sex ?? "").Contains(keyword)
+                || (this.Email ?? "").Contains(keyword)
+                || (this.QQ ?? "").Contains(keyword)
+                || (this.Mobile ?? "").Contains(keyword)
+                || (this.Addr ?? "").Contains(keyword)
+                || (this.Note ?? "").Contains(keyword);
         }
 
         public bool MatchKeyword(string[] keywords)
