@@ -17,6 +17,11 @@ namespace WelreNor.DataType.ERP.User
 		public float BasicSalary;
 		public List<long> CompanyIds; //用户属于的公司（0或多个公司）
 		public List<string> Authorities = new List<string>();
-        public DateTime DateCreating = DateTime.Now;
+        public new DateTime DateCreating { get { return base.DateCreating; } set { base.DateCreating = value; } }
+
+        public Staff()
+        {
+            DateCreating = DateTime.Now;
+        }
 	}
 }
