@@ -288,6 +288,7 @@ namespace Tests
                 {
                     new VGAAddVGItem { Items = { rect } },
                     new VGARemoveVGItems { ItemIDs = { rect.ID, 7 } },
+                    new VGAClearVGItems(),
                     new VGADocGotoPage { DocItemID = 3, Page = 2 },
                 };
                 var package = new Data();
@@ -295,7 +296,8 @@ namespace Tests
                 var got = sent.Select(a => VGActionBase.ReadFromNetworkPackage2(package)).ToList();
                 Assert.Equal(rect.Bounds, ((VGAAddVGItem)got[0]).Items.Single().Bounds);
                 Assert.Equal(new List<short> { rect.ID, 7 }, ((VGARemoveVGItems)got[1]).ItemIDs);
-                Assert.Equal(2, ((VGADocGotoPage)got[2]).Page);
+                Assert.IsType<VGAClearVGItems>(got[2]);
+                Assert.Equal(2, ((VGADocGotoPage)got[3]).Page);
                 Assert.True(package.IsReadEnd);
             }
         }

@@ -124,6 +124,7 @@ namespace WelreNor.DataType.VG
         public VGAClearVGItems() : base(VGActionType.Clear) { }
         public override void WriteToNetworkPackage(Data package)
         {
+            base.WriteToNetworkPackage(package);
         }
         public override void ReadFromNetworkPackage(Data package)
         {
