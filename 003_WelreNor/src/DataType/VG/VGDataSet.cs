@@ -304,7 +304,7 @@ public class VGDataSet : IDisposable
 		{
 			VGARemoveVGItems vGARemoveVGItems3 = vgAction as VGARemoveVGItems;
 			VGAReplaceVGItem vGAReplaceVGItem2 = new VGAReplaceVGItem();
-			vGAReplaceVGItem2.Items.AddRange(GetVGItem(vGARemoveVGItems3.ItemIDs));
+			vGAReplaceVGItem2.Items.AddRange(CopyVGItems(GetVGItem(vGARemoveVGItems3.ItemIDs)));
 			Remove(vGARemoveVGItems3.ItemIDs);
 			_VGEditor.VGPaintPanel.Invalidate();
 			return vGAReplaceVGItem2;
@@ -312,7 +312,7 @@ public class VGDataSet : IDisposable
 		if (vgAction is VGAClearVGItems)
 		{
 			VGAReplaceVGItem vGAReplaceVGItem3 = new VGAReplaceVGItem();
-			vGAReplaceVGItem3.Items.AddRange(Items);
+			vGAReplaceVGItem3.Items.AddRange(CopyVGItems(Items));
 			Clear();
 			_VGEditor.VGPaintPanel.Invalidate();
 			return vGAReplaceVGItem3;
@@ -335,6 +335,25 @@ public class VGDataSet : IDisposable
 			return vGADocGotoPage2;
 		}
 		throw new Exception();
+	}
+
+	private static List<VGIBase> CopyVGItems(IEnumerable<VGIBase> items)
+	{
+		Data data = new Data();
+		foreach (VGIBase item in items)
+		{
+			if (item != null)
+			{
+				item.WriteToNetworkPackage(data);
+			}
+		}
+		Data data2 = new Data(data.Stream);
+		List<VGIBase> list = new List<VGIBase>();
+		while (!data2.IsReadEnd)
+		{
+			list.Add(VGIBase.ReadFromNetworkPackage2(data2));
+		}
+		return list;
 	}
 
 	public void Add(VGIBase item)
