@@ -91,12 +91,18 @@ namespace WelreNor.DataType.VG
                 foreach (Point point in _points)
                 {
                     if (point.X < rect.Left)
+                    {
+                        rect.Width = rect.Right - point.X;
                         rect.X = point.X;
+                    }
                     else if (point.X > rect.Right)
                         rect.Width = point.X - rect.Left;
 
                     if (point.Y < rect.Top)
+                    {
+                        rect.Height = rect.Bottom - point.Y;
                         rect.Y = point.Y;
+                    }
                     else if (point.Y > rect.Bottom)
                         rect.Height = point.Y - rect.Top;
                 }
@@ -168,6 +174,8 @@ namespace WelreNor.DataType.VG
             //移动并刷新
             vItem.MoveAndRedraw(new Point(5, 5));
             //设置非编辑、非选择
+            if (vItem._points.Count > 0)
+                vItem._points.Add(vItem._points[vItem._points.Count - 1]);
             vItem.Editing = false;
             vItem.Selected = false;
 
