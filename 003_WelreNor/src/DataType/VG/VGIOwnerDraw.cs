@@ -116,6 +116,7 @@ namespace WelreNor.DataType.VG
 			// The copy gets its own point list and is shifted by 5,5 so it does not lie exactly
 			// over the source.
 			VGIOwnerDraw newNode = (VGIOwnerDraw)VGFactory.CreateVGItem(VGIType.OwnerDraw);
+			newNode.Color = this.Color;
 			newNode.LineWidth = this.LineWidth;
 			newNode._points.AddRange(this._points.ToArray());
 			VGEditor.VGDataSet.Add(newNode);
@@ -154,7 +155,10 @@ namespace WelreNor.DataType.VG
 						start.Offset(VGEditor.VGPaintPanel.AutoScrollPosition);
 						end.Offset(VGEditor.VGPaintPanel.AutoScrollPosition);
 
-						VGEditor.VGPaintPanel.CreateGraphics().DrawLine(pen, start, end);
+						using (Graphics g = VGEditor.VGPaintPanel.CreateGraphics())
+						{
+							g.DrawLine(pen, start, end);
+						}
 					}
 				}
 				// Past 40 points, a right press and then a left press are simulated at the
