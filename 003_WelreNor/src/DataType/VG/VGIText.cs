@@ -142,6 +142,9 @@ namespace WelreNor.DataType.VG
 		{
 			VGIText newNode = (VGIText)VGFactory.CreateVGItem(VGIType.Text);
 			newNode.TextValue = this.TextValue;
+			newNode._location = this._location;
+			newNode.Font = this.Font;
+			newNode.Color = this.Color;
 			VGEditor.VGDataSet.Add(newNode);
 			newNode.MoveAndRedraw(new Point(5, 5));
 			newNode.Editing = false;
@@ -177,8 +180,11 @@ namespace WelreNor.DataType.VG
 		public Rectangle CalcBounds()
 		{
 			int maxWidth = this.VGEditor.VGPaintPanel.Width - _location.X;
-			SizeF size = this.VGEditor.VGPaintPanel.CreateGraphics().MeasureString(TextValue, this.Font, maxWidth);
-			return new Rectangle(_location.X,_location.Y,(int)(size.Width)+2,(int)(size.Height)+2);
+			using (Graphics graphics = this.VGEditor.VGPaintPanel.CreateGraphics())
+			{
+				SizeF size = graphics.MeasureString(TextValue, this.Font, maxWidth);
+				return new Rectangle(_location.X,_location.Y,(int)(size.Width)+2,(int)(size.Height)+2);
+			}
 		}
 		public override Rectangle CalcSelectHandleBounds()
 		{
@@ -314,6 +320,7 @@ namespace WelreNor.DataType.VG
 				}
 				height += size.Height;
 			}
+			graphics.Dispose();
 			// Padding of 10 in height and 20 in width; width is then clamped to the panel's right
 			// edge, and a width below 10 or a height of 20 or less keeps the previous size.
 			height += 10;
