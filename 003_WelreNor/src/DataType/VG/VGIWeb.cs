@@ -89,7 +89,7 @@ namespace WelreNor.DataType.VG
 				rect.Width -= 2;
 				g.DrawRectangle(pen, rect);
 			}
-			string title = string.Format("网页《{0}》", this._web.DocumentTitle);
+			string title = string.Format("网页《{0}》", this._web != null ? this._web.DocumentTitle : string.Empty);
 			Point titlePos = GenTitleBounds().Location;
 			titlePos.Offset(10, 10);
 			g.DrawString(title, SystemFonts.CaptionFont, Brushes.Black, titlePos);
