@@ -47,18 +47,23 @@ namespace WelreNor.Misc
                         }
                         else
                         {
-                            byte[] buffer2 = new byte[2];
-                            // Every other escape is read as a pair "=XX=YY" forming one two-byte
-                            // gb2312 character, so a lone single-byte escape here reads the wrong
-                            // bytes or runs past the end of the line.
-                            buffer2[0] = Convert.ToByte(Convert.ToChar(bytes[i + 1]).ToString() + Convert.ToChar(bytes[i + 2]).ToString(), 0x10);
-                            i++;
-                            i++;
-                            i++;
-                            buffer2[1] = Convert.ToByte(Convert.ToChar(bytes[i + 1]).ToString() + Convert.ToChar(bytes[i + 2]).ToString(), 0x10);
-                            i++;
-                            i++;
-                            sb.Append(encoding.GetString(buffer2));
+                            // A soft break written as "= " is skipped.
+                            if (bytes[i + 1] == 0x20)
+                            {
+                                i++;
+                                continue;
+                            }
+                            // A run of consecutive "=XX" escapes is gathered and decoded together
+                            // as gb2312 bytes, so single-byte and two-byte characters both work.
+                            MemoryStream buffer2 = new MemoryStream();
+                            do
+                            {
+                                buffer2.WriteByte(Convert.ToByte(Convert.ToChar(bytes[i + 1]).ToString() + Convert.ToChar(bytes[i + 2]).ToString(), 0x10));
+                                i += 3;
+                            }
+                            while (((i + 2) < bytes.Length) && (bytes[i] == 0x3d) && (bytes[i + 1] != 0x20));
+                            i--;
+                            sb.Append(encoding.GetString(buffer2.ToArray()));
                         }
                     }
                 }
