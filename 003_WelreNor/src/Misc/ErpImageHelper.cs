@@ -27,8 +27,11 @@ namespace WelreNor.Misc
             {
                 PathHelper.CreateFolderForFile(miniFilePath);
                 //创建缩略图
-                Image miniImage = ImageHelper.LimitImageSize(Image.FromFile(originalFilePath), 215, 215);
-                miniImage.Save(miniFilePath);
+                using (Image originalImage = Image.FromFile(originalFilePath))
+                using (Image miniImage = ImageHelper.LimitImageSize(originalImage, 215, 215))
+                {
+                    miniImage.Save(miniFilePath);
+                }
             }
 
             return miniFilePath;
