@@ -45,9 +45,13 @@ namespace WelreNor.Misc
         public void InsertAfter(T newItem, T item)
         {
             // If item is not found, IndexOf returns -1 and newItem goes to the front. Inserting
-            // before the current position does not move _currPos, so Current moves to the previous
-            // item.
-            _items.Insert(_items.IndexOf(item) + 1, newItem);
+            // before the current position moves _currPos along, so Current keeps the same item.
+            int index = _items.IndexOf(item);
+            _items.Insert(index + 1, newItem);
+            if (index + 1 <= _currPos)
+            {
+                _currPos++;
+            }
         }
 
         public void Add(T newItem)
