@@ -137,8 +137,16 @@ namespace WelreNor.Office
             Shape shape;
             // LinkToFile false and SaveWithDocument true, so the picture is embedded in the
             // document.
+            object what = WdGoToItem.wdGoToPage;
+            object which = WdGoToDirection.wdGoToAbsolute;
+            object count = i;
+            object anchor = _doc.GoTo(ref what, ref which, ref count, ref nothing);
             shape = _doc.Shapes.AddPicture(filename, ref nothing, ref myTrue,
-                    ref txt, ref rightValue, ref width, ref height, ref nothing);
+                    ref txt, ref rightValue, ref width, ref height, ref anchor);
+            shape.RelativeHorizontalPosition = WdRelativeHorizontalPosition.wdRelativeHorizontalPositionPage;
+            shape.RelativeVerticalPosition = WdRelativeVerticalPosition.wdRelativeVerticalPositionPage;
+            shape.Left = (float)txt;
+            shape.Top = (float)rightValue;
 
             shape.PictureFormat.TransparentBackground = MsoTriState.msoTrue;
             shape.PictureFormat.TransparencyColor = (int)Win32APIs.RGB(255, 255, 255);
