@@ -303,7 +303,8 @@ namespace Tests
 
                 Stream s = Res.GetMusic(name + ".wav");
                 Assert.Equal(new byte[] { 1, 2, 3 }, ((MemoryStream)s).ToArray());
-                Assert.Same(s, Res.GetMusic(name + ".wav")); // cached: one stream for every caller
+                s.Seek(0, SeekOrigin.End);
+                Assert.Equal(0, Res.GetMusic(name + ".wav").Position); // cached bytes, a stream of its own for every caller
                 Assert.NotNull(Res.GetIcon(name + ".ico"));
                 Assert.Null(Res.GetIcon(name)); // icons need their extension
                 Assert.Null(Res.GetMusic("none-" + name));

@@ -314,11 +314,11 @@ namespace WelreNor.ResMgr
             }
             // Deleting a missing file does nothing. The cache is not updated here, so GetImage
             // keeps returning any image it loaded earlier under that name.
-            File.Delete(strFile);
             // The saved format follows the decoded data, not postfix. Embedded color management is
             // applied while decoding.
             using (Image img = Image.FromStream(new MemoryStream(bsImg), true))
             {
+                File.Delete(strFile);
                 img.Save(strFile);
             }
             return true;
@@ -405,7 +405,7 @@ namespace WelreNor.ResMgr
             string strFile = MusicPath + fileName;
             if (_resBuffering.ContainsKey(strFile))
             {
-                return (_resBuffering[strFile] as Stream);
+                return new MemoryStream(_resBuffering[strFile] as byte[], false);
             }
             if (!CheckFileExist(strFile))
             {
@@ -413,11 +413,11 @@ namespace WelreNor.ResMgr
             }
             try
             {
-                // Every later call returns this same stream object, so its Position carries over
-                // between callers.
-                MemoryStream ms = new MemoryStream(File.ReadAllBytes(strFile));
-                _resBuffering.Add(strFile, ms);
-                return ms;
+                // The file bytes are cached, and every call gets its own read-only stream over
+                // them, starting at position zero.
+                byte[] bs = File.ReadAllBytes(strFile);
+                _resBuffering.Add(strFile, bs);
+                return new MemoryStream(bs, false);
             }
             catch
             {
