@@ -25,8 +25,8 @@ namespace WelreNor.UI
             foreach (DataRow dr in dt.Rows)
             {
                 var str = dr[columnName].ToString();
-                // FindString matches by prefix, so "Ab" can check the item "Abc".
-                var index = clb.FindString(str);
+                // FindStringExact matches the whole item text, so "Ab" does not check the item "Abc".
+                var index = clb.FindStringExact(str);
                 if (index >= 0 && index < clb.Items.Count)
                     clb.SetItemChecked(index, true);
             }
