@@ -251,6 +251,7 @@ namespace WelreNor.UI.Controls
             // Takes focus on click, which is possible because the style includes Selectable.
             Focus();
             Point location = e.Location;
+            location.Offset(-AutoScrollPosition.X, -AutoScrollPosition.Y);
             if(e.Button==MouseButtons.Left)
             {
                 for (int i = 0; i < _fatherList.Count; i++)
@@ -262,7 +263,7 @@ namespace WelreNor.UI.Controls
                         _fatherList[i].isOutspread = !_fatherList[i].isOutspread;
                         if (FatherClick != null)
                         {
-                            FatherClick(_fatherList[i].name, true);
+                            FatherClick(_fatherList[i].name, _fatherList[i].isOutspread);
                             break;
                         }
                     }
@@ -293,6 +294,7 @@ namespace WelreNor.UI.Controls
         {
             base.OnMouseMove(e);
             Point location = e.Location;
+            location.Offset(-AutoScrollPosition.X, -AutoScrollPosition.Y);
             bool flag = false;
             // Sets the hand cursor over any header or visible child row, and the arrow cursor
             // elsewhere.
