@@ -92,10 +92,11 @@ namespace WelreNor.UI.Controls
 
             if(this.ScrollStartEventDelay > 0)
             {
-                // System.Timers.Timer raises Elapsed on a thread-pool thread. With a delay,
-                // OnScrollingStateChanged handlers therefore run off the UI thread; without one,
-                // they run on the caller's thread.
+                // With a delay, Elapsed is marshalled to this control's thread through
+                // SynchronizingObject, so OnScrollingStateChanged handlers run on the UI thread;
+                // without one, they run on the caller's thread.
                 System.Timers.Timer delayTimer = new System.Timers.Timer(this.ScrollStartEventDelay);
+                delayTimer.SynchronizingObject = this;
                 delayTimer.Elapsed += timerStartEventDelay_Elapsed;
                 delayTimer.Start();
             }
@@ -133,6 +134,7 @@ namespace WelreNor.UI.Controls
             if (this.ScrollStopEventDelay > 0)
             {
                 System.Timers.Timer delayTimer = new System.Timers.Timer(this.ScrollStopEventDelay);
+                delayTimer.SynchronizingObject = this;
                 delayTimer.Elapsed += timerStopEventDelay_Elapsed;
                 delayTimer.Start();
             }
