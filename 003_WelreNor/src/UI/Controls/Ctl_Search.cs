@@ -401,7 +401,7 @@ namespace WelreNor.UI.Controls
         {
             for (int i = 0; i < _dgv.Rows.Count; i++)
             {
-                if (_dgv.Rows[i].Cells[0].Value.ToLong() == id)
+                if (_dgv.Rows[i].Cells[1].Value.ToLong() == id)
                 {
                     _dgv.Rows.RemoveAt(i);
                     return true;
@@ -418,6 +418,7 @@ namespace WelreNor.UI.Controls
         public void ClearResult()
         {
             _dgv.DataSource = null;
+            _dgv.Rows.Clear();
         }
 
         #region 事件
