@@ -51,7 +51,7 @@ namespace WelreNor.UI.Controls
 
                 // The state comes from the global mouse position and buttons at paint time. Any
                 // pressed button counts, even one pressed outside and dragged in, and this class
-                // repaints only on layout, resize or an external invalidate.
+                // repaints on layout, resize, mouse events or an external invalidate.
                 if (!mouseInside)
                     return ImgNormal;
                 else if (mouseInside && !mouseDown)
@@ -149,6 +149,31 @@ namespace WelreNor.UI.Controls
             base.OnPaint(pe);
             foreach (TabButton b in _buttons)
                 pe.Graphics.DrawImage(b.GetImageForDrawing(), b.Bounds);
+        }
+
+        // 鼠标事件时重绘
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            Invalidate();
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            Invalidate();
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            Invalidate();
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            Invalidate();
         }
 
         protected override void Dispose(bool disposing)
