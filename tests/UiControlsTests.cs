@@ -243,9 +243,11 @@ namespace Tests
             {
                 int reported = 0;
                 bar.ValueChanged += w => reported = w;
+                bar.ValueName = "字号";
                 bar.LineWidth = 7;
                 Assert.Equal(7, reported);
-                Assert.Equal("7", bar.ValueName);
+                Assert.Equal("7", Field<Label>(bar, "_lblValue").Text);
+                Assert.Equal("字号", bar.ValueName); // the name stays in its own label
             }
         }
 

@@ -27,11 +27,11 @@ namespace WelreNor.UI.Controls
         /// <summary>
         /// 跟踪栏控件名称。
         /// </summary>
-        public string ValueName { get { return _lblValue.Text; }
+        public string ValueName { get { return label1.Text; }
             set
             {
-                // This label is overwritten with the number on the next value change.
-                _lblValue.Text = value;
+                // This label keeps the name; the number goes to _lblValue.
+                label1.Text = value;
             }
         }
         /// <summary>
