@@ -295,24 +295,27 @@ namespace Tests
             StartMainForm();
             long me = AppsLogin("吴九");
             string file = Path.GetTempFileName();
+            string notShared = Path.GetTempFileName();
             File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
+            ConfigMgr.Items.MySharedFiles = new Dictionary<string, string> { { file, Path.GetFileName(file) } };
             try
             {
                 using (var other = new OtherClient(_server.Port))
                 {
-                    other.Net.TcpSend(new MFileShare_DownloadFile(new List<string> { file, file + ".missing" }, AccountMgr.Me.PeerName));
+                    other.Net.TcpSend(new MFileShare_DownloadFile(new List<string> { notShared, file, file + ".missing" }, AccountMgr.Me.PeerName));
                     var got = other.Next<MFileShare_DownloadFileResult>();
                     Assert.Equal(new object[] { me, file, 3 }, new object[] { got.AccountFrom, got.FileName, got.FilePartData.Length });
                     Msg more;
                     while (other.Got.TryTake(out more, 1000))
                     {
-                        Assert.False(more is MFileShare_DownloadFileResult && ((MFileShare_DownloadFileResult)more).FileName != file, "a missing file is not sent");
+                        Assert.False(more is MFileShare_DownloadFileResult && ((MFileShare_DownloadFileResult)more).FileName != file, "a missing or unshared file is not sent");
                     }
                 }
             }
             finally
             {
                 File.Delete(file);
+                File.Delete(notShared);
             }
         }
 

@@ -53,7 +53,7 @@ namespace WelreNor.UI.Controls
             MFileShare_DownloadFile m = msg as MFileShare_DownloadFile;
             foreach (var fileFullPath in m.FileNames)
             {
-                if (File.Exists(fileFullPath))
+                if (ConfigMgr.Items.MySharedFiles.ContainsKey(fileFullPath) && File.Exists(fileFullPath))
                 {
                     Msg msg2 = new MFileShare_DownloadFileResult(AccountMgr.MeId, fileFullPath, File.ReadAllBytes(fileFullPath), msg.PeerFrom);
                     Apps.Network.TcpSend(msg.PeerFrom.ToIPEndPoint(), msg2);
