@@ -88,7 +88,13 @@ namespace WelreNor.UI.Controls.Sms
 			// Despite the extension, this file is read as plain text lines when sending starts.
 			if (!System.IO.File.Exists(_invalidWordFileLocalPath))
 			{
-				_wc.DownloadFile(_invalidWordFileUrl, _invalidWordFileLocalPath);
+				try
+				{
+					_wc.DownloadFile(_invalidWordFileUrl, _invalidWordFileLocalPath);
+				}
+				catch (System.Net.WebException)
+				{
+				}
 			}
 		}
 
@@ -162,7 +168,7 @@ namespace WelreNor.UI.Controls.Sms
 				return;
 			}
 
-			if (_tbSms.Text.Length == 0)
+			if (_tbSms.Text.Length == 0 || _tbSms.ForeColor == Color.Gray)
 			{
 				MessageBox.Show(this, "请先填写短信内容，再点击发送！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
@@ -392,7 +398,7 @@ namespace WelreNor.UI.Controls.Sms
 				}
 				string mcTest = _tbMobileAppend.Text.Trim();
 				bool mcf = true;
-				for (int i = 0; i < _tbMobileAppend.Text.Length; i++)
+				for (int i = 0; i < _tbMobileAppend.Text.Trim().Length; i++)
 				{
 					string mchar = mcTest.Substring(0, 1);
 					mcTest = mcTest.Substring(1, mcTest.Length - 1);
