@@ -270,11 +270,25 @@ namespace Tests
                     // nothing waits any more: the timer stops
                     Assert.True(Field<Button>(form, "_bnStartSend").Enabled);
                 }
+
+                // with the word-list server down the form still opens, and sends without the list
+                server.Kill();
+                server.WaitForExit();
+                File.Delete(local);
+                using (var form = (Form)Activator.CreateInstance(Type("Sms.FormSms"), "1"))
+                {
+                    form.Show();
+                    Field<TextBox>(form, "_tbMobileAppend").Text = "13800138001";
+                    Field<Button>(form, "_bnAppend").PerformClick();
+                    Field<TextBox>(form, "_tbSms").Text = "周末全场八折，欢迎来店选购";
+                    Field<Button>(form, "_bnStartSend").PerformClick();
+                    Assert.False(Field<Button>(form, "_bnStartSend").Enabled);
+                }
             }
             finally
             {
                 closer.Stop();
-                server.Kill();
+                if (!server.HasExited) server.Kill();
                 File.Delete(local);
                 Directory.Delete(www, true);
             }

@@ -73,7 +73,15 @@ namespace WelreNor.UI.Controls.Sms
             _progressBar.Maximum = _lvReceiver.Rows.Count;
             _progressBar.Value = 0;
             if (File.Exists(_invalidWordFileLocalPath) == false)
-                _wc.DownloadFile(_invalidWordFileUrl, _invalidWordFileLocalPath);
+            {
+                try
+                {
+                    _wc.DownloadFile(_invalidWordFileUrl, _invalidWordFileLocalPath);
+                }
+                catch (WebException)
+                {
+                }
+            }
         }
 
         private void RefreshProgressView()
@@ -88,7 +96,7 @@ namespace WelreNor.UI.Controls.Sms
         {
             if (_invalidWords == null && File.Exists(_invalidWordFileLocalPath))
                 _invalidWords = new List<string>(File.ReadAllLines(_invalidWordFileLocalPath));
-            foreach (string invalid in _invalidWords)
+            foreach (string invalid in _invalidWords ?? new List<string>())
             {
                 if (_tbSms.Text.Contains(invalid))
                 {
