@@ -185,6 +185,7 @@ namespace WelreNor.UI
             this._bnOK.Size = new System.Drawing.Size(75, 23);
             this._bnOK.TabIndex = 5;
             this._bnOK.Text = "确定";
+            this._bnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             // 
             // _bnCancel
             // 
@@ -194,6 +195,7 @@ namespace WelreNor.UI
             this._bnCancel.Size = new System.Drawing.Size(75, 23);
             this._bnCancel.TabIndex = 6;
             this._bnCancel.Text = "取消";
+            this._bnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             // 
             // _tbPath
             // 
