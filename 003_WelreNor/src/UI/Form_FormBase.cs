@@ -24,6 +24,8 @@ namespace WelreNor.UI
         public static extern int LoadMenu(IntPtr hInstance, string lpString);
         [DllImport("user32.dll")]
         public static extern void mouse_event(MouseEvents dwFlags, long dx, long dy, long cButtons, long dwExtraInfo);
+        [DllImport("user32.dll", EntryPoint = "mouse_event")]
+        private static extern void mouse_event32(MouseEvents dwFlags, int dx, int dy, int cButtons, IntPtr dwExtraInfo);
 
         public enum MouseEvents : uint
         {
@@ -63,10 +65,9 @@ namespace WelreNor.UI
                 }
                 else
                 {
-                    g = this.CreateGraphics();
                     RectangleF r = new RectangleF(0, -23, Width, 23);
-                    PaintNonClientArea(this.g, r);
-                    g.Dispose();
+                    using (Graphics ng = this.CreateGraphics())
+                        PaintNonClientArea(ng, r);
                 }
             }
             else
@@ -141,7 +142,8 @@ namespace WelreNor.UI
         protected override void OnPaint(PaintEventArgs e)
         {
             g = this.CreateGraphics();
-            PainWindow(g);
+            PainWindow(e.Graphics);
+            base.OnPaint(e);
         }
         /// <summary>
         /// Text
@@ -154,8 +156,8 @@ namespace WelreNor.UI
             }
             set
             {
-                DrawText(this.CreateGraphics());
                 base.Text = value;
+                Invalidate();
             }
         }
         private bool isMax;
@@ -194,13 +196,12 @@ namespace WelreNor.UI
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            // In dialog mode the mouse never opens the menu, and neither the press offset nor the
-            // cursor flag is updated.
+            // In dialog mode the mouse never opens the menu, and the cursor flag is not updated.
+            p = new Point(e.X, e.Y);
             if (this.isDialog) return;
             // While set, CursorResizeForm keeps the current resize cursor, so a drag that leaves
             // the edge zone keeps resizing.
             cursor = true;
-            p = new Point(e.X, e.Y);
             // A right-click on the caption, left of the button strip, opens the menu at the click
             // point.
             if (e.Button == MouseButtons.Right && e.X > 0 && e.X < Width - 70 && e.Y > 0 && e.Y < 22)
@@ -223,13 +224,13 @@ namespace WelreNor.UI
             if (e.Button != MouseButtons.Left) return;
             cursor = false;
             // Close is tested before the dialog check, so dialogs still close. Hit boxes at Width
-            // 600: minimize 544–551, maximize 553–576, close 577–593, y 8–19.
+            // 600: minimize 544–558, maximize 561–575, close 577–593, y 8–19.
             if (e.X > Width - 24 && e.X < Width - 6 && e.Y > 7 && e.Y < 20)
                 this.Close();
             if (this.isDialog) return;
-            if (e.X > Width - 57 && e.X < this.Width - 48 && e.Y > 7 && e.Y < 20)
+            if (e.X > Width - 57 && e.X < this.Width - 41 && e.Y > 7 && e.Y < 20)
                 WindowState = FormWindowState.Minimized;
-            if (e.X > Width - 48 && e.X < this.Width - 23 && e.Y > 7 && e.Y < 20)
+            if (e.X > Width - 40 && e.X < this.Width - 24 && e.Y > 7 && e.Y < 20)
             {
                 if (isMax)
                     this.Restore();
@@ -698,7 +699,7 @@ namespace WelreNor.UI
             g.DrawLine(pen, new Point(0, 0), new Point(this.Width, 0));
             g.DrawLine(pen, new Point(this.Width, 0), new Point(this.Width, this.Height));
             g.DrawLine(pen, new Point(0, this.Height), new Point(this.Width, this.Height));
-            mouse_event(MouseEvents.MOUSEEVENTF_MOVE, Location.X + this.Width / 2, Location.Y + this.Height / 2, 0, 0);
+            mouse_event32(MouseEvents.MOUSEEVENTF_MOVE, Location.X + this.Width / 2, Location.Y + this.Height / 2, 0, IntPtr.Zero);
             Cursor = Cursors.SizeAll;
 
 
