@@ -79,13 +79,21 @@ namespace WelreNor.UI.Forms
 		public static void ShowAllReceivedMsgs()
 		{
 			// Copies the keys first, because ShowChatForm removes entries from _chatMsgReceived
-			// while this loop runs. Account 0 is skipped and its messages stay held.
+			// while this loop runs. Account 0 gets no chat window and its held messages are dropped.
 			foreach( var accountWithMsg in new List<long>(_chatMsgReceived.Keys) )
 			{
 				if( accountWithMsg == 0 )
+				{
+					_chatMsgReceived.Remove(accountWithMsg);
 					continue;
+				}
 
 				ShowChatForm(accountWithMsg);
+			}
+
+			if( _chatMsgReceived.Count == 0 && InterfaceMgr.IMainForm.INotifyIcon != null )
+			{
+				InterfaceMgr.IMainForm.INotifyIcon.StopFlashTrayIcon();
 			}
 		}
 
