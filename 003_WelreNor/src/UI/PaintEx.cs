@@ -298,9 +298,9 @@ namespace WelreNor.UI
 
         public static void DrawImageGray(Graphics g, Image img, Rectangle rcDes, Rectangle rcSrc, Color bgColor)
         {
-            // An empty source area returns early. A Bitmap cannot be created with a zero width or
+            // An empty source or target area returns early. A Bitmap cannot be created with a zero width or
             // height.
-            if (rcSrc.Width * rcSrc.Height == 0)
+            if (rcSrc.Width * rcSrc.Height == 0 || rcDes.Width * rcDes.Height == 0)
             {
                 return;
             }
@@ -310,13 +310,15 @@ namespace WelreNor.UI
             Graphics gSrc = Graphics.FromImage(imgSrc);
             gSrc.DrawImage(img, new Rectangle(0, 0, imgSrc.Width, imgSrc.Height), rcSrc, GraphicsUnit.Pixel);
             // The cell is then rescaled to the target size, because DrawImageDisabled draws at the
-            // image's own size and takes only a location. The first bitmap is replaced here
-            // without being disposed; only the last one assigned is disposed below.
-            imgSrc = new Bitmap(imgSrc, rcDes.Width, rcDes.Height);
+            // image's own size and takes only a location. The first bitmap is kept in imgCell
+            // and disposed below together with the resized one.
+            Image imgCell = imgSrc;
+            imgSrc = new Bitmap(imgCell, rcDes.Width, rcDes.Height);
 
             ControlPaint.DrawImageDisabled(g, imgSrc, rcDes.X, rcDes.Y, bgColor);
 
             gSrc.Dispose();
+            imgCell.Dispose();
             imgSrc.Dispose();
         }
 
@@ -325,7 +327,7 @@ namespace WelreNor.UI
             Image imgSrc = null;
 
             // The image is only copied when a resize is needed. The copy made in the else branch
-            // is not disposed here.
+            // is disposed after drawing.
             if (img.Width == rcDes.Width && img.Height == rcDes.Height)
             {
                 imgSrc = img;
@@ -336,6 +338,11 @@ namespace WelreNor.UI
             }
 
             ControlPaint.DrawImageDisabled(g, imgSrc, rcDes.X, rcDes.Y, bgColor);
+
+            if (imgSrc != img)
+            {
+                imgSrc.Dispose();
+            }
         }
 
         public static void DrawStringCenter(Graphics g, string text, Rectangle rc, Brush brush, Font font)
@@ -343,12 +350,12 @@ namespace WelreNor.UI
             // The measurement is bounded by rc.Size, so long text is measured as wrapped inside
             // the area.
             Size drawSize = g.MeasureString(text, font,rc.Size).ToSize();
-            // The offset is relative to rc, not to its Location, so the text is placed from the
-            // Graphics origin. The halving uses integer division first, so the + 0.5 never rounds
+            // The offset is added to rc's Location, so the text is centred inside rc. The halving
+            // uses integer division first, so the + 0.5 never rounds
             // anything. For example, (100 - 41) / 2 gives 29.
             Point pt = new Point(
-                (int)((rc.Width - drawSize.Width) / 2 + 0.5),
-                (int)((rc.Height - drawSize.Height) / 2 + 0.5));
+                rc.X + (int)((rc.Width - drawSize.Width) / 2 + 0.5),
+                rc.Y + (int)((rc.Height - drawSize.Height) / 2 + 0.5));
 
             // The drawing box is 2 pixels larger than the measured size so the last glyphs are not
             // clipped. It is moved down 1 pixel.
