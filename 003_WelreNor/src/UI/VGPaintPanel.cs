@@ -202,26 +202,20 @@ namespace WelreNor.UI
 
         #region Overrided Methods
         /// <summary>
-        /// Releases the buffer, grid pen and font together with the handle. A handle recreated
-        /// later on this instance would find the pen and font already disposed.
+        /// Releases the buffer together with the handle. A handle recreated later on this
+        /// instance builds a new buffer on the next paint.
         /// </summary>
         protected override void OnHandleDestroyed(EventArgs e)
         {
             if (_bitmapGraphicsForOnPaint != null)
             {
                 _bitmapGraphicsForOnPaint.Dispose();
+                _bitmapGraphicsForOnPaint = null;
             }
             if (_bitmapForOnPaint != null)
             {
                 _bitmapForOnPaint.Dispose();
-            }
-            if (_gridLinePen != null)
-            {
-                _gridLinePen.Dispose();
-            }
-            if (_gridLineFont != null)
-            {
-                _gridLineFont.Dispose();
+                _bitmapForOnPaint = null;
             }
             base.OnHandleDestroyed(e);
         }
@@ -507,6 +501,17 @@ namespace WelreNor.UI
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                if (_gridLinePen != null)
+                {
+                    _gridLinePen.Dispose();
+                }
+                if (_gridLineFont != null)
+                {
+                    _gridLineFont.Dispose();
+                }
+            }
         }
 
         //NOTE: The following procedure is required by the Windows Form Designer
