@@ -33,6 +33,7 @@ namespace WelreNor.WebCrawler
         protected string _keyword = "";
 
         private bool _running;
+        private int _loading;
         private Stack<CrawlerForm> _seForms;
         public delegate void StopEventHandler(string stopReason);
         public event StopEventHandler OnStopped;
@@ -124,6 +125,12 @@ namespace WelreNor.WebCrawler
             // Returns the form to the pool before the page is parsed.
             BeforeDealWithPage(sender, url);
 
+            if (!IsValidPage(url))
+            {
+                AfterDealWithPage(url);
+                return;
+            }
+
             string docSource;
             using (StreamReader sr = new StreamReader(wb.DocumentStream, WebEncoding))
             {
@@ -142,6 +149,7 @@ namespace WelreNor.WebCrawler
 
         private void BeforeDealWithPage(CrawlerForm sender, string url)
         {
+            --_loading;
             // Lets pending UI messages run first, which is when the form may have been closed.
             Application.DoEvents();
 
@@ -152,7 +160,7 @@ namespace WelreNor.WebCrawler
 
             SEForms.Push(sender);
 
-            // This return only leaves this method; the page is still parsed in either case.
+            // This return only leaves this method; the callers check the page again and skip it.
             if (!IsValidPage(url))
             {
                 return;
@@ -173,6 +181,12 @@ namespace WelreNor.WebCrawler
         private void seform_OnDocCompleteEx(CrawlerForm sender, DocumentCompleteExEventArgs e)
         {
             BeforeDealWithPage(sender, e.url);
+
+            if (!IsValidPage(e.url))
+            {
+                AfterDealWithPage(e.url);
+                return;
+            }
 
             var docSource = e.docsource.Replace("<em>", "");
             docSource = docSource.Replace("</em>", "");
@@ -256,7 +270,7 @@ namespace WelreNor.WebCrawler
                 return;
 
             // Running out of URLs stops the crawl and raises OnStopped.
-            if (_urls.Count == 0)
+            if (_urls.Count == 0 && _loading <= 0)
             {
                 _running = false;
                 RaiseEvent_OnStop("URL栈为空，自动停止");
@@ -268,6 +282,7 @@ namespace WelreNor.WebCrawler
             {
                 var se = SEForms.Pop();
                 var url = _urls.Pop();
+                ++_loading;
                 se.Navigate(url);
                 Application.DoEvents();
             }
@@ -372,7 +387,7 @@ namespace WelreNor.WebCrawler
             }
             if (leftIndex != -1 + leftFlag.Length && sectionLength > 0)
             {
-                returnStr = source.Substring(leftIndex, sectionLength);
+                returnStr = source.Substring(leftIndex, Math.Min(sectionLength, source.Length - leftIndex));
             }
             return returnStr;
         }
@@ -405,8 +420,8 @@ namespace WelreNor.WebCrawler
             for (; indexRight + 1 < source.Length; ++indexRight)
             {
                 var c = source[indexRight + 1];
-                // The domain part may hold only letters, digits and dots; a hyphen ends it.
-                if ((c < 'a' || c > 'z') && (c < '0' || c > '9') && c != '.')
+                // The domain part may hold only letters, digits, dots and hyphens.
+                if ((c < 'a' || c > 'z') && (c < '0' || c > '9') && c != '.' && c != '-')
                     break;
             }
 
