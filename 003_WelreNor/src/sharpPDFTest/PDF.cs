@@ -617,12 +617,14 @@ namespace sharpPDFTest
             if ((m_Red >= 0) && (m_Green >= 0) && (m_Blue >= 0))
             {
                 // If no background was written, the PaintProc header still has to be opened before
-                // the foreground colour. If neither colour is set, no header is written here.
+                // the foreground colour. If neither colour is set, the header is opened below.
                 if (!withBG)
                     s += "/PaintProc { begin x ";
 
                 s += String.Format("{0} {1} {2} sc ", m_Red, m_Green, m_Blue);
             }
+            else if (!withBG)
+                s += "/PaintProc { begin x ";
             file.Write(s);
         }
 
