@@ -166,6 +166,7 @@ namespace WelreNor.DataType.VG
         {
             VGILines vItem = (VGILines)VGFactory.CreateVGItem(VGIType.Lines);
 
+            vItem.Color = this.Color;
             vItem.LineWidth = this.LineWidth;
             vItem._points.AddRange(this._points.ToArray());
 

@@ -25,6 +25,7 @@ namespace WelreNor.DataType.VG
 		{
 			VGISquare newNode = (VGISquare)VGFactory.CreateVGItem(VGIType.Square); 
 			newNode.Bounds = this.Bounds;
+			newNode.Color = this.Color;
 			newNode.LineWidth = this.LineWidth;
 			VGEditor.VGDataSet.Add(newNode);
 			newNode.MoveAndRedraw(new System.Drawing.Point(5, 5));
