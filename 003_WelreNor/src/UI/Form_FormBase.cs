@@ -53,7 +53,7 @@ namespace WelreNor.UI
             // other message takes the normal path.
             if (m.Msg == WM_NCPAINT)
             {  //要求重绘非客户区   
-                IntPtr hRgn = (IntPtr)m.WParam;// 获得表示无效区域的HRGN的句柄。   
+                IntPtr hRgn = m.WParam;// 获得表示无效区域的HRGN的句柄。   
                 // A wParam of 1 means the whole frame is invalid rather than a region, so a fixed
                 // 23-pixel strip above the client area is used as the bounds.
                 if (hRgn != (IntPtr)1) //区域有效   
@@ -101,7 +101,7 @@ namespace WelreNor.UI
         /// Offset of the last mouse press inside the form, used to keep the grabbed point under the
         /// pointer while dragging.
         /// </summary>
-        private Point p = new Point(0, 0);
+        private Point _mouseDownOffset = new Point(0, 0);
         private Size size = new Size(600, 400);
         private Color DeskTop = Color.FromArgb(122, 150, 223);
         /// <summary>
@@ -172,7 +172,7 @@ namespace WelreNor.UI
             // The buttons live in the top-right 70×25 pixels, so hover redrawing happens only
             // there.
             if (e.X > Width - 70 && e.Y < 25)
-                CgBt(e);
+                UpdateHoveredButton(e);
 
             // A maximized form neither resizes nor drags.
             if (isMax)
@@ -185,7 +185,7 @@ namespace WelreNor.UI
             {
                 // The new location is the screen position minus the press offset. Example: pressed
                 // at (50,10) with the pointer at (300,200), the form moves to (250,190).
-                this.Location = new Point(MousePosition.X - p.X, MousePosition.Y - p.Y);
+                this.Location = new Point(MousePosition.X - _mouseDownOffset.X, MousePosition.Y - _mouseDownOffset.Y);
             }
         }
 
@@ -197,7 +197,7 @@ namespace WelreNor.UI
         {
             base.OnMouseDown(e);
             // In dialog mode the mouse never opens the menu, and the cursor flag is not updated.
-            p = new Point(e.X, e.Y);
+            _mouseDownOffset = new Point(e.X, e.Y);
             if (this.isDialog) return;
             // While set, CursorResizeForm keeps the current resize cursor, so a drag that leaves
             // the edge zone keeps resizing.
@@ -307,7 +307,7 @@ namespace WelreNor.UI
             Graphics g = Graphics.FromImage(bitmap);
             // Frame layers from outside in: a light top/left line, a white highlight, a dark
             // right/bottom line, a lighter inner line, then a fill inset by 2.
-            Pen pen = new Pen(Color.FromArgb(WM_NCPAINT, 150, 202), 1);
+            Pen pen = new Pen(Color.FromArgb(133, 150, 202), 1);
             g.DrawLine(pen, new Point(0, 0), new Point(0, Height));
             g.DrawLine(pen, new Point(0, 0), new Point(Width, 0));
             pen = new Pen(Color.White);
@@ -589,7 +589,7 @@ namespace WelreNor.UI
             this.menuSize.Enabled = false;
             this.menuMove.Enabled = false;
         }
-        private void CgBt(MouseEventArgs e)
+        private void UpdateHoveredButton(MouseEventArgs e)
         {
 
             // The hovered button gets its "2" face, and the method returns at the first hit.
