@@ -452,7 +452,7 @@ namespace WelreNor.DBService
             Type type = typeof(T);
             foreach (DataRow dataRow in dt.Rows)
             {
-                T t = (T)((object)System.Reflection.Assembly.GetAssembly(type).CreateInstance(type.FullName));
+                T t = (T)System.Reflection.Assembly.GetAssembly(type).CreateInstance(type.FullName);
                 List<FieldInfo> list2 = new List<FieldInfo>(WelreNor.Misc.TypeHelper.GetAllFieldInfos(type));
                 for (int i = 0; i < list2.Count; i++)
                 {

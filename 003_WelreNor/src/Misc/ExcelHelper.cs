@@ -276,7 +276,7 @@ namespace WelreNor.Misc
                 heightInPica = 15;
 
             // 应用行高
-            row.HeightInPoints = (float)heightInPica; // 行高以磅为单位（1点=1/72英寸）
+            row.HeightInPoints = heightInPica; // 行高以磅为单位（1点=1/72英寸）
         }
 
         /// <summary>

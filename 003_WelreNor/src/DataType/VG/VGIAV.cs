@@ -34,7 +34,7 @@ public class VGIAV : VGIRectBase
         set
         {
             base.Bounds = value;
-            if ((object)_wmPlayer != null)
+            if (_wmPlayer != null)
             {
                 value.Inflate(-5, -5);
                 _wmPlayer.Bounds = value;
@@ -73,12 +73,12 @@ public class VGIAV : VGIRectBase
     public override void Dispose()
     {
         base.Dispose();
-        if ((object)_wmPlayer != null && _wmPlayer.InvokeRequired)
+        if (_wmPlayer != null && _wmPlayer.InvokeRequired)
         {
-            _wmPlayer.BeginInvoke((Delegate)(MethodInvoker)Dispose);
+            _wmPlayer.BeginInvoke(new MethodInvoker(Dispose));
             return;
         }
-        if ((object)_wmPlayer != null)
+        if (_wmPlayer != null)
         {
             _wmPlayer.Dispose();
             _wmPlayer = null;
@@ -101,12 +101,12 @@ public class VGIAV : VGIRectBase
     {
         if (VGEditor.InvokeRequired)
         {
-            VGEditor.BeginInvoke((Delegate)new SetFilePath(InvokeSetFilePath), path);
+            VGEditor.BeginInvoke(new SetFilePath(InvokeSetFilePath), path);
             return;
         }
         if (!string.IsNullOrEmpty(path))
         {
-            if ((object)_wmPlayer == null)
+            if (_wmPlayer == null)
             {
                 _wmPlayer = new AxWindowsMediaPlayer();
                 VGEditor.VGPaintPanel.Controls.Add(_wmPlayer);

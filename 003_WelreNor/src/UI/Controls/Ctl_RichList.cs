@@ -31,11 +31,11 @@ namespace WelreNor.UI.Controls
 
 			// Items are keyed by the identifier's string form, so adding an item whose ID is
 			// already present returns null and leaves the list unchanged.
-			if (!Items.ContainsKey(ConvertEx.ToString((object)item.ID)))
+			if (!Items.ContainsKey(ConvertEx.ToString(item.ID)))
 			{
 				ListViewItem li = new ListViewItem();
 				li.Text = item.Name;
-				li.Name = ConvertEx.ToString((object)item.ID);
+				li.Name = ConvertEx.ToString(item.ID);
 				return Items.Add(li);
 			}
 
@@ -44,12 +44,12 @@ namespace WelreNor.UI.Controls
 
 		public void Remove(long id)
 		{
-			Items.RemoveByKey(ConvertEx.ToString((object)id));
+			Items.RemoveByKey(ConvertEx.ToString(id));
 		}
 
 		public bool Contains(long id)
 		{
-			return Items.ContainsKey(ConvertEx.ToString((object)id));
+			return Items.ContainsKey(ConvertEx.ToString(id));
 		}
 
 		public bool OnlyContainsIDs(long[] IDs)
