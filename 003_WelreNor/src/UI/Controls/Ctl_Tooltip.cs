@@ -45,8 +45,8 @@ namespace WelreNor.UI.Controls
             // then (int)(206×1.04)=214 by (int)(36×1.18)=42. The extra height leaves room for
             // DrawString, which measures differently from TextRenderer.
             Size size = TextRenderer.MeasureText(_tooltipText, _font);
-            size.Width += 2 * 3;
-            size.Height += 2 * 3;
+            size.Width += 2 * _margin;
+            size.Height += 2 * _margin;
             size.Width = (int)(size.Width * 1.04);
             size.Height = (int)(size.Height * 1.18);
             return size;
