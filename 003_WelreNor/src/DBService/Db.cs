@@ -200,44 +200,44 @@ namespace WelreNor.DBService
         }
         public int DeleteAllTables()
         {
-            int num = 0;
+            int deletedCount = 0;
             DataTable dataTable = this.Select("SELECT * FROM sys.tables");
             foreach (DataRow dataRow in dataTable.Rows)
             {
-                string text = ConvertEx.ToString(dataRow["name"]);
-                string text2 = ConvertEx.ToString(dataRow["type"]);
-                bool flag = ConvertEx.ToBool(dataRow["is_ms_shipped"], true);
-                if (text2 == "U " && text != "sysdiagrams" && !flag && this.DeleteTable(text))
+                string tableName = ConvertEx.ToString(dataRow["name"]);
+                string tableType = ConvertEx.ToString(dataRow["type"]);
+                bool isMsShipped = ConvertEx.ToBool(dataRow["is_ms_shipped"], true);
+                if (tableType == "U " && tableName != "sysdiagrams" && !isMsShipped && this.DeleteTable(tableName))
                 {
-                    num++;
+                    deletedCount++;
                 }
             }
-            return num;
+            return deletedCount;
         }
         public bool DeleteView(string viewName)
         {
             string format = "DROP VIEW {0}";
-            string text = string.Format(format, viewName);
-            return this.ExecuteNonQuery(text);
+            string sql = string.Format(format, viewName);
+            return this.ExecuteNonQuery(sql);
         }
         public int DeleteAllViews()
         {
-            int num = 0;
+            int deletedCount = 0;
             DataTable dataTable = this.Select("SELECT * FROM sys.views");
             foreach (DataRow dataRow in dataTable.Rows)
             {
-                string text = ConvertEx.ToString(dataRow["name"]);
-                string text2 = ConvertEx.ToString(dataRow["type"]);
-                bool flag = ConvertEx.ToBool(dataRow["is_ms_shipped"], true);
-                if (text2 == "V " && !flag)
+                string viewName = ConvertEx.ToString(dataRow["name"]);
+                string viewType = ConvertEx.ToString(dataRow["type"]);
+                bool isMsShipped = ConvertEx.ToBool(dataRow["is_ms_shipped"], true);
+                if (viewType == "V " && !isMsShipped)
                 {
-                    if (this.DeleteView(text))
+                    if (this.DeleteView(viewName))
                     {
-                        num++;
+                        deletedCount++;
                     }
                 }
             }
-            return num;
+            return deletedCount;
         }
         public bool ExistColumn(string tableName, string colName)
         {
@@ -252,9 +252,9 @@ namespace WelreNor.DBService
         public bool InsertColumn(string tableName, string colName, string colType)
         {
             string format = "ALTER TABLE {0} ADD {1} {2}";
-            string text = string.Format(format, tableName, colName, colType);
+            string sql = string.Format(format, tableName, colName, colType);
             SqlCommand sqlCommand = this.Connection.CreateCommand();
-            sqlCommand.CommandText = text;
+            sqlCommand.CommandText = sql;
             try
             {
                 sqlCommand.ExecuteNonQuery();
@@ -268,10 +268,10 @@ namespace WelreNor.DBService
         public bool ModifyColumn(string tableName, string colName, string colType)
         {
             string format = "alter table {0} alter column {1} {2}";
-            string text = string.Format(format, tableName, colName, colType);
+            string sql = string.Format(format, tableName, colName, colType);
             using (SqlCommand sqlCommand = this.Connection.CreateCommand())
             {
-                sqlCommand.CommandText = text;
+                sqlCommand.CommandText = sql;
                 try
                 {
                     sqlCommand.ExecuteNonQuery();
@@ -286,10 +286,10 @@ namespace WelreNor.DBService
         public bool RenameColumn(string tableName, string colNameOld, string colNameNew)
         {
             string format = "sp_rename '{0}.[{1}]', '{2}', 'COLUMN' ";
-            string text = string.Format(format, tableName, colNameOld, colNameNew);
+            string sql = string.Format(format, tableName, colNameOld, colNameNew);
             using (SqlCommand sqlCommand = this.Connection.CreateCommand())
             {
-                sqlCommand.CommandText = text;
+                sqlCommand.CommandText = sql;
                 try
                 {
                     sqlCommand.ExecuteNonQuery();
@@ -304,9 +304,9 @@ namespace WelreNor.DBService
         public bool DeleteColumn(string tableName, string colName)
         {
             string format = "ALTER TABLE {0} DROP COLUMN {1}";
-            string text = string.Format(format, tableName, colName);
+            string sql = string.Format(format, tableName, colName);
             SqlCommand sqlCommand = this.Connection.CreateCommand();
-            sqlCommand.CommandText = text;
+            sqlCommand.CommandText = sql;
             try
             {
                 sqlCommand.ExecuteNonQuery();
@@ -360,27 +360,27 @@ namespace WelreNor.DBService
         }
         public long InsertRow(string tableName, IEnumerable<string> columns, IEnumerable<object> values)
         {
-            List<string> columns2 = new List<string>(columns);
-            List<object> values2 = new List<object>(values);
-            if (!columns2.Contains("DELETED"))
+            List<string> columnList = new List<string>(columns);
+            List<object> valueList = new List<object>(values);
+            if (!columnList.Contains("DELETED"))
             {
-                columns2.Add("DELETED");
-                values2.Add(false);
+                columnList.Add("DELETED");
+                valueList.Add(false);
             }
             string format = "INSERT INTO [{0}] ({1}) VALUES ({2})  SELECT @@IDENTITY AS 'ID'";
-            string text = string.Format(format, tableName, SQLMam.GenerateColumnString(columns2), SQLMam.GenerateValueString(values2));
+            string sql = string.Format(format, tableName, SQLMam.GenerateColumnString(columnList), SQLMam.GenerateValueString(valueList));
             SqlCommand sqlCommand = this.Connection.CreateCommand();
-            sqlCommand.CommandText = text;
-            long longArg;
+            sqlCommand.CommandText = sql;
+            long newId;
             try
             {
-                longArg = ConvertEx.ToLong(sqlCommand.ExecuteScalar());
+                newId = ConvertEx.ToLong(sqlCommand.ExecuteScalar());
             }
             catch (Exception)
             {
-                throw new Exception("执行sql出错: " + text);
+                throw new Exception("执行sql出错: " + sql);
             }
-            return longArg;
+            return newId;
         }
         public long InsertRow(string tableName, List<object> columnAndValues)
         {
@@ -392,17 +392,17 @@ namespace WelreNor.DBService
             {
                 return -1L;
             }
-            List<string> list = new List<string>();
-            List<object> list2 = new List<object>();
+            List<string> columns = new List<string>();
+            List<object> values = new List<object>();
             for (int i = 0; i < columnAndValues.Length; i += 2)
             {
                 if (columnAndValues[i] != null)
                 {
-                    list.Add(columnAndValues[i].ToString());
-                    list2.Add(columnAndValues[i + 1]);
+                    columns.Add(columnAndValues[i].ToString());
+                    values.Add(columnAndValues[i + 1]);
                 }
             }
-            return this.InsertRow(tableName, list, list2);
+            return this.InsertRow(tableName, columns, values);
         }
         /// <summary>
         /// 如果不存在就插入
@@ -410,12 +410,12 @@ namespace WelreNor.DBService
         /// </summary>
         public long InsertRowIfNotExist(string tableName, object[] columnAndValues, DbRowSelectMode selectMode)
         {
-            long num = this.SelectID(tableName, columnAndValues, selectMode);
-            if (num <= 0L)
+            long id = this.SelectID(tableName, columnAndValues, selectMode);
+            if (id <= 0L)
             {
-                num = this.InsertRow(tableName, columnAndValues);
+                id = this.InsertRow(tableName, columnAndValues);
             }
-            return num;
+            return id;
         }
         /// <summary>
         /// 如果不存在就插入
@@ -423,17 +423,17 @@ namespace WelreNor.DBService
         /// </summary>
         public long InsertRowIfNotExist(string tableName, object[] columnAndValues, object[] existColumnAndValues, DbRowSelectMode selectMode)
         {
-            long num = this.SelectID(tableName, existColumnAndValues, selectMode);
-            if (num <= 0L)
+            long id = this.SelectID(tableName, existColumnAndValues, selectMode);
+            if (id <= 0L)
             {
                 return this.InsertRow(tableName, columnAndValues);
             }
-            return num;
+            return id;
         }
         public int UpdateRow(string tableName, IEnumerable<string> columns, IEnumerable<object> values, string whereColumn, object whereValue)
         {
             string format = "UPDATE [{0}] SET {1} WHERE {2}='{3}'";
-            string obj = string.Format(format, new object[]
+            string sql = string.Format(format, new object[]
             {
                 tableName,
                 SQLMam.GenerateColumnValueString(columns, values),
@@ -441,25 +441,25 @@ namespace WelreNor.DBService
                 EscapeSqlLiteral(whereValue.ToString())
             });
             SqlCommand sqlCommand = this.Connection.CreateCommand();
-            sqlCommand.CommandText = obj;
+            sqlCommand.CommandText = sql;
             return sqlCommand.ExecuteNonQuery();
         }
         public int UpdateRow(string tableName, object[] columnAndValues, object[] whereColumnAndValues)
         {
-            string text = null;
-            string text2 = null;
+            string format = null;
+            string sql = null;
             if (whereColumnAndValues != null)
             {
-                text = "UPDATE [{0}] SET {1} WHERE {2}";
-                text2 = string.Format(text, tableName, SQLMam.GenerateColumnValueString(columnAndValues), SQLMam.Generate_EqualAnd_ForWhere(whereColumnAndValues));
+                format = "UPDATE [{0}] SET {1} WHERE {2}";
+                sql = string.Format(format, tableName, SQLMam.GenerateColumnValueString(columnAndValues), SQLMam.Generate_EqualAnd_ForWhere(whereColumnAndValues));
             }
             else
             {
-                text = "UPDATE [{0}] SET {1}";
-                text2 = string.Format(text, tableName, SQLMam.GenerateColumnValueString(columnAndValues));
+                format = "UPDATE [{0}] SET {1}";
+                sql = string.Format(format, tableName, SQLMam.GenerateColumnValueString(columnAndValues));
             }
             SqlCommand sqlCommand = this.Connection.CreateCommand();
-            sqlCommand.CommandText = text2;
+            sqlCommand.CommandText = sql;
             return sqlCommand.ExecuteNonQuery();
         }
         public int UpdateRow(string tableName, object[] columnAndValues)
@@ -468,8 +468,8 @@ namespace WelreNor.DBService
         }
         public long UpdateRow_Or_InsertRowIfNotExist(string tableName, object[] columnAndValues, object[] whereColumnAndValues, DbRowSelectMode selectMode)
         {
-            int num = this.UpdateRow(tableName, columnAndValues, whereColumnAndValues);
-            if (num > 0)
+            int updatedCount = this.UpdateRow(tableName, columnAndValues, whereColumnAndValues);
+            if (updatedCount > 0)
             {
                 return this.SelectID(tableName, whereColumnAndValues, selectMode);
             }
@@ -477,22 +477,22 @@ namespace WelreNor.DBService
         }
         public long UpdateRow_Or_InsertRowIfNotExist(string tableName, object[] columnAndValues_forUpdate, object[] columnAndValues_forInsert, object[] whereColumnAndValues, DbRowSelectMode selectMode)
         {
-            int num = this.UpdateRow(tableName, columnAndValues_forUpdate, whereColumnAndValues);
-            if (num > 0)
+            int updatedCount = this.UpdateRow(tableName, columnAndValues_forUpdate, whereColumnAndValues);
+            if (updatedCount > 0)
             {
                 return this.SelectID(tableName, whereColumnAndValues, selectMode);
             }
-            List<object> list = new List<object>();
-            list.AddRange(columnAndValues_forInsert);
-            list.AddRange(columnAndValues_forUpdate);
-            return this.InsertRow(tableName, list);
+            List<object> columnAndValues = new List<object>();
+            columnAndValues.AddRange(columnAndValues_forInsert);
+            columnAndValues.AddRange(columnAndValues_forUpdate);
+            return this.InsertRow(tableName, columnAndValues);
         }
         public int UpdateRow(string talbeName, IEnumerable<string> columns, IEnumerable<object> values, IEnumerable<string> whereColumns, IEnumerable<object> whereValues)
         {
             string format = "UPDATE [{0}] SET {1} WHERE {2}";
-            string text = string.Format(format, talbeName, SQLMam.GenerateColumnValueString(columns, values), SQLMam.GenerateWhereString(whereColumns, whereValues));
+            string sql = string.Format(format, talbeName, SQLMam.GenerateColumnValueString(columns, values), SQLMam.GenerateWhereString(whereColumns, whereValues));
             SqlCommand sqlCommand = this.Connection.CreateCommand();
-            sqlCommand.CommandText = text;
+            sqlCommand.CommandText = sql;
             return sqlCommand.ExecuteNonQuery();
         }
         public int UpdateRow_Bytes(string tableName, string column, byte[] value, object[] whereColumnAndValues)

@@ -99,10 +99,10 @@ namespace WelreNor.DBService
                 format = "MIN({0}) AS {1}";
                 newColumnName = "MIN_" + columnToSelect;
             }
-            string text = string.Format(format, columnToSelect, newColumnName);
+            string selectExpression = string.Format(format, columnToSelect, newColumnName);
             DataTable dataTable = this.Select(tableName, 0, new string[]
             {
-                text
+                selectExpression
             }, "", OrderMode.None, null, selectMode);
             if (dataTable.Rows.Count > 0)
             {
@@ -129,9 +129,9 @@ namespace WelreNor.DBService
         public DataTable Select_EqualAnd_NotEqualAnd(string tableName, int topRowCountToSelect, object[] whereColumnAndValues_equal, object[] whereColumnAndValues_NotEqual, OrderMode orderMode, string columnToOrderBy, DbRowSelectMode selectMode)
         {
             string format = "({0}) AND ({1})";
-            string text = SQLMam.Generate_EqualAnd_ForWhere(whereColumnAndValues_equal);
-            string text2 = SQLMam.Generate_NotEqual_ForWhere(SqlLogicOp.AND, whereColumnAndValues_NotEqual);
-            string subsentence = string.Format(format, text, text2);
+            string equalWhere = SQLMam.Generate_EqualAnd_ForWhere(whereColumnAndValues_equal);
+            string notEqualWhere = SQLMam.Generate_NotEqual_ForWhere(SqlLogicOp.AND, whereColumnAndValues_NotEqual);
+            string subsentence = string.Format(format, equalWhere, notEqualWhere);
             return this.Select(tableName, topRowCountToSelect, new string[]
             {
                 "*"
@@ -140,9 +140,9 @@ namespace WelreNor.DBService
         public DataTable Select_EqualAnd_MaxMinAnd(string tableName, int topRowCountToSelect, object[] equal_columnAndValues, object[] maxMin_columanAndValues, OrderMode orderMode, string columnToOrderBy, DbRowSelectMode selectMode)
         {
             string format = "({0}) AND ({1})";
-            string text = SQLMam.Generate_EqualAnd_ForWhere(equal_columnAndValues);
-            string text2 = SQLMam.Generate_MaxMinAnd_ForWhere(maxMin_columanAndValues);
-            string whereSubSentence = string.Format(format, text, text2);
+            string equalWhere = SQLMam.Generate_EqualAnd_ForWhere(equal_columnAndValues);
+            string maxMinWhere = SQLMam.Generate_MaxMinAnd_ForWhere(maxMin_columanAndValues);
+            string whereSubSentence = string.Format(format, equalWhere, maxMinWhere);
             return this.Select(tableName, topRowCountToSelect, new string[]
             {
                 "*"
@@ -150,11 +150,11 @@ namespace WelreNor.DBService
         }
         public DataTable Select_MaxMinAnd(string tableName, int topRowCountToSelect, object[] maxMin_columanAndValues, OrderMode orderMode, string columnToOrderBy, DbRowSelectMode selectMode)
         {
-            string text = SQLMam.Generate_MaxMinAnd_ForWhere(maxMin_columanAndValues);
+            string whereSubSentence = SQLMam.Generate_MaxMinAnd_ForWhere(maxMin_columanAndValues);
             return this.Select(tableName, topRowCountToSelect, new string[]
             {
                 "*"
-            }, text, orderMode, columnToOrderBy, selectMode);
+            }, whereSubSentence, orderMode, columnToOrderBy, selectMode);
         }
         public DataTable Select_Equal_Like_MaxMin(string tableName, int topRowCountToSelect, string[] columnsToSelect, SqlLogicOp equal_logicOp, object[] equal_columnAndValues, SqlLogicOp like_columnLogicOp, string[] like_columns, SqlLogicOp like_keywordsLogicOp, string[] like_keywords, SqlLogicOp maxMin_logicOp, object[] maxMin_columnAndValues, OrderMode orderMode, string columnToOrderBy, DbRowSelectMode selectMode)
         {
@@ -335,12 +335,12 @@ namespace WelreNor.DBService
                 throw new Exception();
             }
             string format = " SUM({0}) ";
-            string format2 = "({0}>='{1}' AND {0}<='{2}')";
-            string obj = string.Format(format, sumColumn);
-            string whereSubSentence = string.Format(format2, whereColumn, EscapeSqlLiteral(System.Convert.ToString(whereValueMin)), EscapeSqlLiteral(System.Convert.ToString(whereValueMax)));
+            string whereFormat = "({0}>='{1}' AND {0}<='{2}')";
+            string columnName = string.Format(format, sumColumn);
+            string whereSubSentence = string.Format(whereFormat, whereColumn, EscapeSqlLiteral(System.Convert.ToString(whereValueMin)), EscapeSqlLiteral(System.Convert.ToString(whereValueMax)));
             return this.Select(tableName, topRowCountToSelect, new string[]
             {
-                obj
+                columnName
             }, whereSubSentence, OrderMode.None, null, selectMode);
         }
         public DataTable SelectSum(string tableName, int topRowCountToSelect, string sumColumn, SqlLogicOp equal_logicOp, object[] equal_columnAndValues, SqlLogicOp like_columnLogicOp, string[] like_columns, SqlLogicOp like_keywordsLogicOp, string[] like_keywords, SqlLogicOp maxMin_logicOp, object[] maxMin_columnAndValues, DbRowSelectMode selectMode)
@@ -397,39 +397,39 @@ namespace WelreNor.DBService
             FieldInfo[] allFieldInfos = TypeHelper.GetAllFieldInfos(type);
             foreach (FieldInfo fieldInfo in allFieldInfos)
             {
-                string name2 = fieldInfo.Name;
-                string type2 = fieldInfo.FieldType.Name.ToLower();
-                if (type2 == "string")
+                string columnName = fieldInfo.Name;
+                string sqlType = fieldInfo.FieldType.Name.ToLower();
+                if (sqlType == "string")
                 {
-                    type2 = "nvarchar(max)";
+                    sqlType = "nvarchar(max)";
                 }
-                else if (type2 == "int64")
+                else if (sqlType == "int64")
                 {
-                    type2 = "bigint";
+                    sqlType = "bigint";
                 }
-                else if (type2 == "int32")
+                else if (sqlType == "int32")
                 {
-                    type2 = "int";
+                    sqlType = "int";
                 }
-                else if (type2 == "boolean")
+                else if (sqlType == "boolean")
                 {
-                    type2 = "bit";
+                    sqlType = "bit";
                 }
-                else if (type2 == "single")
+                else if (sqlType == "single")
                 {
-                    type2 = "decimal(18, 5)";
+                    sqlType = "decimal(18, 5)";
                 }
-                else if (type2 == "datetime")
+                else if (sqlType == "datetime")
                 {
-                    type2 = "datetime";
+                    sqlType = "datetime";
                 }
                 else
                 {
                     throw new Exception("尚未支持的数据列类型");
                 }
-                if (!this.ExistColumn(name, name2))
+                if (!this.ExistColumn(name, columnName))
                 {
-                    if (!this.InsertColumn(name, name2, type2))
+                    if (!this.InsertColumn(name, columnName, sqlType))
                     {
                         return false;
                     }
@@ -448,32 +448,32 @@ namespace WelreNor.DBService
         #region Convert
         public List<T> Convert<T>(DataTable dt)
         {
-            List<T> list = new List<T>();
+            List<T> result = new List<T>();
             Type type = typeof(T);
             foreach (DataRow dataRow in dt.Rows)
             {
                 T t = (T)System.Reflection.Assembly.GetAssembly(type).CreateInstance(type.FullName);
-                List<FieldInfo> list2 = new List<FieldInfo>(WelreNor.Misc.TypeHelper.GetAllFieldInfos(type));
-                for (int i = 0; i < list2.Count; i++)
+                List<FieldInfo> fields = new List<FieldInfo>(WelreNor.Misc.TypeHelper.GetAllFieldInfos(type));
+                for (int i = 0; i < fields.Count; i++)
                 {
-                    if (!dt.Columns.Contains(list2[i].Name))
+                    if (!dt.Columns.Contains(fields[i].Name))
                     {
-                        list2.RemoveAt(i--);
+                        fields.RemoveAt(i--);
                     }
                 }
-                for (int j = 0; j < list2.Count; j++)
+                for (int j = 0; j < fields.Count; j++)
                 {
-                    object obj = dataRow[list2[j].Name];
-                    if (obj != null && obj != DBNull.Value)
+                    object cellValue = dataRow[fields[j].Name];
+                    if (cellValue != null && cellValue != DBNull.Value)
                     {
-                        Type conversionType = list2[j].FieldType;
-                        object value = System.Convert.ChangeType(obj, conversionType);
-                        list2[j].SetValue(t, value);
+                        Type conversionType = fields[j].FieldType;
+                        object value = System.Convert.ChangeType(cellValue, conversionType);
+                        fields[j].SetValue(t, value);
                     }
                 }
-                list.Add(t);
+                result.Add(t);
             }
-            return list;
+            return result;
         }
         #endregion
 
@@ -485,23 +485,23 @@ namespace WelreNor.DBService
             {
                 desTableName = type.Name;
             }
-            List<object> list = new List<object>();
+            List<object> columnAndValues = new List<object>();
             FieldInfo[] allFieldInfos = WelreNor.Misc.TypeHelper.GetAllFieldInfos(type);
             foreach (FieldInfo fieldInfo in allFieldInfos)
             {
-                list.Add(fieldInfo.Name);
-                list.Add(fieldInfo.GetValue(obj));
+                columnAndValues.Add(fieldInfo.Name);
+                columnAndValues.Add(fieldInfo.GetValue(obj));
             }
-            return this.InsertRow(desTableName, list.ToArray());
+            return this.InsertRow(desTableName, columnAndValues.ToArray());
         }
         public long[] InsertRows<T>(string desTableName, IEnumerable<T> objects)
         {
-            List<long> list = new List<long>();
-            foreach (T current in objects)
+            List<long> ids = new List<long>();
+            foreach (T item in objects)
             {
-                list.Add(this.InsertRow<T>(desTableName, current));
+                ids.Add(this.InsertRow<T>(desTableName, item));
             }
-            return list.ToArray();
+            return ids.ToArray();
         }
         #endregion
         public bool RenameTable(string oldName, string newName)
