@@ -167,9 +167,9 @@ public class VGDataSet : IDisposable
 		}
 		foreach (VGIBase item in Items)
 		{
-			VGAReplaceVGItem vGAReplaceVGItem = new VGAReplaceVGItem();
-			vGAReplaceVGItem.Items.Add(item);
-			_VGEditor.RaiseVGAction(vGAReplaceVGItem);
+			VGAReplaceVGItem replaceAction = new VGAReplaceVGItem();
+			replaceAction.Items.Add(item);
+			_VGEditor.RaiseVGAction(replaceAction);
 		}
 		_VGEditor.VGPaintPanel.Invalidate();
 	}
@@ -243,10 +243,10 @@ public class VGDataSet : IDisposable
 			List<short> subItemsInSpecifiedPage = uniqueVGIDoc.GetSubItemsInSpecifiedPage(uniqueVGIDoc.CurrPageIndex);
 			foreach (short item in subItemsInSpecifiedPage)
 			{
-				VGIBase vGItem = GetVGItem(item);
-				if (vGItem != null && vGItem.HitTest(selectedArea))
+				VGIBase subItem = GetVGItem(item);
+				if (subItem != null && subItem.HitTest(selectedArea))
 				{
-					vGItem.Selected = true;
+					subItem.Selected = true;
 				}
 			}
 			return;
@@ -269,70 +269,70 @@ public class VGDataSet : IDisposable
 	{
 		if (vgAction is VGAAddVGItem)
 		{
-			VGAAddVGItem vGAAddVGItem = vgAction as VGAAddVGItem;
-			foreach (VGIBase item in vGAAddVGItem.Items)
+			VGAAddVGItem addAction = vgAction as VGAAddVGItem;
+			foreach (VGIBase item in addAction.Items)
 			{
 				Add(item);
 			}
 			_VGEditor.VGPaintPanel.Invalidate();
-			VGARemoveVGItems vGARemoveVGItems = new VGARemoveVGItems();
-			foreach (VGIBase item2 in vGAAddVGItem.Items)
+			VGARemoveVGItems undoAction = new VGARemoveVGItems();
+			foreach (VGIBase item in addAction.Items)
 			{
-				if (item2 != null)
+				if (item != null)
 				{
-					vGARemoveVGItems.ItemIDs.Add(item2.ID);
+					undoAction.ItemIDs.Add(item.ID);
 				}
 			}
-			return vGARemoveVGItems;
+			return undoAction;
 		}
 		if (vgAction is VGAReplaceVGItem)
 		{
-			VGAReplaceVGItem vGAReplaceVGItem = vgAction as VGAReplaceVGItem;
-			VGARemoveVGItems vGARemoveVGItems2 = new VGARemoveVGItems();
-			foreach (VGIBase item3 in vGAReplaceVGItem.Items)
+			VGAReplaceVGItem replaceAction = vgAction as VGAReplaceVGItem;
+			VGARemoveVGItems undoAction = new VGARemoveVGItems();
+			foreach (VGIBase item in replaceAction.Items)
 			{
-				if (item3 != null)
+				if (item != null)
 				{
-					vGARemoveVGItems2.ItemIDs.Add(item3.ID);
+					undoAction.ItemIDs.Add(item.ID);
 				}
 			}
-			Replace(vGAReplaceVGItem.Items);
+			Replace(replaceAction.Items);
 			_VGEditor.VGPaintPanel.Invalidate();
-			return vGARemoveVGItems2;
+			return undoAction;
 		}
 		if (vgAction is VGARemoveVGItems)
 		{
-			VGARemoveVGItems vGARemoveVGItems3 = vgAction as VGARemoveVGItems;
-			VGAReplaceVGItem vGAReplaceVGItem2 = new VGAReplaceVGItem();
-			vGAReplaceVGItem2.Items.AddRange(CopyVGItems(GetVGItem(vGARemoveVGItems3.ItemIDs)));
-			Remove(vGARemoveVGItems3.ItemIDs);
+			VGARemoveVGItems removeAction = vgAction as VGARemoveVGItems;
+			VGAReplaceVGItem undoAction = new VGAReplaceVGItem();
+			undoAction.Items.AddRange(CopyVGItems(GetVGItem(removeAction.ItemIDs)));
+			Remove(removeAction.ItemIDs);
 			_VGEditor.VGPaintPanel.Invalidate();
-			return vGAReplaceVGItem2;
+			return undoAction;
 		}
 		if (vgAction is VGAClearVGItems)
 		{
-			VGAReplaceVGItem vGAReplaceVGItem3 = new VGAReplaceVGItem();
-			vGAReplaceVGItem3.Items.AddRange(CopyVGItems(Items));
+			VGAReplaceVGItem undoAction = new VGAReplaceVGItem();
+			undoAction.Items.AddRange(CopyVGItems(Items));
 			Clear();
 			_VGEditor.VGPaintPanel.Invalidate();
-			return vGAReplaceVGItem3;
+			return undoAction;
 		}
 		if (vgAction is VGADocGotoPage)
 		{
-			VGADocGotoPage vGADocGotoPage = vgAction as VGADocGotoPage;
-			VGADocGotoPage vGADocGotoPage2 = new VGADocGotoPage();
-			vGADocGotoPage2.DocItemID = vGADocGotoPage.DocItemID;
-			VGIDoc vGIDoc = GetVGItem(vGADocGotoPage.DocItemID) as VGIDoc;
-			if (vGIDoc != null)
+			VGADocGotoPage gotoAction = vgAction as VGADocGotoPage;
+			VGADocGotoPage undoAction = new VGADocGotoPage();
+			undoAction.DocItemID = gotoAction.DocItemID;
+			VGIDoc doc = GetVGItem(gotoAction.DocItemID) as VGIDoc;
+			if (doc != null)
 			{
-				vGADocGotoPage2.Page = vGIDoc.CurrPageIndex;
+				undoAction.Page = doc.CurrPageIndex;
 			}
-			if (vGIDoc != null)
+			if (doc != null)
 			{
-				vGIDoc.CurrPageIndex = vGADocGotoPage.Page;
-				vGIDoc.ShowPage(vGADocGotoPage.Page);
+				doc.CurrPageIndex = gotoAction.Page;
+				doc.ShowPage(gotoAction.Page);
 			}
-			return vGADocGotoPage2;
+			return undoAction;
 		}
 		throw new Exception();
 	}
@@ -347,13 +347,13 @@ public class VGDataSet : IDisposable
 				item.WriteToNetworkPackage(data);
 			}
 		}
-		Data data2 = new Data(data.Stream);
-		List<VGIBase> list = new List<VGIBase>();
-		while (!data2.IsReadEnd)
+		Data copyData = new Data(data.Stream);
+		List<VGIBase> copies = new List<VGIBase>();
+		while (!copyData.IsReadEnd)
 		{
-			list.Add(VGIBase.ReadFromNetworkPackage2(data2));
+			copies.Add(VGIBase.ReadFromNetworkPackage2(copyData));
 		}
-		return list;
+		return copies;
 	}
 
 	public void Add(VGIBase item)
@@ -470,11 +470,11 @@ public class VGDataSet : IDisposable
 
 	public void DocGotoPage(short docItemID, int page)
 	{
-		VGIDoc vGIDoc = GetVGItem(docItemID) as VGIDoc;
-		if (vGIDoc != null)
+		VGIDoc doc = GetVGItem(docItemID) as VGIDoc;
+		if (doc != null)
 		{
-			vGIDoc.CurrPageIndex = page;
-			vGIDoc.ShowPage(page);
+			doc.CurrPageIndex = page;
+			doc.ShowPage(page);
 		}
 	}
 
@@ -815,9 +815,9 @@ public class VGDataSet : IDisposable
 		}
 		if (keyData == Keys.Delete)
 		{
-			VGARemoveVGItems vGARemoveVGItems = new VGARemoveVGItems();
-			vGARemoveVGItems.ItemIDs = SelectedItemIDs;
-			_VGEditor.RaiseVGAction(vGARemoveVGItems);
+			VGARemoveVGItems removeAction = new VGARemoveVGItems();
+			removeAction.ItemIDs = SelectedItemIDs;
+			_VGEditor.RaiseVGAction(removeAction);
 		}
 		else if (Control.ModifierKeys == Keys.Control && msg.WParam.ToInt32() == 65)
 		{
