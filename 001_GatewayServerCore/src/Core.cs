@@ -240,12 +240,12 @@ namespace GatewayServer_Core
             }
             else
             {
-                var ptaSataLog = TryParseMqttMsg_PTALog_SaveToDB(msg);
-                if (ptaSataLog != null)
+                var ptaLog = TryParseMqttMsg_PTALog_SaveToDB(msg);
+                if (ptaLog != null)
                 {
                     foreach (var ev in _dataEventHandlers)
                     {
-                        ev.OnPTALog(ptaSataLog);
+                        ev.OnPTALog(ptaLog);
                     }
                 }
             }

@@ -214,7 +214,7 @@ namespace GatewayServer_EXE
         /// <summary>
         /// 代理4：气压计
         /// </summary>
-        private delegate void OnPTALogDelegate(WelreNor.DataType.IoT.PTALog pTAData);
+        private delegate void OnPTALogDelegate(WelreNor.DataType.IoT.PTALog ptaLog);
         /// <summary>
         /// 实现
         /// </summary>
