@@ -162,11 +162,10 @@ namespace WelreNor.DataType.NetEdu
 
         public string ToString_ManageCourse()
         {
-            string num = " ";
+            string separator = " ";
             // Gives the ID and name with two spaces between, e.g. "42  Algebra".
-            string string_course = ID.ToString() +
-                num + num + Name;
-            return string_course;
+            return ID.ToString() +
+                separator + separator + Name;
         }
 
         #region IMatchKeyword 成员

@@ -22,8 +22,7 @@ namespace WelreNor.Misc
             byte[] hash = md5.ComputeHash(File.ReadAllBytes(filePath));
             // The output is uppercase hex pairs joined by '-', e.g. "D4-1D-...", so compare with
             // that format in mind.
-            string s = BitConverter.ToString(hash);
-            return s;
+            return BitConverter.ToString(hash);
         }
     }
 }

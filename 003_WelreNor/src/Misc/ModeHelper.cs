@@ -8,14 +8,12 @@ namespace WelreNor.Misc
         /// </summary>
         public static bool IsDesignMode()
         {
-            bool flag = false;
-            return flag;
+            return false;
         }
 
         public static bool IsRunningMode()
         {
-            bool flag = false;
-            return (!flag);
+            return true;
         }
     }
 }

@@ -115,7 +115,6 @@ namespace WelreNor.Office
         /// </summary>
         public void InsertImage(string txtForPos, string imgFilePath, Size imgSize, Size imgOffset)
         {
-            string filename = imgFilePath;//图片路径
             Object txt = 0;
             Object rightValue = 0;
             object width = imgSize.Width;
@@ -141,7 +140,7 @@ namespace WelreNor.Office
             object which = WdGoToDirection.wdGoToAbsolute;
             object count = i;
             object anchor = _doc.GoTo(ref what, ref which, ref count, ref nothing);
-            shape = _doc.Shapes.AddPicture(filename, ref nothing, ref myTrue,
+            shape = _doc.Shapes.AddPicture(imgFilePath, ref nothing, ref myTrue,
                     ref txt, ref rightValue, ref width, ref height, ref anchor);
             shape.RelativeHorizontalPosition = WdRelativeHorizontalPosition.wdRelativeHorizontalPositionPage;
             shape.RelativeVerticalPosition = WdRelativeVerticalPosition.wdRelativeVerticalPositionPage;

@@ -610,12 +610,9 @@ namespace WelreNor.DataType.VG
             {
                 _cmbCurr.Items.Clear();
 
-                var strv = "";
-
                 for (int i = 1; i <= pageCount; ++i)
                 {
-                    strv = i + "/" + pageCount;
-                    _cmbCurr.Items.Add(strv);
+                    _cmbCurr.Items.Add(i + "/" + pageCount);
                 }
                 // This selection fires SelectedIndexChanged, which shows the current page (the first
                 // one for a new document) and raises a goto-page action.

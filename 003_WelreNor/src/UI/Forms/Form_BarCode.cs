@@ -32,8 +32,6 @@ namespace WelreNor.UI.Forms
         private void _bnGen_Click(object sender, EventArgs e)
         {
             string text = _tbContent.Text;
-            int width = 200;
-            int height = 200;
 
             // Empty text is refused before encoding, so the shown image stays as it was.
             if (string.IsNullOrEmpty(text))
