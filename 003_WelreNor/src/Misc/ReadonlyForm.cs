@@ -16,7 +16,7 @@ namespace WelreNor.Misc
         {
             foreach (Control control in parent.Controls)
             {
-                w_OnControl(control, param);
+                ApplyReadonly(control, param);
                 Walk(control, param);
             }
         }
@@ -25,23 +25,23 @@ namespace WelreNor.Misc
         /// TextBoxes become read-only, so their text can still be selected and copied. Date pickers
         /// and combo boxes have no read-only state and are disabled instead.
         /// </summary>
-        private static void w_OnControl(Control control, object param)
+        private static void ApplyReadonly(Control control, object param)
         {
-            bool readonly_ = (bool)param;
+            bool makeReadonly = (bool)param;
 
             if (control is TextBox)
             {
                 TextBox tb = control as TextBox;
-                tb.ReadOnly = readonly_;
+                tb.ReadOnly = makeReadonly;
             }
             else if (control is RichTextBox)
             {
                 RichTextBox rb = control as RichTextBox;
-                rb.ReadOnly = readonly_;
+                rb.ReadOnly = makeReadonly;
             }
             else if ((control is DateTimePicker) || (control is ComboBox))
             {
-                control.Enabled = !readonly_;
+                control.Enabled = !makeReadonly;
             }
         }
     }

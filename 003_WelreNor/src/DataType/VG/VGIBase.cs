@@ -375,17 +375,17 @@ namespace WelreNor.DataType.VG
         /// </summary>
         protected static void ChangeFontSizeByMouseWheel(MouseEventArgs e, ref Font font)
         {
-            int MinimumLineWidth = 6;
-            int MaximumLineWidth = 50;
+            int MinimumFontSize = 6;
+            int MaximumFontSize = 50;
 
             float newFontSize = font.Size + Math.Sign(e.Delta) * 2;
-            if (newFontSize <= MinimumLineWidth)
+            if (newFontSize <= MinimumFontSize)
             {
-                newFontSize = MinimumLineWidth;
+                newFontSize = MinimumFontSize;
             }
-            else if (newFontSize >= MaximumLineWidth)
+            else if (newFontSize >= MaximumFontSize)
             {
-                newFontSize = MaximumLineWidth;
+                newFontSize = MaximumFontSize;
             }
 
             font = new Font(font.Name, newFontSize);
@@ -540,10 +540,10 @@ namespace WelreNor.DataType.VG
             using (Brush brush = new SolidBrush(color))
             {
                 string text = bounds.Height.ToString();
-                float width = g.MeasureString(text, font).Height;
+                float height = g.MeasureString(text, font).Height;
                 // The text's height is measured here and used to centre the label on the right
                 // edge.
-                g.DrawString(text, font, brush, bounds.Right + 2, bounds.Top + (bounds.Height / 2) - width / 2);
+                g.DrawString(text, font, brush, bounds.Right + 2, bounds.Top + (bounds.Height / 2) - height / 2);
             }
         }
 
