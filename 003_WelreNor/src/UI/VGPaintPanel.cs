@@ -44,21 +44,21 @@ namespace WelreNor.UI
             // 2000x1500 minimum in an 800x600 client gives a 2000x1500 bitmap.
             get
             {
-                bool flag = false;
+                bool recreateBitmap = false;
                 int width = Math.Max(AutoScrollMinSize.Width, ClientRectangle.Width);
                 int height = Math.Max(AutoScrollMinSize.Height, ClientRectangle.Height);
                 if (_bitmapForOnPaint == null)
                 {
-                    flag = true;
+                    recreateBitmap = true;
                 }
                 else if ((_bitmapForOnPaint.Width != width) || (_bitmapForOnPaint.Height != height))
                 {
                     // The Graphics is disposed before the bitmap it draws on.
                     _bitmapGraphicsForOnPaint.Dispose();
                     _bitmapForOnPaint.Dispose();
-                    flag = true;
+                    recreateBitmap = true;
                 }
-                if (flag)
+                if (recreateBitmap)
                 {
                     _bitmapForOnPaint = new Bitmap(width, height);
                     _bitmapGraphicsForOnPaint = Graphics.FromImage(_bitmapForOnPaint);

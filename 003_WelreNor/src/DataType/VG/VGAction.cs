@@ -5,14 +5,14 @@ namespace WelreNor.DataType.VG
 {
     public class VGActionBase : INetworkPackageSupport
     {
-        private VGActionType _gvaType;
+        private VGActionType _actionType;
         public VGActionBase(VGActionType type)
         {
-            _gvaType = type;
+            _actionType = type;
         }
         public virtual void WriteToNetworkPackage(Data package)
         {
-            package.WriteInt((int)_gvaType);
+            package.WriteInt((int)_actionType);
         }
         public virtual void ReadFromNetworkPackage(Data package)
         {

@@ -295,14 +295,14 @@ namespace WelreNor.UI.Controls
             base.OnMouseMove(e);
             Point location = e.Location;
             location.Offset(-AutoScrollPosition.X, -AutoScrollPosition.Y);
-            bool flag = false;
+            bool isOverItem = false;
             // Sets the hand cursor over any header or visible child row, and the arrow cursor
             // elsewhere.
             for (int i = 0; i < _fatherList.Count; i++)
             {
                 if (_fatherList[i].Bounds.Contains(location))
                 {
-                    flag = true;
+                    isOverItem = true;
                     break;
                 }
                 if(_fatherList[i].isOutspread)
@@ -311,13 +311,13 @@ namespace WelreNor.UI.Controls
                     {
                         if(_fatherList[i]._childrenList[j].Bounds.Contains(location))
                         {
-                            flag = true;
+                            isOverItem = true;
                             break;
                         }
                     }
                 }
             }
-            Cursor = flag ? Cursors.Hand : Cursors.Arrow;
+            Cursor = isOverItem ? Cursors.Hand : Cursors.Arrow;
         }
         /// <summary>
         /// Rows are laid out top to bottom, each _height tall: a header, then its children only if
