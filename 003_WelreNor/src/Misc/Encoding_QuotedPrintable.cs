@@ -16,11 +16,11 @@ namespace WelreNor.Misc
             Encoding encoding = Encoding.GetEncoding("gb2312");
             StringBuilder sb = new StringBuilder();
             StringReader reader = new StringReader(input);
-            string str = reader.ReadLine();
-            while (str != null)
+            string line = reader.ReadLine();
+            while (line != null)
             {
-                bool flag = true;
-                byte[] bytes = Encoding.ASCII.GetBytes(str.ToCharArray());
+                bool addLineBreakSpace = true;
+                byte[] bytes = Encoding.ASCII.GetBytes(line.ToCharArray());
                 for (int i = 0; i < bytes.Length; i++)
                 {
                     // Printable ASCII except '=' (61), plus tab and space, is copied through
@@ -35,7 +35,7 @@ namespace WelreNor.Misc
                         // the separating space.
                         if (i == (bytes.Length - 1))
                         {
-                            flag = false;
+                            addLineBreakSpace = false;
                             break;
                         }
                         // "=3D" decodes to a literal '='.
@@ -55,20 +55,20 @@ namespace WelreNor.Misc
                             }
                             // A run of consecutive "=XX" escapes is gathered and decoded together
                             // as gb2312 bytes, so single-byte and two-byte characters both work.
-                            MemoryStream buffer2 = new MemoryStream();
+                            MemoryStream escapedBytes = new MemoryStream();
                             do
                             {
-                                buffer2.WriteByte(Convert.ToByte(Convert.ToChar(bytes[i + 1]).ToString() + Convert.ToChar(bytes[i + 2]).ToString(), 0x10));
+                                escapedBytes.WriteByte(Convert.ToByte(Convert.ToChar(bytes[i + 1]).ToString() + Convert.ToChar(bytes[i + 2]).ToString(), 0x10));
                                 i += 3;
                             }
                             while (((i + 2) < bytes.Length) && (bytes[i] == 0x3d) && (bytes[i + 1] != 0x20));
                             i--;
-                            sb.Append(encoding.GetString(buffer2.ToArray()));
+                            sb.Append(encoding.GetString(escapedBytes.ToArray()));
                         }
                     }
                 }
-                str = reader.ReadLine();
-                if ((str != null) && flag)
+                line = reader.ReadLine();
+                if ((line != null) && addLineBreakSpace)
                 {
                     // Hard line breaks in the input become a single space in the output.
                     sb.Append(" ");
@@ -154,25 +154,25 @@ namespace WelreNor.Misc
 
         private static int GetNextByte(int index, byte[] bytes, int shiftValue)
         {
-            int num = index + shiftValue;
+            int position = index + shiftValue;
             // Returns -1 when the index is out of range, so a CR at the end of the input is never
             // read as CRLF.
-            if (((num < 0) || (num > (bytes.Length - 1))) || (bytes.Length == 0))
+            if (((position < 0) || (position > (bytes.Length - 1))) || (bytes.Length == 0))
             {
                 return -1;
             }
-            return bytes[num];
+            return bytes[position];
         }
 
         private static string ConvertToHex(byte number)
         {
             // Pads to two uppercase digits, e.g. 0x0A becomes "0A".
-            string str = Convert.ToString(number, 0x10).ToUpper();
-            if (str.Length != 2)
+            string hex = Convert.ToString(number, 0x10).ToUpper();
+            if (hex.Length != 2)
             {
-                return ("0" + str);
+                return ("0" + hex);
             }
-            return str;
+            return hex;
         }
     }
 }
