@@ -10,8 +10,8 @@ if [ "$host" = 127.0.0.1 ] && ! (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; 
     mosquitto -p "$port" -d
     sleep 1
 fi
-dotnet build 002_GatewayServerEXE/GatewayServerEXE.csproj -nologo -v q
-bin=002_GatewayServerEXE/bin/Debug/net48
+dotnet build GatewayServer_EXE/GatewayServerEXE.csproj -nologo -v q
+bin=GatewayServer_EXE/bin/Debug/net48
 cat > $bin/GatewayServerEXE.exe.config <<XML
 <?xml version="1.0" encoding="utf-8"?>
 <configuration>

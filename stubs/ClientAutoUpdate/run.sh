@@ -9,8 +9,8 @@ cd "$(dirname "$0")/../.."
 port=${PORT:-8321}
 demo=${DEMO:-/tmp/autoupdate-demo}
 sample=stubs/ClientAutoUpdate
-bin=${BIN:-003_WelreNor/src/ClientAutoUpdate/bin/Debug/net48}
-[ -n "${BIN:-}" ] || dotnet build 003_WelreNor/src/ClientAutoUpdate/ClientAutoUpdate.csproj -nologo -v q
+bin=${BIN:-WelreNor/src/ClientAutoUpdate/bin/Debug/net48}
+[ -n "${BIN:-}" ] || dotnet build WelreNor/src/ClientAutoUpdate/ClientAutoUpdate.csproj -nologo -v q
 sed -i "s#<value>http://[^<]*</value>#<value>http://127.0.0.1:$port/Xue321Client/AutoUpdate</value>#" $bin/WelreNor.ClientAutoUpdate.exe.config
 rm -rf "$demo"; mkdir -p "$demo/WelreNor"
 cp -r $sample/installed/. $sample/AutoUpdate.ini "$demo/WelreNor/"
