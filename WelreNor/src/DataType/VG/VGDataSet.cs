@@ -819,7 +819,7 @@ public class VGDataSet : IDisposable
 			removeAction.ItemIDs = SelectedItemIDs;
 			_VGEditor.RaiseVGAction(removeAction);
 		}
-		else if (Control.ModifierKeys == Keys.Control && msg.WParam.ToInt32() == 65)
+		else if (Control.ModifierKeys == Keys.Control && msg.WParam.ToInt32() == (int)Keys.A)
 		{
 			SelectAll();
 			VGFactory.CurrentType = VGIType.Select;
