@@ -26,15 +26,6 @@ namespace Tests
             return Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false });
         }
 
-        static int FreePort()
-        {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            return port;
-        }
-
         // Points the updater's UpdateUrlHeader setting at port on this machine and runs the updater
         // window until it closes itself or closeAfterMs has passed.
         static void RunUpdater(int port, int closeAfterMs)
@@ -80,7 +71,7 @@ namespace Tests
                 UrlHeader + "/AutoUpdateTest/sub/changed.txt", NewTime.ToString(),
                 UrlHeader + "/AutoUpdateTest/same.txt", OldTime.ToString() });
 
-            int port = FreePort();
+            int port = LocalPorts.Free();
             // the update server stand-in, as stubs/UpdateServer/serve.sh runs it
             Process server = Start("python3", "-m http.server " + port + " --bind 127.0.0.1 --directory " + Path.Combine(tmp, "www"));
             Process oldClient = Start(Path.Combine(tmp, "old", "AutoUpdClient"), "60");
@@ -132,7 +123,7 @@ namespace Tests
             try
             {
                 // nothing listens on the port, so the download fails
-                RunUpdater(FreePort(), 5000);
+                RunUpdater(LocalPorts.Free(), 5000);
                 Assert.Equal("version 1", File.ReadAllText(file));
             }
             finally

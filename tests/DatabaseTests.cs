@@ -26,11 +26,7 @@ namespace Tests
     {
         static string ClosedLoopbackServer()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return "127.0.0.1," + port;
+            return "127.0.0.1," + LocalPorts.Free();
         }
 
         static string UnreachableConnectionString()

@@ -87,11 +87,7 @@ namespace Tests
         [Fact]
         public void Create_WithTheBrokerUnreachable_TellsTheCaller()
         {
-            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            Settings["MqttBrokerPort"] = port;
+            Settings["MqttBrokerPort"] = LocalPorts.Free();
             try
             {
                 Assert.ThrowsAny<Exception>(() => Core.Instance.Create());

@@ -190,10 +190,7 @@ namespace Tests
         [Fact]
         public void Email_ReportsAFailedSendToItsCaller()
         {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = LocalPorts.Free();
             Email.SmtpHost = "127.0.0.1";
             Email.SmtpPort = port;
             var done = new ManualResetEvent(false);
@@ -219,10 +216,7 @@ namespace Tests
         /// <summary>Serves a folder's aSale/ files as the download server stand-in (stubs/UpdateServer/serve.sh) does.</summary>
         static Process DownloadServer(string www)
         {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = LocalPorts.Free();
             var server = Process.Start(new ProcessStartInfo("python3", "-m http.server " + port + " --bind 127.0.0.1 --directory " + www) { UseShellExecute = false });
             Pump(() => Listening(port), 10000);
             Ctl_Sms.ASaleUrlHeader = "http://127.0.0.1:" + port + "/aSale";
