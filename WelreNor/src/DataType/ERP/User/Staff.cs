@@ -17,8 +17,6 @@ namespace WelreNor.DataType.ERP.User
 		public float BasicSalary;
 		public List<long> CompanyIds; //用户属于的公司（0或多个公司）
 		public List<string> Authorities = new List<string>();
-        public new DateTime DateCreating { get { return base.DateCreating; } set { base.DateCreating = value; } }
-
         public Staff()
         {
             DateCreating = DateTime.Now;
