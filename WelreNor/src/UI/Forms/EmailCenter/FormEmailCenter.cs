@@ -162,7 +162,8 @@ namespace WelreNor.UI.Forms.EmailCenter
             _lblSubject.Text = mail.Subject;
             _lblTime.Text = mail.DeliveryDate.ToString("yyyy-MM-dd hh:mm");
             _lblSize.Text = (SelectedMailInfo.Size / 1024).ToString() + " KB";
-            _wbBody.DocumentText = mail.GetBody("text/html");
+            // Received HTML is cleaned first, so the embedded browser runs none of its scripts.
+            _wbBody.DocumentText = new Ganss.Xss.HtmlSanitizer().SanitizeDocument(mail.GetBody("text/html"));
             _mailMsgs[SelectedMailInfo.UID] = mail;
             return true;
         }
