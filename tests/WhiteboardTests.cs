@@ -203,7 +203,10 @@ namespace Tests
                     var movie = new VGMovie(h2);
                     movie.ReadFromNetworkPackage(new Data(package.Stream));
                     movie.StartPlay();
-                    for (int i = 0; i < 300 && h2.VGDataSet.Items.Count < 2; i++) Thread.Sleep(10);
+                    // frames are applied on the board's UI thread, only when it handles its messages
+                    Thread.Sleep(100);
+                    Assert.Empty(h2.VGDataSet.Items);
+                    for (int i = 0; i < 300 && h2.VGDataSet.Items.Count < 2; i++) { Application.DoEvents(); Thread.Sleep(10); }
                     movie.StopPlay();
                     Assert.Equal(new[] { VGIType.Rectangle, VGIType.Ellipse }, h2.VGDataSet.Items.Select(i => i.VGItemType).ToArray());
                     Assert.Equal(rect.Bounds, h2.VGDataSet.Items[0].Bounds);
@@ -250,6 +253,27 @@ namespace Tests
                 Assert.False(circle.HitTest(new Rectangle(230, 130, 1, 1)));
                 line.Editable = false;
                 Assert.False(line.HitTest(new Rectangle(70, 20, 1, 1)));
+            }
+        }
+
+        [Fact]
+        public void FilledShapes_KeepTheirWholeOutline()
+        {
+            using (var h = NewHost())
+            {
+                foreach (var type in new[] { VGIType.Rectangle, VGIType.Ellipse, VGIType.Circle })
+                {
+                    var item = h.DrawShape(type, 100, 100, 200, 200);
+                    item.FillColor = Color.Red;
+                    item.LineWidth = 6;
+                    using (var bmp = new Bitmap(300, 300))
+                    using (var g = Graphics.FromImage(bmp))
+                    {
+                        item.OnPaint(g);
+                        // the inner half of the 6-pixel outline, at the middle of the left side
+                        Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(item.Bounds.Left + 2, item.Bounds.Top + item.Bounds.Height / 2).ToArgb());
+                    }
+                }
             }
         }
 

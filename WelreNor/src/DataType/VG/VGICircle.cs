@@ -26,18 +26,14 @@ namespace WelreNor.DataType.VG
         }
 
         /// <summary>
-        /// The width label shows while editing or selected. The fill is drawn after the outline and
-        /// only when the fill colour is not fully clear.
+        /// The width label shows while editing or selected. The fill is drawn before the outline, so it
+        /// leaves the whole stroke visible, and only when the fill colour is not fully clear.
         /// </summary>
         public override void OnPaint(Graphics g)
         {
             if (Editing || Selected)
             {
                 DrawWidthString(Bounds, g, Color, LineWidth);
-            }
-            using (Pen pen = new Pen(this.Color, this.LineWidth))
-            {
-                g.DrawEllipse(pen, Bounds);
             }
             if (FillColor.A > 0)
             {
@@ -47,6 +43,10 @@ namespace WelreNor.DataType.VG
                     path.AddEllipse(Bounds);
                     g.FillPath(brush, path);
                 }
+            }
+            using (Pen pen = new Pen(this.Color, this.LineWidth))
+            {
+                g.DrawEllipse(pen, Bounds);
             }
 
             if (Selected)

@@ -35,12 +35,6 @@ namespace WelreNor.DataType.VG
                 DrawHeightString(Bounds, g, Color);
             }
 
-            //绘制边框
-            using (Pen pen = new Pen(Color, LineWidth))
-            {
-                g.DrawEllipse(pen, Bounds);
-            }
-
             //绘制填充色
             if (FillColor.A > 0)
             {
@@ -52,6 +46,12 @@ namespace WelreNor.DataType.VG
                         g.FillPath(b, gp);
                     }
                 }
+            }
+
+            //绘制边框
+            using (Pen pen = new Pen(Color, LineWidth))
+            {
+                g.DrawEllipse(pen, Bounds);
             }
 
             //绘制选中标记（小方块）

@@ -124,8 +124,6 @@ namespace WelreNor.DataType.VG
 
             using (Pen pen = new Pen(Color, LineWidth))
             {
-                g.DrawLines(pen, _points.ToArray());
-
                 //绘制填充色
                 if (FillColor.A > 0)
                 {
@@ -139,6 +137,8 @@ namespace WelreNor.DataType.VG
                         }
                     }
                 }
+
+                g.DrawLines(pen, _points.ToArray());
             }
 
             //绘制选中标记（小方块）

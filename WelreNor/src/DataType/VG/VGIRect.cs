@@ -29,12 +29,8 @@ namespace WelreNor.DataType.VG
 				VGIBase.DrawWidthString(this.Bounds, g, Color, LineWidth);
 				VGIBase.DrawHeightString(this.Bounds, g, Color);
 			}
-			using (Pen pen = new Pen(Color, LineWidth))
-			{
-				g.DrawRectangle(pen, this.Bounds);
-			}
-			// The fill is painted only when its alpha is above zero, and it is painted after the
-			// outline, over the inner half of the pen.
+			// The fill is painted only when its alpha is above zero, and it is painted before the
+			// outline, so the whole pen width stays visible.
 			if (FillColor.A > 0)
 			{
 				using (Brush brush = new SolidBrush(FillColor))
@@ -45,6 +41,10 @@ namespace WelreNor.DataType.VG
 						g.FillPath(brush, path);
 					}
 				}
+			}
+			using (Pen pen = new Pen(Color, LineWidth))
+			{
+				g.DrawRectangle(pen, this.Bounds);
 			}
 			if (Selected)
 			{

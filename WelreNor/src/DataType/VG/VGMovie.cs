@@ -98,9 +98,10 @@ namespace WelreNor.DataType.VG
 			if (_timer4Play==null)
 			{
 				_startPlayingTime = DateTime.Now;
-				// A 10 ms System.Timers.Timer raises Elapsed on a thread-pool thread.
+				// A 10 ms System.Timers.Timer. Its Elapsed is marshalled to the paint panel's UI
+				// thread, so one frame is applied at a time and the data set is changed there.
 				_timer4Play = new System.Timers.Timer(10);
-				
+				_timer4Play.SynchronizingObject = _vgEditor.VGPaintPanel;
 				_timer4Play.Elapsed += new ElapsedEventHandler(_timer4Play_Elapsed);
 			}
 			_timer4Play.Start();
