@@ -241,5 +241,20 @@ namespace Tests
                 Assert.Null(main._tsensorDlg);
             }
         }
+
+        [Fact]
+        public void BeaconWindow_OldProtocolShowsBatteryAndTheScansOwnRssi()
+        {
+            using (var main = new Form_Main())
+            using (var beacons = new Form_iBeacon(main))
+            {
+                var msg = new byte[34];
+                msg[32] = 80;   // battery percent
+                msg[33] = 0xC5; // the scan's RSSI, -58
+                beacons.DealWithReceviedBytes_iBeacon_oldProtocal(msg);
+                var received = (TextBox)typeof(Form_iBeacon).GetField("_tbReceived", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(beacons);
+                Assert.Contains("BatterPercent=80, RSSI= -58", received.Text);
+            }
+        }
     }
 }
