@@ -42,6 +42,22 @@ namespace Tests
             Assert.Equal("Two Million", MoneyFormat.ToEnglishMoney(2000000));
             Assert.Equal("One Thousand And One", MoneyFormat.ToEnglishMoney(1001));
             Assert.Equal("Zero", MoneyFormat.ToEnglishMoney(0));
+            Assert.Equal("零元", MoneyFormat.ToChineseMoney(0));
+            // a tiny amount, whose plain ToString has an exponent
+            Assert.Equal("零元", MoneyFormat.ToChineseMoney(0.00001));
+
+            // a culture whose decimal separator is a comma
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("壹千贰百叁拾肆元零伍角陆分", MoneyFormat.ToChineseMoney(1234.56));
+                Assert.Equal("One Thousand Two Hundred And Thirty-Four And Cents Fifty-Six", MoneyFormat.ToEnglishMoney(1234.56));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -206,12 +222,27 @@ namespace Tests
         public void EpsExport_WritesEpsThatGhostscriptRenders()
         {
             string eps = TempFile(".eps"), png = TempFile(".png");
-            var e = new EpsExport(eps, 100, 50);
-            e.Line(10, 10, 90, 40);
-            e.RectFill(20, 20, 30, 10, new ColorAttribute(1, 0, 0));
-            e.Circle(70, 25, 10);
-            e.Print(10, 45, "step 1) (Hello EPS)");
-            e.Release();
+            // written under a culture whose decimal separator is a comma
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var e = new EpsExport(eps, 100, 50);
+                e.Line(10, 10, 90, 40);
+                e.RectFill(20, 20, 30, 10, new ColorAttribute(1, 0, 0));
+                e.Circle(70, 25, 10);
+                e.Print(10, 45, "step 1) (Hello EPS)");
+                // a triangle with a relative (straight) curve from (60,5) to (90,5), then up to (90,15)
+                e.StartPath(60, 5);
+                e.AddRelativeCurve(10, 0, 20, 0, 30, 0);
+                e.AddRelativeLine(0, 10);
+                e.EndPath(DrawMode.FILL);
+                e.Release();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
             string[] lines = File.ReadAllLines(eps);
             Assert.Equal("%!PS-Adobe-3.0 EPSF-3.0", lines[0]);
             Assert.Equal("%%BoundingBox: 0 0 283 141", lines[1]);
@@ -226,6 +257,7 @@ namespace Tests
                 // the red rectangle (20..50 x 20..30 mm) lands where it was drawn
                 Color c = bmp.GetPixel((int)(35 * 72 / 25.4), bmp.Height - (int)(25 * 72 / 25.4));
                 Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), c.ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel((int)(88 * 72 / 25.4), bmp.Height - (int)(8 * 72 / 25.4)).ToArgb());
             }
         }
 

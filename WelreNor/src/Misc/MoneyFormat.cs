@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace WelreNor.Misc
@@ -90,9 +91,9 @@ namespace WelreNor.Misc
         /// </summary>
         public static string ToEnglishMoney(double Number)
         {//转换函数
-            // Rounds to 2 places first. The string is split on "." and depends on the current
-            // culture's decimal separator.
-            string NumbStr = Convert.ToString(Math.Round(Number, 2));
+            // Rounds to 2 places first. The digits are written without exponent and with "." as
+            // the separator whatever the culture, so the split on "." below holds.
+            string NumbStr = Math.Round(Number, 2).ToString("0.##", CultureInfo.InvariantCulture);
             string RMBStr;
             string Dint;
             if (NumbStr.IndexOf(".") == -1)
@@ -280,10 +281,9 @@ namespace WelreNor.Misc
         /// </summary>
         public static string ToChineseMoneyMachine(double Number)
         {
-            // Number.ToString can produce exponent notation for large or very small values, and
-            // the digit parsing below then fails. The decimal separator also depends on the
-            // culture.
-            string num = Number.ToString();
+            // The digits are written without exponent and with "." as the separator whatever the
+            // culture; the fraction keeps its digits, and is cut to 3 below.
+            string num = Number.ToString("0.###############", CultureInfo.InvariantCulture);
 
             string str1 = "";
             string str2 = "";
@@ -449,7 +449,8 @@ namespace WelreNor.Misc
             {
                 total = total.Replace("零零", "零");
             }
-            return total;
+            // Zero has neither part and reads 零元.
+            return total == "" ? ArrMoney2[0] + ArrUnit2[5] : total;
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -67,7 +68,7 @@ namespace sharpPDFTest
                 "/m {moveto} bind def\n" +
                 "/n {newpath} bind def\n" +
                 "/o {dup 3 index add 2 index m 0 360 a c} bind def\n" +
-                "/rct {curveto} bind def\n" +
+                "/rct {rcurveto} bind def\n" +
                 "/rf {rectfill} bind def\n" +
                 "/rl {rlineto} bind def\n" +
                 "/rm {rmoveto} bind def\n" +
@@ -258,10 +259,10 @@ namespace sharpPDFTest
             epsWriter.WriteLine("%!PS-Adobe-3.0 EPSF-3.0");
             // The integer box truncates, so 210 mm gives 595.28 and is written as 595. The HiRes
             // line keeps the fraction.
-            epsWriter.WriteLine(string.Format("%%BoundingBox: {0} {1} {2} {3}", (int)(startX * m_INCH2MM), (int)(startY * m_INCH2MM), (int)(endX * m_INCH2MM), (int)(endY * m_INCH2MM)));
-            epsWriter.WriteLine(string.Format("%%HiResBoundingBox: {0} {1} {2} {3}", (startX * m_INCH2MM), (startY * m_INCH2MM), (endX * m_INCH2MM), (endY * m_INCH2MM)));
+            epsWriter.WriteLine(string.Format(CultureInfo.InvariantCulture, "%%BoundingBox: {0} {1} {2} {3}", (int)(startX * m_INCH2MM), (int)(startY * m_INCH2MM), (int)(endX * m_INCH2MM), (int)(endY * m_INCH2MM)));
+            epsWriter.WriteLine(string.Format(CultureInfo.InvariantCulture, "%%HiResBoundingBox: {0} {1} {2} {3}", (startX * m_INCH2MM), (startY * m_INCH2MM), (endX * m_INCH2MM), (endY * m_INCH2MM)));
             epsWriter.WriteLine("%%Creator: SMGISV1.0.0.0");
-            epsWriter.WriteLine(string.Format("%%CreationDate: {0}", DateTime.Now.ToString()));
+            epsWriter.WriteLine(string.Format(CultureInfo.InvariantCulture, "%%CreationDate: {0}", DateTime.Now.ToString()));
             epsWriter.WriteLine("%%EndComments");
             epsWriter.WriteLine("%%CreEPS by Jan Example, http://author-one.example/ &");
             epsWriter.WriteLine("%%          Kim Sample,   http://author-two.example/");
@@ -275,7 +276,7 @@ namespace sharpPDFTest
                 epsWriter.Write(TEXTDICTIONARY);
             }
             // Set EPS coordinate scaling
-            epsWriter.Write(string.Format("{0} {1} sl\n", m_INCH2MM, m_INCH2MM));
+            epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} sl\n", m_INCH2MM, m_INCH2MM));
             //set initial matrix and set variables
             epsWriter.Write("<< /OriginalCTM matrix currentmatrix >> begin\n");
             //initialize default settings
@@ -305,15 +306,15 @@ namespace sharpPDFTest
                 {
                     return false;
                 }
-            epsWriter.Write(string.Format("%% CreEPS starts embedding \"{0}\"\n" + "epsb\n", filename));
+            epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "%% CreEPS starts embedding \"{0}\"\n" + "epsb\n", filename));
             // Undoes the millimetre scaling so the embedded file's point coordinates draw at their
             // own size (1/2.8346 is about 0.3528). It comes after epsb, so the restore in epse
             // undoes it as well.
             ApplyScaling((1.0f / m_INCH2MM));
-            epsWriter.Write(string.Format("%%BeginDocument: {0}\n", filename));
+            epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "%%BeginDocument: {0}\n", filename));
             string temp = str.ReadToEnd();
             epsWriter.Write(temp);
-            epsWriter.Write(string.Format("epse\n%%EndDocument\n%% CreEPS ends embedding {0}\n", filename));
+            epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "epse\n%%EndDocument\n%% CreEPS ends embedding {0}\n", filename));
             str.Close();
             return true;
         }
@@ -350,7 +351,7 @@ namespace sharpPDFTest
         public void StartPath(float x, float y)
         {
 	        if (_mode != PathMode.NonPath) return;
-	        epsWriter.Write("{0} {1} m\n", x, y);
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} m\n", x, y));
 	        _mode = PathMode.Path;
         }
         /// <summary>
@@ -359,39 +360,39 @@ namespace sharpPDFTest
         public void AddLine(float x, float y)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} l\n", x, y));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} l\n", x, y));
         }
         public void AddRelativeLine(float dx, float dy)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} rl\n", dx, dy));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} rl\n", dx, dy));
         }
         public void AddMove(float x, float y)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} m\n", x, y));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} m\n", x, y));
         }
         public void AddRelativeMove(float dx, float dy)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} rm\n", dx, dy));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} rm\n", dx, dy));
         }
         public void AddArc(float x, float y, float r, float a1, float a2)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} a\n", x, y, r, a1 , a2));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} a\n", x, y, r, a1 , a2));
         }
 
         public void AddArcN(float x, float y, float r, float a1, float a2)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} an\n", x, y, r, a1, a2));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} an\n", x, y, r, a1, a2));
         }
 
         public void AddCircle(float x, float y, float r)
         {
 	        if (_mode != PathMode.Path) return;
-            epsWriter.Write(string.Format("{0} {1} {2} o\n", x, y, r));
+            epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} o\n", x, y, r));
         }
 
         /// <summary>
@@ -402,26 +403,26 @@ namespace sharpPDFTest
         public void AddEclipseArc(float x, float y, float a, float b, float a1, float a2, float alpha)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} {5} {6} ea\n",a1,a2,a,b,alpha,x,y));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} {5} {6} ea\n",a1,a2,a,b,alpha,x,y));
         }
 
         public void AddEclipseArcN(float x, float y, float a, float b, float a1, float a2, float alpha)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} {5} {6} ean\n"
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} {5} {6} ean\n"
 			        , a1, a2, a, b, alpha, x, y));
         }
         public void AddEclipse(float x, float y, float a, float b, float alpha)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} e\n",
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} e\n",
 			        a, b, alpha, x, y));
         }
 
         public void AddArcT(float x1, float y1, float x2, float y2, float r)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} at\n",x1,y1,x2,y2,r));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} at\n",x1,y1,x2,y2,r));
         }
         public void AddArcTLine(float x1, float y1, float x2, float y2, float r)
         {
@@ -431,12 +432,12 @@ namespace sharpPDFTest
         public void AddCurve(float x1, float y1, float x2, float y2, float x3, float y3)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} {5} ct\n", x1, y1, x2, y2, x3, y3));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} {5} ct\n", x1, y1, x2, y2, x3, y3));
         }
         public void AddRelativeCurve(float x1, float y1, float x2, float y2, float x3, float y3)
         {
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} {5} rct\n", x1,y1,x2,y2,x3,y3));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} {5} rct\n", x1,y1,x2,y2,x3,y3));
         }
         /// <summary>
         /// Discards the path without painting it.
@@ -454,7 +455,7 @@ namespace sharpPDFTest
 	        string[] strUse = {"f" , "ef" , "s" , "cp n" , "ec n" };
 
 	        if (_mode != PathMode.Path) return;
-	        epsWriter.Write(string.Format("{0}\n{1}",strUse[(int)drawMode], RestoreAttributes(false,true)));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0}\n{1}",strUse[(int)drawMode], RestoreAttributes(false,true)));
 	        _mode = PathMode.NonPath;
         }
         public void EndPath(DrawMode drawMode, Attribute attr)
@@ -463,7 +464,7 @@ namespace sharpPDFTest
 
 	        if (_mode != PathMode.Path) return;
 	        bool bChanged = _attrib.WriteChanges(attr, epsWriter);
-	        epsWriter.Write(string.Format("{0}\n{1}",strUse[(int)drawMode],RestoreAttributes(bChanged,true)));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0}\n{1}",strUse[(int)drawMode],RestoreAttributes(bChanged,true)));
 	        _mode = PathMode.NonPath;
         }
         /// <summary>
@@ -483,7 +484,7 @@ namespace sharpPDFTest
             // Works on a copy so that attr does not alter the stored state.
             Attribute newAttr = new Attribute(_attrib);
 	        newAttr.setAttributes(attr,epsWriter);
-	        epsWriter.Write(string.Format("{0}\n",strUse[(int)drawMode]));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0}\n",strUse[(int)drawMode]));
         }
 
         /// <summary>
@@ -502,32 +503,32 @@ namespace sharpPDFTest
         public void Line(float x1, float y1, float x2, float y2)
         {
 	        if (_mode != PathMode.NonPath) return;
-	        epsWriter.Write(string.Format("{0} {1} m {2} {3} l s\n{4}", x1, y1, x2, y2,
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} m {2} {3} l s\n{4}", x1, y1, x2, y2,
 		        RestoreAttributes(false,false)));
         }
         public void Line(float x1, float y1, float x2, float y2, Attribute attr)
         {
 	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
-	        epsWriter.Write(string.Format("{0} {1} m {2} {3} l s\n{4}",x1, y1, x2, y2,
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} m {2} {3} l s\n{4}",x1, y1, x2, y2,
 		        RestoreAttributes(bChanged,false)));
         }
 
         public void RectStroke(float x, float y, float w, float h)
         {
 	        if (_mode != PathMode.NonPath) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} rs\n{4}", x, y, w, h, RestoreAttributes(false,false)));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} rs\n{4}", x, y, w, h, RestoreAttributes(false,false)));
         }
         public void RectStroke(float x, float y, float w, float h, Attribute attr)
         {
 	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} rs\n{4}", x, y, w, h, RestoreAttributes(bChanged,false)));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} rs\n{4}", x, y, w, h, RestoreAttributes(bChanged,false)));
         }
         public void RectFill(float x, float y, float w, float h)
         {
 	        if (_mode != PathMode.NonPath) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} rf\n{4}", x, y, w, h, RestoreAttributes(false,false)));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} rf\n{4}", x, y, w, h, RestoreAttributes(false,false)));
         }
 
         public void RectFill(float x, float y, float w, float h, Attribute attr)
@@ -535,53 +536,53 @@ namespace sharpPDFTest
 	        if (_mode != PathMode.NonPath) return;
 	        Attribute newAttr = new Attribute(_attrib);
 	        bool bChanged = newAttr.WriteChanges(attr,epsWriter);
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} rf\n{4}", x, y, w, h, RestoreAttributes(bChanged,false)));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} rf\n{4}", x, y, w, h, RestoreAttributes(bChanged,false)));
         }
 
         public void Curve(float x0, float y0, float x1, float y1, float x2, float y2, float x3, float y3)
         {
 	        if (_mode != PathMode.NonPath) return;
-	        epsWriter.Write(string.Format("{0} {1} m {2} {3} {4} {5} {6} {7} ct s\n{8}", x0, y0, x1, y1, x2, y2, x3, y3,
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} m {2} {3} {4} {5} {6} {7} ct s\n{8}", x0, y0, x1, y1, x2, y2, x3, y3,
 		        RestoreAttributes(false, false)));
         }
         public void Curve(float x0, float y0, float x1, float y1, float x2, float y2, float x3, float y3, Attribute attr)
         {
 	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
-	        epsWriter.Write(string.Format("{0} {1} m {2} {3} {4} {5} {6} {7} ct s\n{8}", x0, y0, x1, y1, x2, y2, x3, y3,
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} m {2} {3} {4} {5} {6} {7} ct s\n{8}", x0, y0, x1, y1, x2, y2, x3, y3,
 		        RestoreAttributes(bChanged, false)));
         }
         public void Arc(float x, float y, float r, float a1, float a2)
         {
 	        if (_mode != PathMode.NonPath) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} a s\n{5}", x, y, r, a1, a2,
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} a s\n{5}", x, y, r, a1, a2,
 		        RestoreAttributes(false, false)));
         }
         public void Arc(float x, float y, float r, float a1, float a2, Attribute attr)
         {
 	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} a s\n{5}", x, y, r, a1, a2,
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} a s\n{5}", x, y, r, a1, a2,
 		        RestoreAttributes(bChanged, false)));
         }
         public void Circle(float x, float y, float r, Attribute attr)
         {
 	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
-	        epsWriter.Write(string.Format("{0} {1} {2} o s\n{3}", x, y, r,
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} o s\n{3}", x, y, r,
 		        RestoreAttributes(bChanged, false)));
         }
         public void Circle(float x, float y, float r)
         {
 	        if (_mode != PathMode.NonPath) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} o s\n{3}", x, y, r,
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} o s\n{3}", x, y, r,
 		        RestoreAttributes(false, false)));
         }
         public void EclipseArc(float x, float y, float a, float b, float a1, float a2, float alpha, Attribute attr)
         {
 	        if (_mode != PathMode.NonPath)	return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} {5} {6} ea s\n{7}", a1, a2, a, b, alpha, x, y,
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} {5} {6} ea s\n{7}", a1, a2, a, b, alpha, x, y,
 		        RestoreAttributes(bChanged, false)));
         }
         public void EclipseArc(float x, float y, float a, float b, float a1, float a2, Attribute attr)
@@ -592,13 +593,13 @@ namespace sharpPDFTest
         {
 	        if (_mode != PathMode.NonPath) return;
 	        bool bChanged = _attrib.WriteChanges(attr,epsWriter);
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} e s\n{5}", a, b, alpha, x, y,
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} e s\n{5}", a, b, alpha, x, y,
 		        RestoreAttributes(bChanged, false)));
         }
         public void Eclipse(float x, float y, float a, float b, float alpha)
         {
 	        if (_mode != PathMode.NonPath) return;
-	        epsWriter.Write(string.Format("{0} {1} {2} {3} {4} e s\n{5}", a, b, alpha, x, y,
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} e s\n{5}", a, b, alpha, x, y,
 		        RestoreAttributes(false, false)));
         }
 
@@ -631,12 +632,12 @@ namespace sharpPDFTest
 	        // Angles within 0.01 of zero use the unrotated ta form, which needs no gsave or
 	        // rotate.
 	        if ((-0.01 < alpha) && (alpha < 0.01)) {
-		        epsWriter.Write(string.Format("({0}) {1} {2} ta{3}\n{4}", 
+		        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "({0}) {1} {2} ta{3}\n{4}", 
 			        text, x, y, sAlign[(int)newAttr.TextAlignment], RestoreAttributes(bChanged, false)));
 		        return;
 	        }
 	        // tar expects the angle first, then the string and the position.
-	        epsWriter.Write(string.Format("{0} ({1}) {2} {3} tar{4}\n{5}", alpha, text, x, y, 
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} ({1}) {2} {3} tar{4}\n{5}", alpha, text, x, y, 
                 sAlign[(int)newAttr.TextAlignment],
 		        RestoreAttributes(bChanged, false)));
         }
@@ -661,11 +662,11 @@ namespace sharpPDFTest
 
         public void ApplyRotation(float alpha)
         {
-	        epsWriter.Write(string.Format("{0} r\n", alpha));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} r\n", alpha));
         }
         public void ApplyTranslation(float dx, float dy)
         {
-	        epsWriter.Write(string.Format("{0} {1} t\n", dx, dy));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} t\n", dx, dy));
         }
         public void ApplyScaling(float s)
         {
@@ -673,13 +674,13 @@ namespace sharpPDFTest
         }
         public void ApplyScaling(float sx, float sy)
         {
-	        epsWriter.Write(string.Format("{0} {1} sl\n", sx, sy));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0} {1} sl\n", sx, sy));
         }
         public void ApplyTransformation(float[][] m)
         {
 	        // m is read as three rows of two (a b, c d, tx ty), the six entries of a PostScript
 	        // matrix in concat order.
-	        epsWriter.Write(string.Format("[ {0} {1} {2} {3} {4} {5} ] cc\n", m[0][0], m[0][1], m[1][0], m[1][1], m[2][0], m[2][1]));
+	        epsWriter.Write(string.Format(CultureInfo.InvariantCulture, "[ {0} {1} {2} {3} {4} {5} ] cc\n", m[0][0], m[0][1], m[1][0], m[1][1], m[2][0], m[2][1]));
         }
         /// <summary>
         /// Returns to OriginalCTM, the millimetre-scaled matrix captured in Initialize; saved

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace sharpPDFTest
@@ -140,7 +141,7 @@ namespace sharpPDFTest
                     if (!gsave_written)
                         file.WriteLine("x");
 
-                    file.Write(String.Format("{0} sw\n", LineThichness));
+                    file.Write(String.Format(CultureInfo.InvariantCulture, "{0} sw\n", LineThichness));
                 }
                 changes = true;
             }
@@ -160,7 +161,7 @@ namespace sharpPDFTest
                     if (!gsave_written)
                         file.WriteLine("x");
 
-                    file.Write(String.Format("{0} sj\n", (int)LineJoin));
+                    file.Write(String.Format(CultureInfo.InvariantCulture, "{0} sj\n", (int)LineJoin));
                 }
 
                 changes = true;
@@ -182,7 +183,7 @@ namespace sharpPDFTest
                     if (!gsave_written)
                         file.WriteLine("x");
 
-                    file.Write(String.Format("{0} sp\n", (int)LineCap));
+                    file.Write(String.Format(CultureInfo.InvariantCulture, "{0} sp\n", (int)LineCap));
                 }
                 changes = true;
             }
@@ -249,13 +250,13 @@ namespace sharpPDFTest
                             local.m_LineDashString = "";
                             break;
                         case LINEDASH.DOT:
-                            local.m_LineDashString = String.Format("{0} {1}", n_off, LineDashFactor * width + p_off);
+                            local.m_LineDashString = String.Format(CultureInfo.InvariantCulture, "{0} {1}", n_off, LineDashFactor * width + p_off);
                             break;
                         case LINEDASH.DASH:
-                            local.m_LineDashString = String.Format("{0} {1}", LineDashFactor * width + n_off - width, LineDashFactor * width + p_off);
+                            local.m_LineDashString = String.Format(CultureInfo.InvariantCulture, "{0} {1}", LineDashFactor * width + n_off - width, LineDashFactor * width + p_off);
                             break;
                         case LINEDASH.DOTDASH:
-                            local.m_LineDashString = String.Format("{0} {1} {2} {3}",
+                            local.m_LineDashString = String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}",
                                 n_off, 0.5 * LineDashFactor * width + p_off, LineDashFactor * width + n_off - width,
                                 0.5 * LineDashFactor * width + p_off);
                             break;
@@ -281,7 +282,7 @@ namespace sharpPDFTest
                             file.WriteLine("x");
 
                         // A negative (unset) offset is written as 0.
-                        file.Write(String.Format("[{0}] {1} sd\n", m_LineDashString, (m_LineDashOffset >= 0) ? m_LineDashOffset : 0));
+                        file.Write(String.Format(CultureInfo.InvariantCulture, "[{0}] {1} sd\n", m_LineDashString, (m_LineDashOffset >= 0) ? m_LineDashOffset : 0));
                     }
 
                     changes = true;
@@ -319,9 +320,9 @@ namespace sharpPDFTest
                 // Equal components are written with the shorter grey-level command. For example,
                 // 0.5 0.5 0.5 becomes "0.5 sg".
                 if ((m_Red == m_Green) && (m_Green == m_Blue))
-                    file.Write(String.Format("{0} sg\n", m_Red));
+                    file.Write(String.Format(CultureInfo.InvariantCulture, "{0} sg\n", m_Red));
                 else
-                    file.Write(String.Format("{0} {1} {2} sc\n", m_Red, m_Green, m_Blue));
+                    file.Write(String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} sc\n", m_Red, m_Green, m_Blue));
             }
 
             return changes;
@@ -388,7 +389,7 @@ namespace sharpPDFTest
 
                 // The scale is multiplied by 0.35277778, the millimetres in one point, so 12
                 // becomes about 4.233. An unset scale is written as 0.35277778, as if it were 1.
-                file.Write(String.Format("{0} /{1} fss\n", m_FontScale < 0 ? 0.35277778 : m_FontScale * 0.35277778, m_FontString));
+                file.Write(String.Format(CultureInfo.InvariantCulture, "{0} /{1} fss\n", m_FontScale < 0 ? 0.35277778 : m_FontScale * 0.35277778, m_FontString));
             }
 
             return changes;
@@ -443,11 +444,11 @@ namespace sharpPDFTest
 
                             startFillingBox(file, width, height);
 
-                            string s = String.Format("{0} {1} {2} o f ", 0, 0, m_ff2);
-                            s += String.Format("{0} {1} {2} o f ", width, 0, m_ff2);
-                            s += String.Format("{0} {1} {2} o f ", 0.5 * width, 0.5 * height, m_ff2);
-                            s += String.Format("{0} {1} {2} o f ", 0, height, m_ff2);
-                            s += String.Format("{0} {1} {2} o f ", width, height, m_ff2);
+                            string s = String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} o f ", 0, 0, m_ff2);
+                            s += String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} o f ", width, 0, m_ff2);
+                            s += String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} o f ", 0.5 * width, 0.5 * height, m_ff2);
+                            s += String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} o f ", 0, height, m_ff2);
+                            s += String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} o f ", width, height, m_ff2);
                             file.Write(s);
 
                             endFillingBox(file);
@@ -461,7 +462,7 @@ namespace sharpPDFTest
 
                             startFillingBox(file, width, height);
 
-                            s = String.Format("0 0 {0} {1} rf {2} {3} {4} {5} rf", m_ff1, m_ff2, m_ff1, m_ff2, m_ff1, m_ff2);
+                            s = String.Format(CultureInfo.InvariantCulture, "0 0 {0} {1} rf {2} {3} {4} {5} rf", m_ff1, m_ff2, m_ff1, m_ff2, m_ff1, m_ff2);
                             file.Write(s);
 
                             endFillingBox(file);
@@ -477,7 +478,7 @@ namespace sharpPDFTest
 
                                 startFillingBox(file, width, height);
 
-                                s = String.Format("x {0} sw 0 {1} m {2} {3} l s y ", m_ff1, height - 0.5 * m_ff1, width, height - 0.5 * m_ff1);
+                                s = String.Format(CultureInfo.InvariantCulture, "x {0} sw 0 {1} m {2} {3} l s y ", m_ff1, height - 0.5 * m_ff1, width, height - 0.5 * m_ff1);
                                 file.Write(s);
                             }
                             else
@@ -494,7 +495,7 @@ namespace sharpPDFTest
 
                                     startFillingBox(file, width, height);
 
-                                    s = String.Format("x {0} sw {1} 0 m {2} {3} l s y ", m_ff1, 0.5 * m_ff1, 0.5 * m_ff1, height);
+                                    s = String.Format(CultureInfo.InvariantCulture, "x {0} sw {1} 0 m {2} {3} l s y ", m_ff1, 0.5 * m_ff1, 0.5 * m_ff1, height);
                                     file.Write(s);
                                 }
                                 else
@@ -511,7 +512,7 @@ namespace sharpPDFTest
                                     {
                                         startFillingBox(file, width, height);
 
-                                        s = String.Format("x {0} sw 0 0 m {1} {2} l s {3} 0 m {4} {5} l s 0 {6} m {7} {8} l s y ",
+                                        s = String.Format(CultureInfo.InvariantCulture, "x {0} sw 0 0 m {1} {2} l s {3} 0 m {4} {5} l s 0 {6} m {7} {8} l s y ",
                                             m_ff1, width, height, -width, width, 2 * height, -height, 2 * width, height);
 
                                         file.Write(s);
@@ -523,7 +524,7 @@ namespace sharpPDFTest
 
                                         startFillingBox(file, width, height);
 
-                                        s = String.Format("x {0} sw 0 {1} m {2} 0 l s 0 {3} m {4} 0 l s {5} {6} m {7} {8} l s y ",
+                                        s = String.Format(CultureInfo.InvariantCulture, "x {0} sw 0 {1} m {2} 0 l s 0 {3} m {4} 0 l s {5} {6} m {7} {8} l s y ",
                                             m_ff1, height, width, 2 * height, 2 * width, -width, height, width, -height);
 
                                         file.Write(s);
@@ -602,8 +603,8 @@ namespace sharpPDFTest
             bool withBG = false;
             string s = "<<\n/PatternType 1 /PaintType 1 /TilingType 1\n";
 
-            s += String.Format("/BBox[0  0 {0} {1}]\n", width, height);
-            s += String.Format("/XStep {0} /YStep {1}\n", width, height);
+            s += String.Format(CultureInfo.InvariantCulture, "/BBox[0  0 {0} {1}]\n", width, height);
+            s += String.Format(CultureInfo.InvariantCulture, "/XStep {0} /YStep {1}\n", width, height);
 
             // The background fill is added only when all three background components are set, so
             // both -1 and -2 skip it.
@@ -611,7 +612,7 @@ namespace sharpPDFTest
             {
                 withBG = true;
                 s += "/PaintProc { begin x ";
-                s += String.Format("{0} {1} {2} sc 0 0 {3} {4} rf ", m_BgRed, m_BgGreen, m_BgBlue, width, height);
+                s += String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} sc 0 0 {3} {4} rf ", m_BgRed, m_BgGreen, m_BgBlue, width, height);
             }
 
             if ((m_Red >= 0) && (m_Green >= 0) && (m_Blue >= 0))
@@ -621,7 +622,7 @@ namespace sharpPDFTest
                 if (!withBG)
                     s += "/PaintProc { begin x ";
 
-                s += String.Format("{0} {1} {2} sc ", m_Red, m_Green, m_Blue);
+                s += String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} sc ", m_Red, m_Green, m_Blue);
             }
             else if (!withBG)
                 s += "/PaintProc { begin x ";
