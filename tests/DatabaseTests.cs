@@ -219,6 +219,8 @@ namespace Tests
             Assert.Equal("ab;ef", DBSafer.FilterOutSqlInjection("ab;c(d);ef", ";"));
             Assert.True(DBSafer.ContainsUnsafeKeywords("ok", new object[] { 1, "drop table" }));
             Assert.False(DBSafer.ContainsUnsafeKeywords(new object[] { "ok", null, 5 }));
+            // a field left blank holds no keyword
+            Assert.False(DBSafer.ContainsUnsafeKeywords("ok", ""));
         }
 
         [Fact]

@@ -150,8 +150,9 @@ namespace WelreNor.DBService
 		{
 			foreach( string str in strToCheck )
 			{
+				// An empty or null string holds no keyword, though the filter returns null for it too.
 				string processResult = FilterOutSqlInjection( str );
-				if( processResult == null )
+				if( processResult == null && !string.IsNullOrEmpty( str ) )
 				{
 					return true;
 				}

@@ -102,11 +102,22 @@ namespace WelreNor.DBService
 				likeStringInWhere = SQLMam.GenerateLikeString( op_where_like, whereColumnAndValues_like );
 			}
 
-			//构建WHERE
-			if( ( equalStringInWhere != null ) || ( notEqualStringInWhere != null ) || ( minMaxStringInWhere != null ) || ( likeStringInWhere != null ) )
+			// The row's DELETED mark, as DbSelect.Select reads it
+			string deletedStringInWhere     = null;
+			if( selectMode == DbRowSelectMode.MarkNotDeletedRow )
 			{
-				string SqlStrFormat = " WHERE ({0}) AND ({1}) AND ({2}) AND ({3})";
-				string sqlRestStr = string.Format( SqlStrFormat, equalStringInWhere, notEqualStringInWhere, minMaxStringInWhere, likeStringInWhere );
+				deletedStringInWhere = "[DELETED] = 'FALSE'";
+			}
+			else if( selectMode == DbRowSelectMode.MarkDeletedRow )
+			{
+				deletedStringInWhere = "[DELETED] = 'TRUE'";
+			}
+
+			//构建WHERE
+			if( ( equalStringInWhere != null ) || ( notEqualStringInWhere != null ) || ( minMaxStringInWhere != null ) || ( likeStringInWhere != null ) || ( deletedStringInWhere != null ) )
+			{
+				string SqlStrFormat = " WHERE ({0}) AND ({1}) AND ({2}) AND ({3}) AND ({4})";
+				string sqlRestStr = string.Format( SqlStrFormat, equalStringInWhere, notEqualStringInWhere, minMaxStringInWhere, likeStringInWhere, deletedStringInWhere );
 				sqlRestStr = sqlRestStr.Replace( " AND ()", "" ).Replace( "() AND ", "" );
 				gSb.Append( sqlRestStr );
 			}
