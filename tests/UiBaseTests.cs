@@ -222,5 +222,26 @@ namespace Tests
                 Assert.Equal(Color.Lime.ToArgb(), centre().ToArgb());
             }
         }
+
+        [Fact]
+        public void PaintEx_CentresTextInsideTheGivenRectangle()
+        {
+            using (var bmp = new Bitmap(200, 100))
+            using (var g = Graphics.FromImage(bmp))
+            using (var font = new Font(FontFamily.GenericSansSerif, 12))
+            {
+                g.Clear(Color.White);
+                PaintEx.DrawStringCenter(g, "WW", new Rectangle(100, 50, 100, 50), Brushes.Black, font, 0, 0);
+                bool inkInside = false, inkOutside = false;
+                for (int x = 0; x < bmp.Width; x++)
+                    for (int y = 0; y < bmp.Height; y++)
+                        if (bmp.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                        {
+                            if (x >= 100 && y >= 50) inkInside = true; else inkOutside = true;
+                        }
+                Assert.True(inkInside);
+                Assert.False(inkOutside);
+            }
+        }
     }
 }

@@ -350,6 +350,8 @@ namespace WelreNor.UI
             }
             DrawCloseButton1(g);
             gx.DrawImage(bitmap, 0, 0);
+            g.Dispose();
+            bitmap.Dispose();
         }
         private void DrawIcon(Graphics g)
         {

@@ -375,12 +375,12 @@ namespace WelreNor.UI
         /// <param name="offsetY"></param>
         public static void DrawStringCenter(Graphics g, string text, Rectangle rc, Brush brush, Font font,int offsetX,int offsetY)
         {
-            // Same centring as the overload above, with offsetX and offsetY added after the
-            // rounding.
+            // Same centring inside rc as the overload above, with offsetX and offsetY added after
+            // the rounding.
             Size drawSize = g.MeasureString(text, font, rc.Size).ToSize();
             Point pt = new Point(
-                (int)((rc.Width - drawSize.Width) / 2 + 0.5),
-                (int)((rc.Height - drawSize.Height) / 2 + 0.5));
+                rc.X + (int)((rc.Width - drawSize.Width) / 2 + 0.5),
+                rc.Y + (int)((rc.Height - drawSize.Height) / 2 + 0.5));
 
             g.DrawString(text, font, brush,
                 new Rectangle(pt.X+offsetX, pt.Y + 1+offsetY, drawSize.Width + 2, drawSize.Height + 2));
