@@ -46,13 +46,21 @@ namespace Tests
             // a tiny amount, whose plain ToString has an exponent
             Assert.Equal("零元", MoneyFormat.ToChineseMoney(0.00001));
 
-            // a culture whose decimal separator is a comma
+            InCommaDecimalCulture(() =>
+            {
+                Assert.Equal("壹千贰百叁拾肆元零伍角陆分", MoneyFormat.ToChineseMoney(1234.56));
+                Assert.Equal("One Thousand Two Hundred And Thirty-Four And Cents Fifty-Six", MoneyFormat.ToEnglishMoney(1234.56));
+            });
+        }
+
+        /// <summary>Runs the action under de-DE, a culture whose decimal separator is a comma.</summary>
+        static void InCommaDecimalCulture(Action action)
+        {
             var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             try
             {
-                Assert.Equal("壹千贰百叁拾肆元零伍角陆分", MoneyFormat.ToChineseMoney(1234.56));
-                Assert.Equal("One Thousand Two Hundred And Thirty-Four And Cents Fifty-Six", MoneyFormat.ToEnglishMoney(1234.56));
+                action();
             }
             finally
             {
@@ -222,10 +230,7 @@ namespace Tests
         public void EpsExport_WritesEpsThatGhostscriptRenders()
         {
             string eps = TempFile(".eps"), png = TempFile(".png");
-            // written under a culture whose decimal separator is a comma
-            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-            try
+            InCommaDecimalCulture(() =>
             {
                 var e = new EpsExport(eps, 100, 50);
                 e.Line(10, 10, 90, 40);
@@ -238,11 +243,7 @@ namespace Tests
                 e.AddRelativeLine(0, 10);
                 e.EndPath(DrawMode.FILL);
                 e.Release();
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-            }
+            });
             string[] lines = File.ReadAllLines(eps);
             Assert.Equal("%!PS-Adobe-3.0 EPSF-3.0", lines[0]);
             Assert.Equal("%%BoundingBox: 0 0 283 141", lines[1]);
